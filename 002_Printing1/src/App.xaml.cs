@@ -1,0 +1,9 @@
+namespace Printing1
+{
+	/// <summary>
+	/// The application's main entry point. 
+	/// </summary>
+	public partial class App : System.Windows.Application
+	{
+	}
+}
