@@ -74,11 +74,11 @@ namespace SLDLD_calculation
         DmObj.Al = Bt.EVert
                    - Math.Max(Dowel.UBarHeight, Dowel.DowelDiam) / 2.0
                    + Dowel.UBarDiam
-                   - Bt.Cu
+                   - Bt.CoverBottom
                    - Dasx;
         //die statische Nutzhoehe in x-Richtung
         DmObj.Dx = Bt.Height
-                   - Bt.Cu
+                   - Bt.CoverBottom
                    - (Dasx / 2.0);
         //die statische Nutzhoehe in y-Richtung
         if ((Bt.Height >= Dowel.ComponMinHeight && DmObj.Al >= 4 * Dasy) ||
@@ -89,7 +89,7 @@ namespace SLDLD_calculation
             Dowel.DowelType == "LD")
         {
           DmObj.Dy = Bt.Height
-                     - Bt.Cu
+                     - Bt.CoverBottom
                      - Dasx
                      - (Dasy / 2.0);
         }
@@ -108,7 +108,7 @@ namespace SLDLD_calculation
                        - (Dowel.UBarHeight / 2.0)
                        + Dowel.UBarDiam
                        + (Dasy / 2.0)),
-                       Bt.Cu
+                       Bt.CoverBottom
                        + Dasx
                        + (Dasy / 2.0));
           }
@@ -120,7 +120,7 @@ namespace SLDLD_calculation
                        - (Dowel.UBarHeight / 2.0)
                        + Dowel.UBarDiamH
                        + (Dasy / 2.0)),
-                       Bt.Cu
+                       Bt.CoverBottom
                        + Dasx
                        + (Dasy / 2.0));
           }
@@ -132,7 +132,7 @@ namespace SLDLD_calculation
                        - (Dowel.UBarHeight / 2.0)
                        + Dowel.UBarDiamH
                        + (Dasy / 2.0)),
-                       Bt.Cu
+                       Bt.CoverBottom
                        + Dasx
                        + (Dasy / 2.0));
           }
@@ -144,7 +144,7 @@ namespace SLDLD_calculation
                        - (Dowel.UBarHeight / 2.0)
                        + Dowel.UBarDiam
                        + (Dasy / 2.0)),
-                       Bt.Cu
+                       Bt.CoverBottom
                        + Dasx
                        + (Dasy / 2.0));
           }
@@ -158,11 +158,11 @@ namespace SLDLD_calculation
         DmObj.Al = Bt.EVert
                    - Math.Max(Dowel.UBarHeight, Dowel.DowelDiam) / 2.0
                    + Dowel.UBarDiam
-                   - Bt.Co
+                   - Bt.CoverTop
                    - Dasx;
         //die statische Nutzhoehe in x-Richtung
         DmObj.Dx = Bt.Height
-                   - Bt.Co
+                   - Bt.CoverTop
                    - (Dasx / 2.0);
         //die statische Nutzhoehe in y-Richtung
         if ((Bt.Height >= Dowel.ComponMinHeight && DmObj.Al >= 4 * Dasy) ||
@@ -173,7 +173,7 @@ namespace SLDLD_calculation
             Dowel.DowelType == "LD")
         {
           DmObj.Dy = Bt.Height
-                     - Bt.Co
+                     - Bt.CoverTop
                      - Dasx
                      - (Dasy / 2.0);
         }
@@ -188,7 +188,7 @@ namespace SLDLD_calculation
                        - (Dowel.UBarHeight / 2.0)
                        + Dowel.UBarDiam
                        + (Dasy / 2.0)),
-                       Bt.Co
+                       Bt.CoverTop
                        + Dasx
                        + (Dasy / 2.0));
           }
@@ -200,7 +200,7 @@ namespace SLDLD_calculation
                        - (Dowel.UBarHeight / 2.0)
                        + Dowel.UBarDiamH
                        + (Dasy / 2.0)),
-                       Bt.Co
+                       Bt.CoverTop
                        + Dasx
                        + (Dasy / 2.0));
           }
@@ -212,7 +212,7 @@ namespace SLDLD_calculation
                        - (Dowel.UBarHeight / 2.0)
                        + Dowel.UBarDiamH
                        + (Dasy / 2.0)),
-                       Bt.Co
+                       Bt.CoverTop
                        + Dasx
                        + (Dasy / 2.0));
           }
@@ -224,7 +224,7 @@ namespace SLDLD_calculation
                        - (Dowel.UBarHeight / 2.0)
                        + Dowel.UBarDiam
                        + (Dasy / 2.0)),
-                       Bt.Co
+                       Bt.CoverTop
                        + Dasx
                        + (Dasy / 2.0));
           }
@@ -258,9 +258,9 @@ namespace SLDLD_calculation
           // plus the side cover Cs.
           DmObj.Ercrit = (0.75 * DmObj.Dm * Math.PI)
                          + ((Dowel.DowelEffectWidth + Dasx) / 2.0)
-                         + Bt.Cs;
+                         + Bt.CoverEnd;
 
-          DmObj.Bx = Bt.Cs + 1.5 * DmObj.Dm;
+          DmObj.Bx = Bt.CoverEnd + 1.5 * DmObj.Dm;
 
           DmObj.By = Dowel.DowelEffectWidth + Dowel.UBarDiam + Dasx + 3 * DmObj.Dm;
         }
@@ -270,9 +270,9 @@ namespace SLDLD_calculation
 
           DmObj.Ercrit = (0.75 * DmObj.Dm * Math.PI)
                          + ((Dowel.DowelEffectWidth + Dasx) / 2.0)
-                         + Bt.Cs;
+                         + Bt.CoverEnd;
 
-          DmObj.Bx = Bt.Cs + 1.5 * DmObj.Dm;
+          DmObj.Bx = Bt.CoverEnd + 1.5 * DmObj.Dm;
 
           DmObj.By = Dowel.DowelEffectWidth + Dowel.UBarDiam + Dasx + 3 * DmObj.Dm;
         }
@@ -282,9 +282,9 @@ namespace SLDLD_calculation
 
           DmObj.Ercrit = (0.75 * DmObj.Dm * Math.PI)
                          + ((Dowel.DowelEffectWidthH + Dasx) / 2.0)
-                         + Bt.Cs;
+                         + Bt.CoverEnd;
 
-          DmObj.Bx = Bt.Cs + 1.5 * DmObj.Dm;
+          DmObj.Bx = Bt.CoverEnd + 1.5 * DmObj.Dm;
 
           DmObj.By = Dowel.DowelEffectWidthH + Dowel.UBarDiamH + Dasx + 3 * DmObj.Dm;
         }
@@ -294,9 +294,9 @@ namespace SLDLD_calculation
 
           DmObj.Ercrit = (0.75 * DmObj.Dm * Math.PI)
                          + ((Dowel.DowelEffectWidthH + Dasx) / 2.0)
-                         + Bt.Cs;
+                         + Bt.CoverEnd;
 
-          DmObj.Bx = Bt.Cs + 1.5 * DmObj.Dm;
+          DmObj.Bx = Bt.CoverEnd + 1.5 * DmObj.Dm;
 
           DmObj.By = Dowel.DowelEffectWidthH + Dowel.UBarDiamH + Dasx + 3 * DmObj.Dm;
         }
@@ -307,9 +307,9 @@ namespace SLDLD_calculation
 
         DmObj.Ercrit = (0.75 * DmObj.Dm * Math.PI)
                        + (Dowel.DistStirrupLc / 2.0)
-                       + Bt.Cs;
+                       + Bt.CoverEnd;
 
-        DmObj.Bx = Bt.Cs + 1.5 * DmObj.Dm;
+        DmObj.Bx = Bt.CoverEnd + 1.5 * DmObj.Dm;
 
         DmObj.By = Dowel.DistStirrupLc + 3 * DmObj.Dm;
       }

@@ -127,8 +127,8 @@ namespace SLDLD_calculation
 
       //Eigenschaften setzen für die Klasse DistCalc anhand die Eigenschaften dieser Klasse
 
-      _arrangeCalc.Lp = LoadParts;
-      _arrangeCalc.Frd = VEd;
+      _arrangeCalc.LineLoads = LoadParts;
+      _arrangeCalc.DowelResistance = VEd;
       _arrangeCalc.AMax = MaxDist;
       _arrangeCalc.ACrit = MinDistCrit;
       _arrangeCalc.ArCrit = MinEdgeCrit;

@@ -172,7 +172,9 @@ namespace SLDLD_calculation
         [Description("Türkei")]
         tr,
         [Description("Serbien")]
-        rs
+        rs,
+        [Description("Australien")]
+        au
     }
     #endregion
 
