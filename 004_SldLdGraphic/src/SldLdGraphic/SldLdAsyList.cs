@@ -1,4 +1,3 @@
-using netDxf;
 using SLDLD_calculation;
 using System;
 using System.Collections.Generic;
@@ -90,9 +89,9 @@ namespace SldLdGraphic
             var layoverT = DornErg.LayOutTop;
             var layoverV = DornErg.LayOutVert;
             var layoverB = DornErg.LayOutBot;
-            var co = Component.Co;
-            var cu = Component.Cu;
-            var cs = Component.Cs;
+            var co = Component.CoverTop;
+            var cu = Component.CoverBottom;
+            var cs = Component.CoverEnd;
             double dtop=0;
             double dbot=0;
             double diam = 0;
