@@ -199,28 +199,28 @@ namespace Ixlavio.Software.Dorn
             // leaves every button unchecked.
             switch (Region.Norm)
             {
-                case LandesCode.DE:
+                case LandesCode.de:
                     RbNormDe.IsChecked = true;
                     break;
-                case LandesCode.AT:
+                case LandesCode.at:
                     RbNormAt.IsChecked = true;
                     break;
-                case LandesCode.ENG:
+                case LandesCode.uk:
                     RbNormUk.IsChecked = true;
                     break;
-                case LandesCode.POL:
+                case LandesCode.pl:
                     RbNormPl.IsChecked = true;
                     break;
-                case LandesCode.NOR:
+                case LandesCode.no:
                     RbNormNo.IsChecked = true;
                     break;
-                case LandesCode.SWE:
+                case LandesCode.se:
                     RbNormSe.IsChecked = true;
                     break;
-                case LandesCode.FIN:
+                case LandesCode.fi:
                     RbNormFi.IsChecked = true;
                     break;
-                case LandesCode.DNK:
+                case LandesCode.dk:
                     RbNormDk.IsChecked = true;
                     break;
                 default:
@@ -229,31 +229,31 @@ namespace Ixlavio.Software.Dorn
 
             switch (Region.Norm)
             {
-                case LandesCode.TCH:
+                case LandesCode.cz:
                     RbNormCz.IsChecked = true;
                     break;
-                case LandesCode.HUN:
+                case LandesCode.hu:
                     RbNormHu.IsChecked = true;
                     break;
-                case LandesCode.BEL:
+                case LandesCode.be:
                     RbNormBe.IsChecked = true;
                     break;
-                case LandesCode.NLD:
+                case LandesCode.nl:
                     RbNormNl.IsChecked = true;
                     break;
-                case LandesCode.ITA:
+                case LandesCode.it:
                     RbNormIt.IsChecked = true;
                     break;
-                case LandesCode.SVN:
+                case LandesCode.si:
                     RbNormSi.IsChecked = true;
                     break;
-                case LandesCode.HRV:
+                case LandesCode.hr:
                     RbNormHr.IsChecked = true;
                     break;
-                case LandesCode.CHE:
+                case LandesCode.ch:
                     RbNormCh.IsChecked = true;
                     break;
-                case LandesCode.AUS:
+                case LandesCode.au:
                     RbNormAu.IsChecked = true;
                     break;
                 default:

@@ -494,9 +494,9 @@ namespace Ixlavio.Software.Dorn
                 row.AppendChild(AddCellWithNumber(calc.ElementLeft.Width.ToString()));
                 row.AppendChild(AddCellWithNumber(calc.ElementLeft.Height.ToString()));
                 row.AppendChild(AddCellWithNumber(calc.ElementLeft.Depth.ToString()));
-                row.AppendChild(AddCellWithNumber(calc.ElementLeft.Cu.ToString()));
-                row.AppendChild(AddCellWithNumber(calc.ElementLeft.Co.ToString()));
-                row.AppendChild(AddCellWithNumber(calc.ElementLeft.Cs.ToString()));
+                row.AppendChild(AddCellWithNumber(calc.ElementLeft.CoverBottom.ToString()));
+                row.AppendChild(AddCellWithNumber(calc.ElementLeft.CoverTop.ToString()));
+                row.AppendChild(AddCellWithNumber(calc.ElementLeft.CoverEnd.ToString()));
                 row.AppendChild(AddCellWithText(" "));
                 row.AppendChild(AddCellWithText(" "));
                 row.AppendChild(AddCellWithText(" "));
@@ -506,9 +506,9 @@ namespace Ixlavio.Software.Dorn
                 row.AppendChild(AddCellWithNumber(calc.ElementRight.Width.ToString()));
                 row.AppendChild(AddCellWithNumber(calc.ElementRight.Height.ToString()));
                 row.AppendChild(AddCellWithNumber(calc.ElementRight.Depth.ToString()));
-                row.AppendChild(AddCellWithNumber(calc.ElementRight.Cu.ToString()));
-                row.AppendChild(AddCellWithNumber(calc.ElementRight.Co.ToString()));
-                row.AppendChild(AddCellWithNumber(calc.ElementRight.Cs.ToString()));
+                row.AppendChild(AddCellWithNumber(calc.ElementRight.CoverBottom.ToString()));
+                row.AppendChild(AddCellWithNumber(calc.ElementRight.CoverTop.ToString()));
+                row.AppendChild(AddCellWithNumber(calc.ElementRight.CoverEnd.ToString()));
 
                 sheetData.AppendChild(row);
                 rowIndex++;

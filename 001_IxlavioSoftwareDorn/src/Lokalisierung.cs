@@ -54,49 +54,49 @@ namespace Ixlavio.Software.Dorn
             SetzeVorhandeneSprachen();
 
             //Setze Weblink
-            WebIxlavioLink.Add(LandesCode.Austria, "https://www.manufacturer.example/de-at/");
-            WebIxlavioLink.Add(LandesCode.Germany, "https://www.manufacturer.example/de/");
-            WebIxlavioLink.Add(LandesCode.Belgium, "https://www.manufacturer.example/nl-be/home/");
-            WebIxlavioLink.Add(LandesCode.Switzerland, "https://www.manufacturer.example/de-ch/home/");
-            WebIxlavioLink.Add(LandesCode.CzechRepublic, "https://www.manufacturer.example/cs/home/");
-            WebIxlavioLink.Add(LandesCode.Denmark, "https://www.manufacturer.example/da/home/");
-            WebIxlavioLink.Add(LandesCode.Finland, "https://www.manufacturer.example/fi/home/");
-            WebIxlavioLink.Add(LandesCode.France, "https://www.manufacturer.example/fr/home/");
-            WebIxlavioLink.Add(LandesCode.Croatia, "https://www.manufacturer.example/hr/home/");
-            WebIxlavioLink.Add(LandesCode.Hungary, "https://www.manufacturer.example/hu/home/");
-            WebIxlavioLink.Add(LandesCode.Italy, "https://www.manufacturer.example/it/home/");
-            WebIxlavioLink.Add(LandesCode.Netherlands, "https://www.manufacturer.example/nl/home/");
-            WebIxlavioLink.Add(LandesCode.Norway, "https://www.manufacturer.example/no/home/");
-            WebIxlavioLink.Add(LandesCode.Poland, "https://www.manufacturer.example/pl/home/");
-            WebIxlavioLink.Add(LandesCode.Sweden, "https://www.manufacturer.example/sv/home/");
-            WebIxlavioLink.Add(LandesCode.Slovenia, "https://www.manufacturer.example/sl/home/");
-            WebIxlavioLink.Add(LandesCode.UnitedKingdom, "https://www.manufacturer.example/en-gb/home/");
+            WebIxlavioLink.Add(LandesCode.at, "https://www.manufacturer.example/de-at/");
+            WebIxlavioLink.Add(LandesCode.de, "https://www.manufacturer.example/de/");
+            WebIxlavioLink.Add(LandesCode.be, "https://www.manufacturer.example/nl-be/home/");
+            WebIxlavioLink.Add(LandesCode.ch, "https://www.manufacturer.example/de-ch/home/");
+            WebIxlavioLink.Add(LandesCode.cz, "https://www.manufacturer.example/cs/home/");
+            WebIxlavioLink.Add(LandesCode.dk, "https://www.manufacturer.example/da/home/");
+            WebIxlavioLink.Add(LandesCode.fi, "https://www.manufacturer.example/fi/home/");
+            WebIxlavioLink.Add(LandesCode.fr, "https://www.manufacturer.example/fr/home/");
+            WebIxlavioLink.Add(LandesCode.hr, "https://www.manufacturer.example/hr/home/");
+            WebIxlavioLink.Add(LandesCode.hu, "https://www.manufacturer.example/hu/home/");
+            WebIxlavioLink.Add(LandesCode.it, "https://www.manufacturer.example/it/home/");
+            WebIxlavioLink.Add(LandesCode.nl, "https://www.manufacturer.example/nl/home/");
+            WebIxlavioLink.Add(LandesCode.no, "https://www.manufacturer.example/no/home/");
+            WebIxlavioLink.Add(LandesCode.pl, "https://www.manufacturer.example/pl/home/");
+            WebIxlavioLink.Add(LandesCode.se, "https://www.manufacturer.example/sv/home/");
+            WebIxlavioLink.Add(LandesCode.si, "https://www.manufacturer.example/sl/home/");
+            WebIxlavioLink.Add(LandesCode.uk, "https://www.manufacturer.example/en-gb/home/");
 
-            WebLinkZulassung.Add(LandesCode.Austria, "https://www.manufacturer.example/de-at/downloads/eyJjYXRlZ29yeSI6eyI3IjoiNyIsIjEiOiIxIiwiOSI6IjkiLCI1MCI6IjUwIn0sInByb2R1Y3QiOiI2In0");
-            WebLinkZulassung.Add(LandesCode.Belgium, "https://www.manufacturer.example/nl-be/download/eyJwcm9kdWN0IjoiNiJ9");
-            WebLinkZulassung.Add(LandesCode.Germany, "https://www.manufacturer.example/de/downloads/eyJjYXRlZ29yeSI6eyI3IjoiNyIsIjEiOiIxIiwiOSI6IjkiLCI1MCI6IjUwIn0sInByb2R1Y3QiOiI2In0");
-            WebLinkZulassung.Add(LandesCode.Switzerland, "https://www.manufacturer.example/de-ch/home");
-            WebLinkZulassung.Add(LandesCode.CzechRepublic, "https://www.manufacturer.example/cs/download-cz/eyJwcm9kdWN0IjoiNiJ9");
-            WebLinkZulassung.Add(LandesCode.Denmark, "https://www.manufacturer.example/da/download");
-            WebLinkZulassung.Add(LandesCode.Finland, "https://www.manufacturer.example/fi/home");
-            WebLinkZulassung.Add(LandesCode.France, "https://www.manufacturer.example/fr/home");
-            WebLinkZulassung.Add(LandesCode.Croatia, "https://www.manufacturer.example/hr/podloge-za-projektiranje/eyJwcm9kdWN0IjoiNiJ9");
-            WebLinkZulassung.Add(LandesCode.Hungary, "https://www.manufacturer.example/hu/letoeltesek");
-            WebLinkZulassung.Add(LandesCode.Italy, "https://www.manufacturer.example/it/download/eyJjYXRlZ29yeSI6eyI3IjoiNyIsIjQiOiI0IiwiOSI6IjkiLCI1MCI6IjUwIn0sInByb2R1Y3QiOiI2In0");
-            WebLinkZulassung.Add(LandesCode.Netherlands, "https://www.manufacturer.example/nl/download/eyJwcm9kdWN0IjoiNiJ9");
-            WebLinkZulassung.Add(LandesCode.Norway, "https://www.manufacturer.example/no/home");
-            WebLinkZulassung.Add(LandesCode.Poland, "https://www.manufacturer.example/pl/do-pobrania/eyJjYXRlZ29yeSI6eyI3IjoiNyIsIjEiOiIxIiwiOSI6IjkiLCI1MCI6IjUwIn0sInByb2R1Y3QiOiI2In0");
-            WebLinkZulassung.Add(LandesCode.Sweden, "https://www.manufacturer.example/sv/home");
-            WebLinkZulassung.Add(LandesCode.Slovenia, "https://www.manufacturer.example/sl/dokumenti-o-nacrtovanju/eyJwcm9kdWN0IjoiNiJ9");
-            WebLinkZulassung.Add(LandesCode.UnitedKingdom, "https://www.manufacturer.example/en-gb/download/eyJjYXRlZ29yeSI6eyI3IjoiNyIsIjEiOiIxIiwiOSI6IjkiLCI1MCI6IjUwIn0sInByb2R1Y3QiOiI2In0");
+            WebLinkZulassung.Add(LandesCode.at, "https://www.manufacturer.example/de-at/downloads/eyJjYXRlZ29yeSI6eyI3IjoiNyIsIjEiOiIxIiwiOSI6IjkiLCI1MCI6IjUwIn0sInByb2R1Y3QiOiI2In0");
+            WebLinkZulassung.Add(LandesCode.be, "https://www.manufacturer.example/nl-be/download/eyJwcm9kdWN0IjoiNiJ9");
+            WebLinkZulassung.Add(LandesCode.de, "https://www.manufacturer.example/de/downloads/eyJjYXRlZ29yeSI6eyI3IjoiNyIsIjEiOiIxIiwiOSI6IjkiLCI1MCI6IjUwIn0sInByb2R1Y3QiOiI2In0");
+            WebLinkZulassung.Add(LandesCode.ch, "https://www.manufacturer.example/de-ch/home");
+            WebLinkZulassung.Add(LandesCode.cz, "https://www.manufacturer.example/cs/download-cz/eyJwcm9kdWN0IjoiNiJ9");
+            WebLinkZulassung.Add(LandesCode.dk, "https://www.manufacturer.example/da/download");
+            WebLinkZulassung.Add(LandesCode.fi, "https://www.manufacturer.example/fi/home");
+            WebLinkZulassung.Add(LandesCode.fr, "https://www.manufacturer.example/fr/home");
+            WebLinkZulassung.Add(LandesCode.hr, "https://www.manufacturer.example/hr/podloge-za-projektiranje/eyJwcm9kdWN0IjoiNiJ9");
+            WebLinkZulassung.Add(LandesCode.hu, "https://www.manufacturer.example/hu/letoeltesek");
+            WebLinkZulassung.Add(LandesCode.it, "https://www.manufacturer.example/it/download/eyJjYXRlZ29yeSI6eyI3IjoiNyIsIjQiOiI0IiwiOSI6IjkiLCI1MCI6IjUwIn0sInByb2R1Y3QiOiI2In0");
+            WebLinkZulassung.Add(LandesCode.nl, "https://www.manufacturer.example/nl/download/eyJwcm9kdWN0IjoiNiJ9");
+            WebLinkZulassung.Add(LandesCode.no, "https://www.manufacturer.example/no/home");
+            WebLinkZulassung.Add(LandesCode.pl, "https://www.manufacturer.example/pl/do-pobrania/eyJjYXRlZ29yeSI6eyI3IjoiNyIsIjEiOiIxIiwiOSI6IjkiLCI1MCI6IjUwIn0sInByb2R1Y3QiOiI2In0");
+            WebLinkZulassung.Add(LandesCode.se, "https://www.manufacturer.example/sv/home");
+            WebLinkZulassung.Add(LandesCode.si, "https://www.manufacturer.example/sl/dokumenti-o-nacrtovanju/eyJwcm9kdWN0IjoiNiJ9");
+            WebLinkZulassung.Add(LandesCode.uk, "https://www.manufacturer.example/en-gb/download/eyJjYXRlZ29yeSI6eyI3IjoiNyIsIjEiOiIxIiwiOSI6IjkiLCI1MCI6IjUwIn0sInByb2R1Y3QiOiI2In0");
         }
 
         public void SetzeSpracheNorm()
         {
             // Defaults are set first so that any failure while reading the table below still
             // leaves a usable standard and language.
-            Norm = LandesCode.UnitedKingdom;
-            Sprache = SprachCode.English;
+            Norm = LandesCode.uk;
+            Sprache = SprachCode.en_UK;
             try
             {
                 var filename = "CodeNormSprachLand.xlsx";

@@ -31,7 +31,7 @@ namespace Ixlavio.Software.Dorn
             // so an unknown id never aborts loading.
             _sldLdCalc.Project.NormId = Enum.TryParse(DataSetSldLd.Tables["Project"].Rows[0]["NormId"].ToString(), out SLDLD_calculation.LandesCode dd)
                 ? dd
-                : SLDLD_calculation.LandesCode.Germany;
+                : SLDLD_calculation.LandesCode.de;
 
             // Runs after NormId is set and before the position fields are loaded, so it acts on
             // the loaded norm rather than the previous one.
@@ -93,10 +93,10 @@ namespace Ixlavio.Software.Dorn
             _sldLdCalc.ElementLeft.Height = Convert.ToInt32(_tableItem.Rows[i]["HeightLe"]);
             _sldLdCalc.ElementLeft.Width = Convert.ToInt32(_tableItem.Rows[i]["WidthLe"]);
             _sldLdCalc.ElementLeft.Depth = Convert.ToInt32(_tableItem.Rows[i]["DepthLe"]);
-            _sldLdCalc.ElementLeft.Co = Convert.ToInt32(_tableItem.Rows[i]["CoLe"]);
-            _sldLdCalc.ElementLeft.Cu = Convert.ToInt32(_tableItem.Rows[i]["CuLe"]);
-            _sldLdCalc.ElementLeft.Cs = Convert.ToInt32(_tableItem.Rows[i]["CsLe"]);
-            _sldLdCalc.ElementLeft.Cnom = Convert.ToInt32(_tableItem.Rows[i]["CnomLe"]);
+            _sldLdCalc.ElementLeft.CoverTop = Convert.ToInt32(_tableItem.Rows[i]["CoLe"]);
+            _sldLdCalc.ElementLeft.CoverBottom = Convert.ToInt32(_tableItem.Rows[i]["CuLe"]);
+            _sldLdCalc.ElementLeft.CoverEnd = Convert.ToInt32(_tableItem.Rows[i]["CsLe"]);
+            _sldLdCalc.ElementLeft.CoverNominal = Convert.ToInt32(_tableItem.Rows[i]["CnomLe"]);
             _sldLdCalc.ElementLeft.ConcreteName = _tableItem.Rows[i]["ConcreteNameLe"].ToString();
             _sldLdCalc.ElementLeft.SteelName = _tableItem.Rows[i]["SteelNameLe"].ToString();
             _sldLdCalc.ElementLeft.DiamRv = Convert.ToDouble(_tableItem.Rows[i]["DiamRVLe"]);
@@ -108,10 +108,10 @@ namespace Ixlavio.Software.Dorn
             _sldLdCalc.ElementRight.Height = Convert.ToInt32(_tableItem.Rows[i]["HeightRi"]);
             _sldLdCalc.ElementRight.Width = Convert.ToInt32(_tableItem.Rows[i]["WidthRi"]);
             _sldLdCalc.ElementRight.Depth = Convert.ToInt32(_tableItem.Rows[i]["DepthRi"]);
-            _sldLdCalc.ElementRight.Co = Convert.ToInt32(_tableItem.Rows[i]["CoRi"]);
-            _sldLdCalc.ElementRight.Cu = Convert.ToInt32(_tableItem.Rows[i]["CuRi"]);
-            _sldLdCalc.ElementRight.Cs = Convert.ToInt32(_tableItem.Rows[i]["CsRi"]);
-            _sldLdCalc.ElementRight.Cnom = Convert.ToInt32(_tableItem.Rows[i]["CnomRi"]);
+            _sldLdCalc.ElementRight.CoverTop = Convert.ToInt32(_tableItem.Rows[i]["CoRi"]);
+            _sldLdCalc.ElementRight.CoverBottom = Convert.ToInt32(_tableItem.Rows[i]["CuRi"]);
+            _sldLdCalc.ElementRight.CoverEnd = Convert.ToInt32(_tableItem.Rows[i]["CsRi"]);
+            _sldLdCalc.ElementRight.CoverNominal = Convert.ToInt32(_tableItem.Rows[i]["CnomRi"]);
             _sldLdCalc.ElementRight.ConcreteName = _tableItem.Rows[i]["ConcreteNameRi"].ToString();
             _sldLdCalc.ElementRight.SteelName = _tableItem.Rows[i]["SteelNameRi"].ToString();
             _sldLdCalc.ElementRight.DiamRv = Convert.ToDouble(_tableItem.Rows[i]["DiamRVRi"]);
@@ -441,23 +441,23 @@ namespace Ixlavio.Software.Dorn
 
             // NormId keeps its previous value when no norm button is checked. If several were
             // checked, the last one in this list would win.
-            if (RbNormDe.IsChecked == true) _sldLdCalc.Project.NormId = SLDLD_calculation.LandesCode.Germany;
-            if (RbNormAt.IsChecked == true) _sldLdCalc.Project.NormId = SLDLD_calculation.LandesCode.Austria;
-            if (RbNormUk.IsChecked == true) _sldLdCalc.Project.NormId = SLDLD_calculation.LandesCode.UK;
-            if (RbNormPl.IsChecked == true) _sldLdCalc.Project.NormId = SLDLD_calculation.LandesCode.Poland;
-            if (RbNormNo.IsChecked == true) _sldLdCalc.Project.NormId = SLDLD_calculation.LandesCode.Norway;
-            if (RbNormSe.IsChecked == true) _sldLdCalc.Project.NormId = SLDLD_calculation.LandesCode.Sweden;
-            if (RbNormFi.IsChecked == true) _sldLdCalc.Project.NormId = SLDLD_calculation.LandesCode.Finland;
-            if (RbNormDk.IsChecked == true) _sldLdCalc.Project.NormId = SLDLD_calculation.LandesCode.Denmark;
-            if (RbNormCz.IsChecked == true) _sldLdCalc.Project.NormId = SLDLD_calculation.LandesCode.CzechRepublic;
-            if (RbNormHu.IsChecked == true) _sldLdCalc.Project.NormId = SLDLD_calculation.LandesCode.Hungary;
-            if (RbNormBe.IsChecked == true) _sldLdCalc.Project.NormId = SLDLD_calculation.LandesCode.Belgium;
-            if (RbNormNl.IsChecked == true) _sldLdCalc.Project.NormId = SLDLD_calculation.LandesCode.Netherlands;
-            if (RbNormIt.IsChecked == true) _sldLdCalc.Project.NormId = SLDLD_calculation.LandesCode.Italy;
-            if (RbNormSi.IsChecked == true) _sldLdCalc.Project.NormId = SLDLD_calculation.LandesCode.Slovenia;
-            if (RbNormHr.IsChecked == true) _sldLdCalc.Project.NormId = SLDLD_calculation.LandesCode.Croatia;
-            if (RbNormCh.IsChecked == true) _sldLdCalc.Project.NormId = SLDLD_calculation.LandesCode.Switzerland;
-            if (RbNormAu.IsChecked == true) _sldLdCalc.Project.NormId = SLDLD_calculation.LandesCode.Australia;
+            if (RbNormDe.IsChecked == true) _sldLdCalc.Project.NormId = SLDLD_calculation.LandesCode.de;
+            if (RbNormAt.IsChecked == true) _sldLdCalc.Project.NormId = SLDLD_calculation.LandesCode.at;
+            if (RbNormUk.IsChecked == true) _sldLdCalc.Project.NormId = SLDLD_calculation.LandesCode.uk;
+            if (RbNormPl.IsChecked == true) _sldLdCalc.Project.NormId = SLDLD_calculation.LandesCode.pl;
+            if (RbNormNo.IsChecked == true) _sldLdCalc.Project.NormId = SLDLD_calculation.LandesCode.no;
+            if (RbNormSe.IsChecked == true) _sldLdCalc.Project.NormId = SLDLD_calculation.LandesCode.se;
+            if (RbNormFi.IsChecked == true) _sldLdCalc.Project.NormId = SLDLD_calculation.LandesCode.fi;
+            if (RbNormDk.IsChecked == true) _sldLdCalc.Project.NormId = SLDLD_calculation.LandesCode.dk;
+            if (RbNormCz.IsChecked == true) _sldLdCalc.Project.NormId = SLDLD_calculation.LandesCode.cz;
+            if (RbNormHu.IsChecked == true) _sldLdCalc.Project.NormId = SLDLD_calculation.LandesCode.hu;
+            if (RbNormBe.IsChecked == true) _sldLdCalc.Project.NormId = SLDLD_calculation.LandesCode.be;
+            if (RbNormNl.IsChecked == true) _sldLdCalc.Project.NormId = SLDLD_calculation.LandesCode.nl;
+            if (RbNormIt.IsChecked == true) _sldLdCalc.Project.NormId = SLDLD_calculation.LandesCode.it;
+            if (RbNormSi.IsChecked == true) _sldLdCalc.Project.NormId = SLDLD_calculation.LandesCode.si;
+            if (RbNormHr.IsChecked == true) _sldLdCalc.Project.NormId = SLDLD_calculation.LandesCode.hr;
+            if (RbNormCh.IsChecked == true) _sldLdCalc.Project.NormId = SLDLD_calculation.LandesCode.ch;
+            if (RbNormAu.IsChecked == true) _sldLdCalc.Project.NormId = SLDLD_calculation.LandesCode.au;
         }
 
         #endregion
@@ -599,9 +599,9 @@ namespace Ixlavio.Software.Dorn
                     _sldLdCalc.ElementLeft.Height = (300 + _sldLdCalc.ElementRight.Height);
                     TbElementHightLe.Text = _sldLdCalc.ElementLeft.Height.ToString();
                 }
-                _sldLdCalc.ElementLeft.Co = Convert.ToInt32(TbElementCcTopLe.Text);
-                _sldLdCalc.ElementLeft.Cu = Convert.ToInt32(TbElementCcBotLe.Text);
-                _sldLdCalc.ElementLeft.Cs = Convert.ToInt32(TbElementCcVertLe.Text);
+                _sldLdCalc.ElementLeft.CoverTop = Convert.ToInt32(TbElementCcTopLe.Text);
+                _sldLdCalc.ElementLeft.CoverBottom = Convert.ToInt32(TbElementCcBotLe.Text);
+                _sldLdCalc.ElementLeft.CoverEnd = Convert.ToInt32(TbElementCcVertLe.Text);
                 
                 _sldLdCalc.ElementLeft.DiamRv = Convert.ToDouble(CbElementQuerbewehrungLe.Text);
                 _sldLdCalc.ElementLeft.ConcreteName = CbElementConcreteLe.Text;
@@ -619,9 +619,9 @@ namespace Ixlavio.Software.Dorn
                     _sldLdCalc.ElementRight.Height = (300 + _sldLdCalc.ElementLeft.Height);
                     TbElementHightRi.Text = _sldLdCalc.ElementRight.Height.ToString();
                 }
-                _sldLdCalc.ElementRight.Co = Convert.ToInt32(TbElementCcTopRi.Text);
-                _sldLdCalc.ElementRight.Cu = Convert.ToInt32(TbElementCcBotRi.Text);
-                _sldLdCalc.ElementRight.Cs = Convert.ToInt32(TbElementCcVertRi.Text);
+                _sldLdCalc.ElementRight.CoverTop = Convert.ToInt32(TbElementCcTopRi.Text);
+                _sldLdCalc.ElementRight.CoverBottom = Convert.ToInt32(TbElementCcBotRi.Text);
+                _sldLdCalc.ElementRight.CoverEnd = Convert.ToInt32(TbElementCcVertRi.Text);
                 _sldLdCalc.ElementRight.DiamRv = Convert.ToDouble(CbElementQuerbewehrungRi.Text);
                 _sldLdCalc.ElementRight.ConcreteName = CbElementConcreteRi.Text;
                 _sldLdCalc.ElementRight.SteelName = CbElementSteelRi.Text;

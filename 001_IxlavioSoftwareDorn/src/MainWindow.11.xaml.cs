@@ -122,10 +122,10 @@ namespace Ixlavio.Software.Dorn
             _sldLdCalc.ElementLeft.Height = 250;
             _sldLdCalc.ElementLeft.Width = 4000;
             _sldLdCalc.ElementLeft.Depth = 8000;
-            _sldLdCalc.ElementLeft.Co = 30;
-            _sldLdCalc.ElementLeft.Cu = 30;
-            _sldLdCalc.ElementLeft.Cs = 30;
-            _sldLdCalc.ElementLeft.Cnom = 0;
+            _sldLdCalc.ElementLeft.CoverTop = 30;
+            _sldLdCalc.ElementLeft.CoverBottom = 30;
+            _sldLdCalc.ElementLeft.CoverEnd = 30;
+            _sldLdCalc.ElementLeft.CoverNominal = 0;
             _sldLdCalc.ElementLeft.DiamRv = 6;
             _sldLdCalc.ElementLeft.ConcreteName = "C25/30";
             _sldLdCalc.ElementLeft.SteelName = "B500";
@@ -139,10 +139,10 @@ namespace Ixlavio.Software.Dorn
             _sldLdCalc.ElementRight.Height = 250;
             _sldLdCalc.ElementRight.Width = 4000;
             _sldLdCalc.ElementRight.Depth = 8000;
-            _sldLdCalc.ElementRight.Co = 30;
-            _sldLdCalc.ElementRight.Cu = 30;
-            _sldLdCalc.ElementRight.Cs = 30;
-            _sldLdCalc.ElementRight.Cnom = 0;
+            _sldLdCalc.ElementRight.CoverTop = 30;
+            _sldLdCalc.ElementRight.CoverBottom = 30;
+            _sldLdCalc.ElementRight.CoverEnd = 30;
+            _sldLdCalc.ElementRight.CoverNominal = 0;
             _sldLdCalc.ElementRight.DiamRv = 6;
             _sldLdCalc.ElementRight.ConcreteName = "C25/30";
             _sldLdCalc.ElementRight.SteelName = "B500";
@@ -375,11 +375,11 @@ namespace Ixlavio.Software.Dorn
             {
                 _asyPos = new SldLdAsyList();
                 _asyPos.Item = _sldLdCalc.Item;
-                _asyPos.Bt = _sldLdCalc.ElementLeft;
+                _asyPos.Component = _sldLdCalc.ElementLeft;
                 _asyPos.DornErg = _sldLdCalc.ListDowelResultAll[indexListview];
                 // For element types 2, 4 and 5, half of the left vertical limit is passed as
                 // WandUeberstand. For example, a limit of 200 gives 100.
-                if (_asyPos.Bt.Type == 2 || _asyPos.Bt.Type == 4 || _asyPos.Bt.Type == 5) _asyPos.WandUeberstand = _vertBegrLe / 2d;
+                if (_asyPos.Component.Type == 2 || _asyPos.Component.Type == 4 || _asyPos.Component.Type == 5) _asyPos.WandUeberstand = _vertBegrLe / 2d;
 
                 _asyPos.CalcAsyList();
                 // The results are copied into the left-side fields before _asyPos is replaced.
@@ -393,11 +393,11 @@ namespace Ixlavio.Software.Dorn
             {
                 _asyPos = new SldLdAsyList();
                 _asyPos.Item = _sldLdCalc.Item;
-                _asyPos.Bt = _sldLdCalc.ElementRight;
+                _asyPos.Component = _sldLdCalc.ElementRight;
                 _asyPos.DornErg = _sldLdCalc.ListDowelResultAll[indexListview];
                 // The right element uses half of its own vertical limit, _vertBegrRi, for the same
                 // type codes.
-                if (_asyPos.Bt.Type == 2 || _asyPos.Bt.Type == 4 || _asyPos.Bt.Type == 5) _asyPos.WandUeberstand = _vertBegrRi / 2d;
+                if (_asyPos.Component.Type == 2 || _asyPos.Component.Type == 4 || _asyPos.Component.Type == 5) _asyPos.WandUeberstand = _vertBegrRi / 2d;
 
                 _asyPos.CalcAsyList();
                 _asyPosRi = _asyPos.LageAsy;

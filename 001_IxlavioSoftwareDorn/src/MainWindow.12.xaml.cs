@@ -6,12 +6,7 @@ using System.Windows.Documents;
 using Microsoft.Win32;
 using System.Drawing.Printing;
 using System.Windows.Media.Effects;
-using SLDLD_DORN.BaseData;
-using SLDLD_DORN.BaseCalculation;
-using SLDLD_DORN.BaseConfigDesktop;
 using System.IO.Compression;
-using SLDLD_DORN.Database;
-using SLDLD_DORN.Globalization;
 using SldLdGraphic;
 using System.Windows.Interop;
 using SLDLD_calculation;
@@ -25,25 +20,6 @@ namespace Ixlavio.Software.Dorn
 
     public partial class MainWindow : RibbonWindow
     {
-		/// <summary>
-		/// One calculation instance is shared by the window. All result fields read from its Item,
-		/// elements and ListDowelResultAll.
-		/// </summary>
-		readonly SLDLD_calculation.SldLdMain _sldLdCalc = new SLDLD_calculation.SldLdMain();
-        double _canGraphB1Width = 0;
-        double _canGraphB1Height = 0;
-        /// <summary>
-        /// Counts for the (5) and (6) splitting-reinforcement rows. They are only read here, after
-        /// make_AsyList has run for the current selection.
-        /// </summary>
-        int _asyAnz5;
-        int _asyAnz6;
-
-        /// <summary>
-        /// Localised texts are looked up by fixed position, so this array must hold at least 516
-        /// entries for the indices used here, up to 515.
-        /// </summary>
-        public static string[] SpList;
 
         /// <summary>
         /// Rebuilds every label and result inline of the result panel for the dowel selected in

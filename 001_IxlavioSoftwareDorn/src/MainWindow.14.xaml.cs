@@ -347,9 +347,9 @@ namespace Ixlavio.Software.Dorn
             d18 = false;
             // Column 0 of RangeDAsxN holds the diameters. If 18 appears in any row, size 18 is
             // enabled for all four Sx/Sy lists.
-            for (int m = 0; m < _sldLdDowelNormData.Mat.RangeDAsxN.GetLength(0); m++)
+            for (int m = 0; m < _sldLdDowelNormData.Material.RangeDAsxN.GetLength(0); m++)
             {
-                if (_sldLdDowelNormData.Mat.RangeDAsxN[m, 0] == 18)
+                if (_sldLdDowelNormData.Material.RangeDAsxN[m, 0] == 18)
                 {
                     ReinfDiamSxL18.IsEnabled = true;
                     ReinfDiamSxR18.IsEnabled = true;
@@ -365,10 +365,10 @@ namespace Ixlavio.Software.Dorn
             ReinfDiamSyR14.IsEnabled = false;
 
             d14 = false;
-            for (int n = 0; n < _sldLdDowelNormData.Mat.RangeDAsxN.GetLength(0); n++)
+            for (int n = 0; n < _sldLdDowelNormData.Material.RangeDAsxN.GetLength(0); n++)
                 
             {
-                if (_sldLdDowelNormData.Mat.RangeDAsxN[n, 0] == 14)
+                if (_sldLdDowelNormData.Material.RangeDAsxN[n, 0] == 14)
                 {
                     ReinfDiamSxL14.IsEnabled = true;
                     ReinfDiamSxR14.IsEnabled = true;
@@ -621,7 +621,7 @@ namespace Ixlavio.Software.Dorn
         /// <summary>
         /// Values of was other than 0, 1 or 2 leave the reinforcement image as it is.
         /// </summary>
-        private void set_ImageRf(int was)
+        private void set_ImageRf(int was = 0)
         {
             try
             {
@@ -664,7 +664,7 @@ namespace Ixlavio.Software.Dorn
                 {
 
                     //Canvas Seite
-                    DrawSideFace(canvas2, _canGraphB2Width, _canGraphB2Height, _aktListSel, nurBt);
+                    DrawSideFace(canvas2, _canGraphB2Width, _canGraphB2Height, _aktListSel, nurBt, true);
 
                 }
             }
@@ -680,7 +680,7 @@ namespace Ixlavio.Software.Dorn
                 {
 
                     //Canvas 
-                    DrawTopFace(canvas3, _canGraphB3Width, _canGraphB3Height, CbElementTypLi.SelectedIndex, CbElementTypRe.SelectedIndex, _aktListSel, nurBt);
+                    DrawTopFace(canvas3, _canGraphB3Width, _canGraphB3Height, CbElementTypLi.SelectedIndex, CbElementTypRe.SelectedIndex, _aktListSel, nurBt, true, false);
 
 
                 }

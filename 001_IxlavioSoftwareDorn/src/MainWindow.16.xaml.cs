@@ -199,7 +199,7 @@ namespace Ixlavio.Software.Dorn
             {
                 _sldLdCalc.ElementLeft.Height = Convert.ToInt32(TbElementHightLe.Text);
                 berechne_Alles();
-                GetBtSitu();
+                GetBtSitu(_aktListSel);
                 _isGeaendert = true;
                 EinAusErg(_isGeaendert);
                 set_AktuellGrafikSeite(_isGeaendert);
@@ -228,7 +228,7 @@ namespace Ixlavio.Software.Dorn
             {
                 _sldLdCalc.ElementRight.Height = Convert.ToInt32(TbElementHightRi.Text);
                 berechne_Alles();
-                GetBtSitu();
+                GetBtSitu(_aktListSel);
                 _isGeaendert = true;
                 EinAusErg(_isGeaendert);
                 set_AktuellGrafikSeite(_isGeaendert);
@@ -315,7 +315,7 @@ namespace Ixlavio.Software.Dorn
             // validated integer when this runs.
             TbElementCcTopLe.Text = IntOKStr(TbElementCcTopLe.Text, 10, (int) (intHightLe / 3.0), _pufferStr);
 
-            if (_sldLdCalc.ElementLeft.Co != Convert.ToInt32(TbElementCcTopLe.Text))
+            if (_sldLdCalc.ElementLeft.CoverTop != Convert.ToInt32(TbElementCcTopLe.Text))
             {
                 // With the second entry selected in CbPosBSK, a cover of exactly 10, the lower
                 // bound, still gets saved but first shows the warning text from SpList.
@@ -324,7 +324,7 @@ namespace Ixlavio.Software.Dorn
                     MessageBox.Show(SpList[446], SpList[223], MessageBoxButton.OK, MessageBoxImage.Warning);
                 }
 
-                _sldLdCalc.ElementLeft.Co = Convert.ToInt32(TbElementCcTopLe.Text);
+                _sldLdCalc.ElementLeft.CoverTop = Convert.ToInt32(TbElementCcTopLe.Text);
                 _isGeaendert = true;
                 EinAusErg(_isGeaendert);
                 set_AktuellGrafikSeite(_isGeaendert);
@@ -351,14 +351,14 @@ namespace Ixlavio.Software.Dorn
             var intHightRi = Convert.ToInt32(TbElementHightRi.Text);
             TbElementCcTopRi.Text = IntOKStr(TbElementCcTopRi.Text, 10, (int) (intHightRi / 3.0), _pufferStr);
 
-            if (_sldLdCalc.ElementRight.Co != Convert.ToInt32(TbElementCcTopRi.Text))
+            if (_sldLdCalc.ElementRight.CoverTop != Convert.ToInt32(TbElementCcTopRi.Text))
             {
                 if (CbPosBSK.SelectedIndex == 1 && Convert.ToInt32(TbElementCcTopRi.Text) <= 10)
                 {
                     MessageBox.Show(SpList[446], SpList[223], MessageBoxButton.OK, MessageBoxImage.Warning);
                 }
 
-                _sldLdCalc.ElementRight.Co = Convert.ToInt32(TbElementCcTopRi.Text);
+                _sldLdCalc.ElementRight.CoverTop = Convert.ToInt32(TbElementCcTopRi.Text);
                 _isGeaendert = true;
                 EinAusErg(_isGeaendert);
                 set_AktuellGrafikSeite(_isGeaendert);
@@ -385,14 +385,14 @@ namespace Ixlavio.Software.Dorn
             var intHightLe = Convert.ToInt32(TbElementHightLe.Text);
             TbElementCcBotLe.Text = IntOKStr(TbElementCcBotLe.Text, 10, (int) (intHightLe / 3.0), _pufferStr);
 
-            if (_sldLdCalc.ElementLeft.Cu != Convert.ToInt32(TbElementCcBotLe.Text))
+            if (_sldLdCalc.ElementLeft.CoverBottom != Convert.ToInt32(TbElementCcBotLe.Text))
             {
                 if (CbPosBSK.SelectedIndex == 1 && Convert.ToInt32(TbElementCcBotLe.Text) <= 10)
                 {
                     MessageBox.Show(SpList[446], SpList[223], MessageBoxButton.OK, MessageBoxImage.Warning);
                 }
 
-                _sldLdCalc.ElementLeft.Cu = Convert.ToInt32(TbElementCcBotLe.Text);
+                _sldLdCalc.ElementLeft.CoverBottom = Convert.ToInt32(TbElementCcBotLe.Text);
                 _isGeaendert = true;
                 EinAusErg(_isGeaendert);
                 set_AktuellGrafikSeite(_isGeaendert);
@@ -419,14 +419,14 @@ namespace Ixlavio.Software.Dorn
             var intHightRi = Convert.ToInt32(TbElementHightRi.Text);
             TbElementCcBotRi.Text = IntOKStr(TbElementCcBotRi.Text, 10, (int) (intHightRi / 3.0), _pufferStr);
 
-            if (_sldLdCalc.ElementRight.Cu != Convert.ToInt32(TbElementCcBotRi.Text))
+            if (_sldLdCalc.ElementRight.CoverBottom != Convert.ToInt32(TbElementCcBotRi.Text))
             {
                 if (CbPosBSK.SelectedIndex == 1 && Convert.ToInt32(TbElementCcBotRi.Text) <= 10)
                 {
                     MessageBox.Show(SpList[446], SpList[223], MessageBoxButton.OK, MessageBoxImage.Warning);
                 }
 
-                _sldLdCalc.ElementRight.Cu = Convert.ToInt32(TbElementCcBotRi.Text);
+                _sldLdCalc.ElementRight.CoverBottom = Convert.ToInt32(TbElementCcBotRi.Text);
                 _isGeaendert = true;
                 EinAusErg(_isGeaendert);
                 set_AktuellGrafikSeite(_isGeaendert);
@@ -453,9 +453,9 @@ namespace Ixlavio.Software.Dorn
             // Side cover is limited to a narrow range of 15..30, independent of the element
             // height.
             TbElementCcVertLe.Text = IntOKStr(TbElementCcVertLe.Text, 15, 30, _pufferStr);
-            if (_sldLdCalc.ElementLeft.Cs != Convert.ToInt32(TbElementCcVertLe.Text))
+            if (_sldLdCalc.ElementLeft.CoverEnd != Convert.ToInt32(TbElementCcVertLe.Text))
             {
-                _sldLdCalc.ElementLeft.Cs = Convert.ToInt32(TbElementCcVertLe.Text);
+                _sldLdCalc.ElementLeft.CoverEnd = Convert.ToInt32(TbElementCcVertLe.Text);
                 _isGeaendert = true;
                 EinAusErg(_isGeaendert);
                 set_AktuellGrafikSeite(_isGeaendert);
@@ -480,9 +480,9 @@ namespace Ixlavio.Software.Dorn
         private void TbElementCcVertRi_LostFocus(object sender, RoutedEventArgs e)
         {
             TbElementCcVertRi.Text = IntOKStr(TbElementCcVertRi.Text, 15, 30, _pufferStr);
-            if (_sldLdCalc.ElementRight.Cs != Convert.ToInt32(TbElementCcVertRi.Text))
+            if (_sldLdCalc.ElementRight.CoverEnd != Convert.ToInt32(TbElementCcVertRi.Text))
             {
-                _sldLdCalc.ElementRight.Cs = Convert.ToInt32(TbElementCcVertRi.Text);
+                _sldLdCalc.ElementRight.CoverEnd = Convert.ToInt32(TbElementCcVertRi.Text);
                 _isGeaendert = true;
                 EinAusErg(_isGeaendert);
                 set_AktuellGrafikSeite(_isGeaendert);

@@ -1,10 +1,7 @@
 using System.IO;
 using System.IO.Compression;
 using System.Windows.Controls;
-using Printing;
 using SLDLD_calculation;
-using SldLdWin;
-using IO;
 using System;
 using System.Windows;
 using System.Linq;
@@ -19,7 +16,7 @@ using Window = System.Windows.Window;
 
 namespace Ixlavio.Software.Dorn
 {
-    public partial class MainWindow : RibbonWindow, IComponentConnector
+    public partial class MainWindow : RibbonWindow
 	{
 		#region RbLineLoad
 		//Welch Belastung soll gezeichnet werden
@@ -73,16 +70,16 @@ namespace Ixlavio.Software.Dorn
 		//setzt Betondeckung für alle Platten mit gleichem Wert, wie links
 		private void ButElementCcAll_Click(object sender, RoutedEventArgs e)
 		{
-			// Every cover takes the left top value, both as text and as ElementLeft.Co in the
+			// Every cover takes the left top value, both as text and as ElementLeft.CoverTop in the
 			// model.
 			TbElementCcBotLe.Text = TbElementCcTopLe.Text;
-			_sldLdCalc.ElementLeft.Cu = _sldLdCalc.ElementLeft.Co;
+			_sldLdCalc.ElementLeft.CoverBottom = _sldLdCalc.ElementLeft.CoverTop;
 
 			TbElementCcTopRi.Text = TbElementCcTopLe.Text;
-			_sldLdCalc.ElementRight.Co = _sldLdCalc.ElementLeft.Co;
+			_sldLdCalc.ElementRight.CoverTop = _sldLdCalc.ElementLeft.CoverTop;
 
 			TbElementCcBotRi.Text = TbElementCcTopLe.Text;
-			_sldLdCalc.ElementRight.Cu = _sldLdCalc.ElementLeft.Co;
+			_sldLdCalc.ElementRight.CoverBottom = _sldLdCalc.ElementLeft.CoverTop;
 			_isGeaendert = true;
 			EinAusErg(_isGeaendert);
 			set_AktuellGrafikSeite(_isGeaendert);
@@ -606,9 +603,9 @@ namespace Ixlavio.Software.Dorn
 			}
 
 			// setze Alle indirekten Last auf direkt (Platte mit GK unten und unten mit Platte)
-			if (_sldLdCalc.ElementLeft.Type == (int)EnumType.DOREL_Type.Holz||
-			    _sldLdCalc.ElementLeft.Type == (int)EnumType.DOREL_Type.DachDelle||
-			    _sldLdCalc.ElementLeft.Type == (int)EnumType.DOREL_Type.GK)
+			if (_sldLdCalc.ElementLeft.Type == 2||
+			    _sldLdCalc.ElementLeft.Type == 4||
+			    _sldLdCalc.ElementLeft.Type == 5)
 			{
 				RbElementDirektLi.IsChecked = true;
 				RbElementDirektRe.IsChecked = false;
@@ -632,9 +629,9 @@ namespace Ixlavio.Software.Dorn
 				}
 				// The buttons are re-enabled only if the right element is not timber-like either.
 				// Otherwise the right side's lock stays in place.
-				if ((_sldLdCalc.ElementRight.Type != (int)EnumType.DOREL_Type.Holz) &&
-				    (_sldLdCalc.ElementRight.Type != (int)EnumType.DOREL_Type.DachDelle) &&
-				    (_sldLdCalc.ElementRight.Type != (int)EnumType.DOREL_Type.GK))
+				if ((_sldLdCalc.ElementRight.Type != 2) &&
+				    (_sldLdCalc.ElementRight.Type != 4) &&
+				    (_sldLdCalc.ElementRight.Type != 5))
 				{
 					RbElementDirektLi.IsEnabled = true;
 					RbElementDirektRe.IsEnabled = true;
@@ -777,9 +774,9 @@ namespace Ixlavio.Software.Dorn
 			}
 
 			// setzt alle indirekten Lasten auf direkt (Platte mit GK unten und unten mit Platte)
-			if (_sldLdCalc.ElementRight.Type == (int)EnumType.DOREL_Type.Holz ||
-			    _sldLdCalc.ElementRight.Type == (int)EnumType.DOREL_Type.DachDelle ||
-			    _sldLdCalc.ElementRight.Type == (int)EnumType.DOREL_Type.GK)
+			if (_sldLdCalc.ElementRight.Type == 2 ||
+			    _sldLdCalc.ElementRight.Type == 4 ||
+			    _sldLdCalc.ElementRight.Type == 5)
 			{
 				RbElementDirektRe.IsChecked = true;
 				RbElementDirektLi.IsChecked = false;
@@ -802,9 +799,9 @@ namespace Ixlavio.Software.Dorn
 					RbElementIndirektRe.IsChecked = true;
 				}
 
-				if ((_sldLdCalc.ElementLeft.Type != (int)EnumType.DOREL_Type.Holz) &&
-			    (_sldLdCalc.ElementLeft.Type != (int)EnumType.DOREL_Type.DachDelle) &&
-			    (_sldLdCalc.ElementLeft.Type != (int)EnumType.DOREL_Type.GK))
+				if ((_sldLdCalc.ElementLeft.Type != 2) &&
+			    (_sldLdCalc.ElementLeft.Type != 4) &&
+			    (_sldLdCalc.ElementLeft.Type != 5))
 				{
 					RbElementDirektLi.IsEnabled = true;
 					RbElementDirektRe.IsEnabled = true;

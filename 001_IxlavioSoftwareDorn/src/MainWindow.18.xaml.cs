@@ -13,7 +13,6 @@ using DataTable = System.Data.DataTable;
 using Image = System.Drawing.Image;
 using SldLdGraphic;
 using System.Windows.Controls.Ribbon;
-using Ixlavio.Software.Dorn.Calculation;
 
 namespace Ixlavio.Software.Dorn
 {
@@ -554,7 +553,7 @@ namespace Ixlavio.Software.Dorn
         {
             // MouseMove sets the help text on every movement over the control; action 2 is used
             // for the Sx combos, action 1 for the Sy combos, and no argument on leave.
-            set_ImageRf(action: 2);
+            set_ImageRf(2);
             SbHelp.Content = SpList[450];
         }
 
@@ -568,7 +567,7 @@ namespace Ixlavio.Software.Dorn
 
         private void CbReinfNumSxL_MouseMove(object sender, MouseEventArgs e)
         {
-            set_ImageRf(action: 2);
+            set_ImageRf(2);
             SbHelp.Content = SpList[451];
         }
 
@@ -580,7 +579,7 @@ namespace Ixlavio.Software.Dorn
 
         private void CbReinfDiamSxR_MouseMove(object sender, MouseEventArgs e)
         {
-            set_ImageRf(action: 2);
+            set_ImageRf(2);
             SbHelp.Content = SpList[452];
         }
 
@@ -592,7 +591,7 @@ namespace Ixlavio.Software.Dorn
 
         private void CbReinfNumSxR_MouseMove(object sender, MouseEventArgs e)
         {
-            set_ImageRf(action: 2);
+            set_ImageRf(2);
             SbHelp.Content = SpList[453];
         }
 
@@ -605,7 +604,7 @@ namespace Ixlavio.Software.Dorn
 
         private void CbReinfDiamSyL_MouseMove(object sender, MouseEventArgs e)
         {
-            set_ImageRf(action: 1);
+            set_ImageRf(1);
             SbHelp.Content = "Auswahl: Durchmesser der Asy-Bewehrung im linken Bauteil?";
         }
 
@@ -617,7 +616,7 @@ namespace Ixlavio.Software.Dorn
 
         private void CbReinfNumSyL_MouseMove(object sender, MouseEventArgs e)
         {
-            set_ImageRf(action: 1);
+            set_ImageRf(1);
             SbHelp.Content = SpList[454];
         }
 
@@ -629,7 +628,7 @@ namespace Ixlavio.Software.Dorn
 
         private void CbReinfDiamSyR_MouseMove(object sender, MouseEventArgs e)
         {
-            set_ImageRf(action: 1);
+            set_ImageRf(1);
             SbHelp.Content = SpList[455];
         }
 
@@ -641,7 +640,7 @@ namespace Ixlavio.Software.Dorn
 
         private void CbReinfNumSyR_MouseMove(object sender, MouseEventArgs e)
         {
-            set_ImageRf(action: 1);
+            set_ImageRf(1);
             SbHelp.Content = SpList[456];
         }
 

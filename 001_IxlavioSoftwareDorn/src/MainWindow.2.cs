@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace Ixlavio.Software.Dorn
 {
-    public partial class MainWindow : System.Windows.Controls.Ribbon.RibbonWindow, System.Windows.Markup.IComponentConnector
+    public partial class MainWindow : System.Windows.Controls.Ribbon.RibbonWindow
     {
 private void DrawSideFace(System.Windows.Controls.Canvas canvas, double zielX, double zielY, int idx, bool btOnly, bool withFac, string dxfFileName = "")
         {
@@ -725,11 +725,11 @@ private void DrawSideFace(System.Windows.Controls.Canvas canvas, double zielX, d
                             Math.Min(_sldLdCalc.ElementLeft.Depth, _maxWidthPrint),
                             Math.Min(_sldLdCalc.ElementLeft.Height, _maxVertBegr),
                             _sldLdCalc.ListDowelResultAll[idx].ResultVRdcLe.DAsx, _brdAsxLe / (double)2,
-                            _sldLdCalc.ElementLeft.Co, _sldLdCalc.ElementLeft.Cu, _sldLdCalc.ElementLeft.Cs, _cutBewBt));
+                            _sldLdCalc.ElementLeft.CoverTop, _sldLdCalc.ElementLeft.CoverBottom, _sldLdCalc.ElementLeft.CoverEnd, _cutBewBt, 0.5));
 
                         // Label "1" is placed outside the bar bend, two bend widths beyond the
                         // cover and bar, at the height of the top cover.
-                        _myListSumUse.AddRange(_drGeneral.GetItemText(_liOx - _sldLdCalc.ElementLeft.Cs - _sldLdCalc.ListDowelResultAll[idx].ResultVRdcLe.DAsx - (_brdAsxLe * 2), _liOy + _sldLdCalc.ElementLeft.Co, 75, SldLdGraphic.DrawGeneral.ParaPosition.Center, 20, "1", _scFak, 0.75));
+                        _myListSumUse.AddRange(_drGeneral.GetItemText(_liOx - _sldLdCalc.ElementLeft.CoverEnd - _sldLdCalc.ListDowelResultAll[idx].ResultVRdcLe.DAsx - (_brdAsxLe * 2), _liOy + _sldLdCalc.ElementLeft.CoverTop, 75, SldLdGraphic.DrawGeneral.ParaPosition.Center, 20, "1", _scFak, 0.75));
 
                     }
 
@@ -739,8 +739,8 @@ private void DrawSideFace(System.Windows.Controls.Canvas canvas, double zielX, d
                     {
                         _myListSumUse.AddRange(_drSide.GetElementsAsx(_liOx, _liOy, true, _scFak, _sldLdCalc.ElementLeft.Depth, _distTopLe + _distVert + _distBotLe,
                             _sldLdCalc.ListDowelResultAll[idx].ResultVRdcLe.DAsx, 0,
-                            _sldLdCalc.ElementLeft.Co, _sldLdCalc.ElementLeft.Cu, _sldLdCalc.ElementLeft.Cs, false));
-                        _myListSumUse.AddRange(_drGeneral.GetItemText(_liOx - _sldLdCalc.ElementLeft.Cs, _liOy, 50, SldLdGraphic.DrawGeneral.ParaPosition.Center, 20, "1", _scFak, 0.5));
+                            _sldLdCalc.ElementLeft.CoverTop, _sldLdCalc.ElementLeft.CoverBottom, _sldLdCalc.ElementLeft.CoverEnd, false, 0.5));
+                        _myListSumUse.AddRange(_drGeneral.GetItemText(_liOx - _sldLdCalc.ElementLeft.CoverEnd, _liOy, 50, SldLdGraphic.DrawGeneral.ParaPosition.Center, 20, "1", _scFak, 0.5));
                     }
 
                     if ((_sldLdCalc.ElementLeft.Type == 1) && (_sldLdCalc.ListDowelResultAll[idx].ResultVRdcLe.DAsx > 0))
@@ -749,8 +749,8 @@ private void DrawSideFace(System.Windows.Controls.Canvas canvas, double zielX, d
                         _myListSumUse.AddRange(_drSide.GetElementsAsx(_liOx, _liOy, true, _scFak, _sldLdCalc.ElementLeft.Depth,
                             Math.Min(_sldLdCalc.ElementLeft.Height, _maxVertBegr),
                             _sldLdCalc.ListDowelResultAll[idx].ResultVRdcLe.DAsx, _brdAsxLe / (double)2,
-                            _sldLdCalc.ElementLeft.Co, _sldLdCalc.ElementLeft.Cu, _sldLdCalc.ElementLeft.Cs, _cutBewBt));
-                        _myListSumUse.AddRange(_drGeneral.GetItemText(_liOx - _sldLdCalc.ElementLeft.Cs - _sldLdCalc.ListDowelResultAll[idx].ResultVRdcLe.DAsx - (_brdAsxLe * 2), _liOy + _sldLdCalc.ElementLeft.Co, 75, SldLdGraphic.DrawGeneral.ParaPosition.Center, 20, "1", _scFak, 0.75));
+                            _sldLdCalc.ElementLeft.CoverTop, _sldLdCalc.ElementLeft.CoverBottom, _sldLdCalc.ElementLeft.CoverEnd, _cutBewBt, 0.5));
+                        _myListSumUse.AddRange(_drGeneral.GetItemText(_liOx - _sldLdCalc.ElementLeft.CoverEnd - _sldLdCalc.ListDowelResultAll[idx].ResultVRdcLe.DAsx - (_brdAsxLe * 2), _liOy + _sldLdCalc.ElementLeft.CoverTop, 75, SldLdGraphic.DrawGeneral.ParaPosition.Center, 20, "1", _scFak, 0.75));
 
                     }
                     if ((_sldLdCalc.ElementLeft.Type == 0) || (_sldLdCalc.ElementLeft.Type == 3))
@@ -763,12 +763,12 @@ private void DrawSideFace(System.Windows.Controls.Canvas canvas, double zielX, d
                         if ((_sldLdCalc.ElementLeft.Type != 2) && (_sldLdCalc.ElementRight.Type != 2) && (_sldLdCalc.ElementLeft.Type != 4) && (_sldLdCalc.ElementRight.Type != 4) && (_sldLdCalc.ElementLeft.Type != 5) && (_sldLdCalc.ElementRight.Type != 5))
                         {
                             inP = new System.Windows.Point(_liOx - _maxWidthPrint, Math.Max(_liOy + _sldLdCalc.ElementLeft.Height, _reOy + _sldLdCalc.ElementRight.Height));
-                            enP = new System.Windows.Point(_liOx - _sldLdCalc.ElementLeft.Cs, Math.Max(_liOy + _sldLdCalc.ElementLeft.Height, _reOy + _sldLdCalc.ElementRight.Height));
+                            enP = new System.Windows.Point(_liOx - _sldLdCalc.ElementLeft.CoverEnd, Math.Max(_liOy + _sldLdCalc.ElementLeft.Height, _reOy + _sldLdCalc.ElementRight.Height));
                         }
                         if ((_sldLdCalc.ElementRight.Type == 2) || (_sldLdCalc.ElementRight.Type == 4) || (_sldLdCalc.ElementRight.Type == 5))
                         {
                             inP = new System.Windows.Point(_liOx - _maxWidthPrint, _liOy + _vertBegrLe + _sldLdCalc.ElementLeft.Height);
-                            enP = new System.Windows.Point(_liOx - _sldLdCalc.ElementLeft.Cs, _liOy + _vertBegrLe + _sldLdCalc.ElementLeft.Height);
+                            enP = new System.Windows.Point(_liOx - _sldLdCalc.ElementLeft.CoverEnd, _liOy + _vertBegrLe + _sldLdCalc.ElementLeft.Height);
                         }
                         // The label combines entry 526 of SpList with the required net anchorage
                         // length rounded to whole units, e.g. "... >= 350".
@@ -791,16 +791,16 @@ private void DrawSideFace(System.Windows.Controls.Canvas canvas, double zielX, d
                     }
                     if (_sldLdCalc.ElementLeft.Type == 0)
                     {
-                        _myListSumUse.AddRange(_drSide.GetElementsAsx(_liOx, _liOy, true, _scFak, _maxWidthPrint, Math.Min(_sldLdCalc.ElementLeft.Height, _maxVertBegr), 10, 20, _sldLdCalc.ElementLeft.Co, _sldLdCalc.ElementLeft.Cu, _sldLdCalc.ElementLeft.Cs, _cutBewBt, 0.5, true));
+                        _myListSumUse.AddRange(_drSide.GetElementsAsx(_liOx, _liOy, true, _scFak, _maxWidthPrint, Math.Min(_sldLdCalc.ElementLeft.Height, _maxVertBegr), 10, 20, _sldLdCalc.ElementLeft.CoverTop, _sldLdCalc.ElementLeft.CoverBottom, _sldLdCalc.ElementLeft.CoverEnd, _cutBewBt, 0.5, true));
                     }
                     if (_sldLdCalc.ElementLeft.Type == 2)
                     {
-                        _myListSumUse.AddRange(_drSide.GetElementsAsx(_liOx, _liOy, true, _scFak, _sldLdCalc.ElementLeft.Depth, _distTopLe + _distVert + _distBotLe, 10, 0, _sldLdCalc.ElementLeft.Co, _sldLdCalc.ElementLeft.Cu, _sldLdCalc.ElementLeft.Cs, false, 0.5, true));
+                        _myListSumUse.AddRange(_drSide.GetElementsAsx(_liOx, _liOy, true, _scFak, _sldLdCalc.ElementLeft.Depth, _distTopLe + _distVert + _distBotLe, 10, 0, _sldLdCalc.ElementLeft.CoverTop, _sldLdCalc.ElementLeft.CoverBottom, _sldLdCalc.ElementLeft.CoverEnd, false, 0.5, true));
                     }
                     if (_sldLdCalc.ElementLeft.Type == 1)
                     {
                         _cutBewBt = false;
-                        _myListSumUse.AddRange(_drSide.GetElementsAsx(_liOx, _liOy, true, _scFak, _sldLdCalc.ElementLeft.Depth, Math.Min(_sldLdCalc.ElementLeft.Height, _maxVertBegr), 10, 20, _sldLdCalc.ElementLeft.Co, _sldLdCalc.ElementLeft.Cu, _sldLdCalc.ElementLeft.Cs, _cutBewBt, 0.5, true));
+                        _myListSumUse.AddRange(_drSide.GetElementsAsx(_liOx, _liOy, true, _scFak, _sldLdCalc.ElementLeft.Depth, Math.Min(_sldLdCalc.ElementLeft.Height, _maxVertBegr), 10, 20, _sldLdCalc.ElementLeft.CoverTop, _sldLdCalc.ElementLeft.CoverBottom, _sldLdCalc.ElementLeft.CoverEnd, _cutBewBt, 0.5, true));
                     }
                 }
 
@@ -809,18 +809,18 @@ private void DrawSideFace(System.Windows.Controls.Canvas canvas, double zielX, d
                 // length; it is left out for a type 2 element.
                 if ((_sldLdCalc.ElementLeft.Type != 2) && (_sldLdCalc.ElementRight.Type != 2) && (_sldLdCalc.ElementLeft.Type != 4) && (_sldLdCalc.ElementRight.Type != 4) && (_sldLdCalc.ElementLeft.Type != 5) && (_sldLdCalc.ElementRight.Type != 5))
                 {
-                    inP = new System.Windows.Point(_liOx - _sldLdCalc.ElementLeft.Cs, Math.Max(_liOy + _sldLdCalc.ElementLeft.Height, _reOy + _sldLdCalc.ElementRight.Height));
+                    inP = new System.Windows.Point(_liOx - _sldLdCalc.ElementLeft.CoverEnd, Math.Max(_liOy + _sldLdCalc.ElementLeft.Height, _reOy + _sldLdCalc.ElementRight.Height));
                     enP = new System.Windows.Point(_liOx, Math.Max(_liOy + _sldLdCalc.ElementLeft.Height, _reOy + _sldLdCalc.ElementRight.Height));
                 }
                 if ((_sldLdCalc.ElementRight.Type == 2) || (_sldLdCalc.ElementRight.Type == 4) || (_sldLdCalc.ElementRight.Type == 5))
                 {
-                    inP = new System.Windows.Point(_liOx - _sldLdCalc.ElementLeft.Cs, _liOy + _vertBegrLe + _sldLdCalc.ElementLeft.Height);
+                    inP = new System.Windows.Point(_liOx - _sldLdCalc.ElementLeft.CoverEnd, _liOy + _vertBegrLe + _sldLdCalc.ElementLeft.Height);
                     enP = new System.Windows.Point(_liOx, _liOy + _vertBegrLe + _sldLdCalc.ElementLeft.Height);
                 }
 
                 if (_sldLdCalc.ElementLeft.Type != 2)
                 {
-                    diKu = diKu.GetDimChildren(inP, enP, 50, 10, myColorBr, _scFak, _sldLdCalc.ElementLeft.Cs.ToString("F0"), SldLdGraphic.Dimensioning.ParaDirction.Down, _fSside);
+                    diKu = diKu.GetDimChildren(inP, enP, 50, 10, myColorBr, _scFak, _sldLdCalc.ElementLeft.CoverEnd.ToString("F0"), SldLdGraphic.Dimensioning.ParaDirction.Down, _fSside);
                     _myListSumUse.Add(diKu.Mhl1);
                     _myListSumUse.Add(diKu.Mhl2);
                     _myListSumUse.Add(diKu.Ml);
@@ -873,8 +873,8 @@ private void DrawSideFace(System.Windows.Controls.Canvas canvas, double zielX, d
                     }
                     if (_sldLdCalc.ElementRight.Type == 0)
                     {
-                        _myListSumUse.AddRange(_drSide.GetElementsAsx(_reOx, _reOy, false, _scFak, _maxWidthPrint, Math.Min(_sldLdCalc.ElementRight.Height, _maxVertBegr), _sldLdCalc.ListDowelResultAll[idx].ResultVRdcRi.DAsx, _brdAsxRi / (double)2, _sldLdCalc.ElementRight.Co, _sldLdCalc.ElementRight.Cu, _sldLdCalc.ElementRight.Cs, _cutBewBt));
-                        _myListSumUse.AddRange(_drGeneral.GetItemText(_reOx + _sldLdCalc.ElementRight.Cs + _sldLdCalc.ListDowelResultAll[idx].ResultVRdcRi.DAsx + (_brdAsxRi * 2), _reOy + _sldLdCalc.ElementRight.Co, 75, SldLdGraphic.DrawGeneral.ParaPosition.Center, 20, "3", _scFak, 0.75));
+                        _myListSumUse.AddRange(_drSide.GetElementsAsx(_reOx, _reOy, false, _scFak, _maxWidthPrint, Math.Min(_sldLdCalc.ElementRight.Height, _maxVertBegr), _sldLdCalc.ListDowelResultAll[idx].ResultVRdcRi.DAsx, _brdAsxRi / (double)2, _sldLdCalc.ElementRight.CoverTop, _sldLdCalc.ElementRight.CoverBottom, _sldLdCalc.ElementRight.CoverEnd, _cutBewBt, 0.5));
+                        _myListSumUse.AddRange(_drGeneral.GetItemText(_reOx + _sldLdCalc.ElementRight.CoverEnd + _sldLdCalc.ListDowelResultAll[idx].ResultVRdcRi.DAsx + (_brdAsxRi * 2), _reOy + _sldLdCalc.ElementRight.CoverTop, 75, SldLdGraphic.DrawGeneral.ParaPosition.Center, 20, "3", _scFak, 0.75));
 
                     }
 
@@ -882,8 +882,8 @@ private void DrawSideFace(System.Windows.Controls.Canvas canvas, double zielX, d
                     {
                         // Unlike the left side, this call passes the current _cutBewBt, which is
                         // false here for type 2 through the check above.
-                        _myListSumUse.AddRange(_drSide.GetElementsAsx(_reOx, _reOy, false, _scFak, _sldLdCalc.ElementRight.Depth, _distTopRi + _distVert + _distBotRi, _sldLdCalc.ListDowelResultAll[idx].ResultVRdcRi.DAsx, 0, _sldLdCalc.ElementRight.Co, _sldLdCalc.ElementRight.Cu, _sldLdCalc.ElementRight.Cs, _cutBewBt));
-                        _myListSumUse.AddRange(_drGeneral.GetItemText(_reOx + _sldLdCalc.ElementRight.Cs, _reOy, 50, SldLdGraphic.DrawGeneral.ParaPosition.Center, 20, "3", _scFak, 0.5));
+                        _myListSumUse.AddRange(_drSide.GetElementsAsx(_reOx, _reOy, false, _scFak, _sldLdCalc.ElementRight.Depth, _distTopRi + _distVert + _distBotRi, _sldLdCalc.ListDowelResultAll[idx].ResultVRdcRi.DAsx, 0, _sldLdCalc.ElementRight.CoverTop, _sldLdCalc.ElementRight.CoverBottom, _sldLdCalc.ElementRight.CoverEnd, _cutBewBt, 0.5));
+                        _myListSumUse.AddRange(_drGeneral.GetItemText(_reOx + _sldLdCalc.ElementRight.CoverEnd, _reOy, 50, SldLdGraphic.DrawGeneral.ParaPosition.Center, 20, "3", _scFak, 0.5));
                     }
 
                     if ((_sldLdCalc.ElementRight.Type == 1) && (_sldLdCalc.ListDowelResultAll[idx].ResultVRdcRi.DAsx > 0))
@@ -892,8 +892,8 @@ private void DrawSideFace(System.Windows.Controls.Canvas canvas, double zielX, d
                         _myListSumUse.AddRange(_drSide.GetElementsAsx(_reOx, _reOy, false, _scFak, _sldLdCalc.ElementRight.Depth,
                             Math.Min(_sldLdCalc.ElementRight.Height, _maxVertBegr),
                             _sldLdCalc.ListDowelResultAll[idx].ResultVRdcRi.DAsx, _brdAsxRi / (double)2,
-                            _sldLdCalc.ElementRight.Co, _sldLdCalc.ElementRight.Cu, _sldLdCalc.ElementRight.Cs, _cutBewBt));
-                        _myListSumUse.AddRange(_drGeneral.GetItemText(_reOx + _sldLdCalc.ElementRight.Cs + _sldLdCalc.ListDowelResultAll[idx].ResultVRdcRi.DAsx + (_brdAsxRi * 2), _reOy + _sldLdCalc.ElementRight.Co, 75, SldLdGraphic.DrawGeneral.ParaPosition.Center, 20, "3", _scFak, 0.75));
+                            _sldLdCalc.ElementRight.CoverTop, _sldLdCalc.ElementRight.CoverBottom, _sldLdCalc.ElementRight.CoverEnd, _cutBewBt, 0.5));
+                        _myListSumUse.AddRange(_drGeneral.GetItemText(_reOx + _sldLdCalc.ElementRight.CoverEnd + _sldLdCalc.ListDowelResultAll[idx].ResultVRdcRi.DAsx + (_brdAsxRi * 2), _reOy + _sldLdCalc.ElementRight.CoverTop, 75, SldLdGraphic.DrawGeneral.ParaPosition.Center, 20, "3", _scFak, 0.75));
                     }
                     if ((_sldLdCalc.ElementRight.Type == 0) || (_sldLdCalc.ElementRight.Type == 3))
                     {
@@ -901,12 +901,12 @@ private void DrawSideFace(System.Windows.Controls.Canvas canvas, double zielX, d
                         if ((_sldLdCalc.ElementLeft.Type != 2) && (_sldLdCalc.ElementRight.Type != 2) && (_sldLdCalc.ElementLeft.Type != 4) && (_sldLdCalc.ElementRight.Type != 4) && (_sldLdCalc.ElementLeft.Type != 5) && (_sldLdCalc.ElementRight.Type != 5))
                         {
                             inP = new System.Windows.Point(_reOx + _maxWidthPrint, Math.Max(_liOy + _sldLdCalc.ElementLeft.Height, _reOy + _sldLdCalc.ElementRight.Height));
-                            enP = new System.Windows.Point(_reOx + _sldLdCalc.ElementRight.Cs, Math.Max(_liOy + _sldLdCalc.ElementLeft.Height, _reOy + _sldLdCalc.ElementRight.Height));
+                            enP = new System.Windows.Point(_reOx + _sldLdCalc.ElementRight.CoverEnd, Math.Max(_liOy + _sldLdCalc.ElementLeft.Height, _reOy + _sldLdCalc.ElementRight.Height));
                         }
                         if ((_sldLdCalc.ElementLeft.Type == 2) || (_sldLdCalc.ElementLeft.Type == 4) || (_sldLdCalc.ElementLeft.Type == 5))
                         {
                             inP = new System.Windows.Point(_reOx + _maxWidthPrint, _reOy + _vertBegrRi + _sldLdCalc.ElementRight.Height);
-                            enP = new System.Windows.Point(_reOx + _sldLdCalc.ElementRight.Cs, _reOy + _vertBegrRi + _sldLdCalc.ElementRight.Height);
+                            enP = new System.Windows.Point(_reOx + _sldLdCalc.ElementRight.CoverEnd, _reOy + _vertBegrRi + _sldLdCalc.ElementRight.Height);
                         }
                         diKu = diKu.GetDimChildren(inP, enP, 50, 10, myColorBr, _scFak, SpList[526] + " >= " + _sldLdCalc.ListDowelResultAll[idx].LbNetAsxRi.ToString("F0"), SldLdGraphic.Dimensioning.ParaDirction.Down, _fSside);
                         _myListSumUse.Add(diKu.Mhl1);
@@ -925,18 +925,18 @@ private void DrawSideFace(System.Windows.Controls.Canvas canvas, double zielX, d
                     if (_sldLdCalc.ElementRight.Type == 0)
                     {
                         _myListSumUse.AddRange(_drSide.GetElementsAsx(_reOx, _reOy, false, _scFak,
-                            _maxWidthPrint, Math.Min(_sldLdCalc.ElementRight.Height, _maxVertBegr), 10, 20, _sldLdCalc.ElementRight.Co, _sldLdCalc.ElementRight.Cu, _sldLdCalc.ElementRight.Cs, _cutBewBt,
+                            _maxWidthPrint, Math.Min(_sldLdCalc.ElementRight.Height, _maxVertBegr), 10, 20, _sldLdCalc.ElementRight.CoverTop, _sldLdCalc.ElementRight.CoverBottom, _sldLdCalc.ElementRight.CoverEnd, _cutBewBt,
                             0.5, true));
                     }
                     if (_sldLdCalc.ElementRight.Type == 2)
                     {
-                        _myListSumUse.AddRange(_drSide.GetElementsAsx(_reOx, _reOy, false, _scFak, _sldLdCalc.ElementRight.Depth, _distTopRi + _distVert + _distBotRi, 10, 0, _sldLdCalc.ElementRight.Co, _sldLdCalc.ElementRight.Cu, _sldLdCalc.ElementRight.Cs, false, 0.5, true));
+                        _myListSumUse.AddRange(_drSide.GetElementsAsx(_reOx, _reOy, false, _scFak, _sldLdCalc.ElementRight.Depth, _distTopRi + _distVert + _distBotRi, 10, 0, _sldLdCalc.ElementRight.CoverTop, _sldLdCalc.ElementRight.CoverBottom, _sldLdCalc.ElementRight.CoverEnd, false, 0.5, true));
                     }
                     if (_sldLdCalc.ElementRight.Type == 1)
                     {
                         _cutBewBt = false;
                         _myListSumUse.AddRange(_drSide.GetElementsAsx(_reOx, _reOy, false, _scFak, _sldLdCalc.ElementRight.Depth,
-                            Math.Min(_sldLdCalc.ElementRight.Height, _maxVertBegr), 10, 20, _sldLdCalc.ElementRight.Co, _sldLdCalc.ElementRight.Cu, _sldLdCalc.ElementRight.Cs, _cutBewBt, 0.5, true));
+                            Math.Min(_sldLdCalc.ElementRight.Height, _maxVertBegr), 10, 20, _sldLdCalc.ElementRight.CoverTop, _sldLdCalc.ElementRight.CoverBottom, _sldLdCalc.ElementRight.CoverEnd, _cutBewBt, 0.5, true));
                     }
                 }
 
@@ -944,17 +944,17 @@ private void DrawSideFace(System.Windows.Controls.Canvas canvas, double zielX, d
                 if ((_sldLdCalc.ElementLeft.Type != 2) && (_sldLdCalc.ElementRight.Type != 2) && (_sldLdCalc.ElementLeft.Type != 4) && (_sldLdCalc.ElementRight.Type != 4) && (_sldLdCalc.ElementLeft.Type != 5) && (_sldLdCalc.ElementRight.Type != 5))
                 {
                     inP = new System.Windows.Point(_reOx, Math.Max(_liOy + _sldLdCalc.ElementLeft.Height, _reOy + _sldLdCalc.ElementRight.Height));
-                    enP = new System.Windows.Point(_reOx + _sldLdCalc.ElementRight.Cs, Math.Max(_liOy + _sldLdCalc.ElementLeft.Height, _reOy + _sldLdCalc.ElementRight.Height));
+                    enP = new System.Windows.Point(_reOx + _sldLdCalc.ElementRight.CoverEnd, Math.Max(_liOy + _sldLdCalc.ElementLeft.Height, _reOy + _sldLdCalc.ElementRight.Height));
                 }
                 if ((_sldLdCalc.ElementLeft.Type == 2) || (_sldLdCalc.ElementLeft.Type == 4) || (_sldLdCalc.ElementLeft.Type == 5))
                 {
                     inP = new System.Windows.Point(_reOx, _reOy + _vertBegrRi + _sldLdCalc.ElementRight.Height);
-                    enP = new System.Windows.Point(_reOx + _sldLdCalc.ElementRight.Cs, _reOy + _vertBegrRi + _sldLdCalc.ElementRight.Height);
+                    enP = new System.Windows.Point(_reOx + _sldLdCalc.ElementRight.CoverEnd, _reOy + _vertBegrRi + _sldLdCalc.ElementRight.Height);
                 }
 
                 if (_sldLdCalc.ElementRight.Type != 2)
                 {
-                    diKu = diKu.GetDimChildren(inP, enP, 50, 10, myColorBr, _scFak, _sldLdCalc.ElementRight.Cs.ToString("F0"), SldLdGraphic.Dimensioning.ParaDirction.Down, _fSside);
+                    diKu = diKu.GetDimChildren(inP, enP, 50, 10, myColorBr, _scFak, _sldLdCalc.ElementRight.CoverEnd.ToString("F0"), SldLdGraphic.Dimensioning.ParaDirction.Down, _fSside);
                     _myListSumUse.Add(diKu.Mhl1);
                     _myListSumUse.Add(diKu.Mhl2);
                     _myListSumUse.Add(diKu.Ml);

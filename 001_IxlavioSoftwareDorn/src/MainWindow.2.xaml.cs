@@ -12,7 +12,6 @@ using System.ComponentModel;
 using SLDLD_calculation;
 using SldLdGraphic;
 using Printing1;
-using WindowsButtons;
 
 
 
@@ -139,6 +138,7 @@ namespace Ixlavio.Software.Dorn
         /// </summary>
         public MainWindow()
         {        
+            InitializeComponent();
         }
         #endregion
         #region "Menu-Click-Ereignisse"
@@ -627,23 +627,23 @@ namespace Ixlavio.Software.Dorn
             // Each checked radio button overwrites the NormId. If none is checked the previous
             // norm stays. The chain must list the same buttons and codes as the switch in
             // ButNormCancel_Click.
-            if (RbNormDe.IsChecked == true) _sldLdCalc.Project.NormId = LandesCode.LdD;
-            if (RbNormAt.IsChecked == true) _sldLdCalc.Project.NormId = LandesCode.LdA;
-            if (RbNormUk.IsChecked == true) _sldLdCalc.Project.NormId = LandesCode.LdI;
-            if (RbNormPl.IsChecked == true) _sldLdCalc.Project.NormId = LandesCode.LdN;
-            if (RbNormNo.IsChecked == true) _sldLdCalc.Project.NormId = LandesCode.LdY;
-            if (RbNormSe.IsChecked == true) _sldLdCalc.Project.NormId = LandesCode.LdQ;
-            if (RbNormFi.IsChecked == true) _sldLdCalc.Project.NormId = LandesCode.LdR;
-            if (RbNormDk.IsChecked == true) _sldLdCalc.Project.NormId = LandesCode.LdS;
-            if (RbNormCz.IsChecked == true) _sldLdCalc.Project.NormId = LandesCode.LdT;
-            if (RbNormHu.IsChecked == true) _sldLdCalc.Project.NormId = LandesCode.LdU;
-            if (RbNormBe.IsChecked == true) _sldLdCalc.Project.NormId = LandesCode.LdB;
-            if (RbNormNl.IsChecked == true) _sldLdCalc.Project.NormId = LandesCode.LdM;
-            if (RbNormIt.IsChecked == true) _sldLdCalc.Project.NormId = LandesCode.LdP;
-            if (RbNormSi.IsChecked == true) _sldLdCalc.Project.NormId = LandesCode.LdO;
-            if (RbNormHr.IsChecked == true) _sldLdCalc.Project.NormId = LandesCode.LdW;
-            if (RbNormCh.IsChecked == true) _sldLdCalc.Project.NormId = LandesCode.LdC;
-            if (RbNormAu.IsChecked == true) _sldLdCalc.Project.NormId = LandesCode.LdU2;
+            if (RbNormDe.IsChecked == true) _sldLdCalc.Project.NormId = LandesCode.de;
+            if (RbNormAt.IsChecked == true) _sldLdCalc.Project.NormId = LandesCode.at;
+            if (RbNormUk.IsChecked == true) _sldLdCalc.Project.NormId = LandesCode.uk;
+            if (RbNormPl.IsChecked == true) _sldLdCalc.Project.NormId = LandesCode.pl;
+            if (RbNormNo.IsChecked == true) _sldLdCalc.Project.NormId = LandesCode.no;
+            if (RbNormSe.IsChecked == true) _sldLdCalc.Project.NormId = LandesCode.se;
+            if (RbNormFi.IsChecked == true) _sldLdCalc.Project.NormId = LandesCode.fi;
+            if (RbNormDk.IsChecked == true) _sldLdCalc.Project.NormId = LandesCode.dk;
+            if (RbNormCz.IsChecked == true) _sldLdCalc.Project.NormId = LandesCode.cz;
+            if (RbNormHu.IsChecked == true) _sldLdCalc.Project.NormId = LandesCode.hu;
+            if (RbNormBe.IsChecked == true) _sldLdCalc.Project.NormId = LandesCode.be;
+            if (RbNormNl.IsChecked == true) _sldLdCalc.Project.NormId = LandesCode.nl;
+            if (RbNormIt.IsChecked == true) _sldLdCalc.Project.NormId = LandesCode.it;
+            if (RbNormSi.IsChecked == true) _sldLdCalc.Project.NormId = LandesCode.si;
+            if (RbNormHr.IsChecked == true) _sldLdCalc.Project.NormId = LandesCode.hr;
+            if (RbNormCh.IsChecked == true) _sldLdCalc.Project.NormId = LandesCode.ch;
+            if (RbNormAu.IsChecked == true) _sldLdCalc.Project.NormId = LandesCode.au;
             // Order matters: the norm is applied first, then dates and expiry state are checked,
             // then everything is recalculated against the new norm before the result display and
             // side view refresh.
@@ -664,55 +664,55 @@ namespace Ixlavio.Software.Dorn
             // norm. An unknown code shows the German norm as checked but leaves NormId unchanged.
             switch (_sldLdCalc.Project.NormId)
             {
-                case LandesCode.LdD:
+                case LandesCode.de:
                     RbNormDe.IsChecked = true;
                     break;
-                case LandesCode.LdA:
+                case LandesCode.at:
                     RbNormAt.IsChecked = true;
                     break;
-                case LandesCode.LdI:
+                case LandesCode.uk:
                     RbNormUk.IsChecked = true;
                     break;
-                case LandesCode.LdN:
+                case LandesCode.pl:
                     RbNormPl.IsChecked = true;
                     break;
-                case LandesCode.LdY:
+                case LandesCode.no:
                     RbNormNo.IsChecked = true;
                     break;
-                case LandesCode.LdQ:
+                case LandesCode.se:
                     RbNormSe.IsChecked = true;
                     break;
-                case LandesCode.LdR:
+                case LandesCode.fi:
                     RbNormFi.IsChecked = true;
                     break;
-                case LandesCode.LdS:
+                case LandesCode.dk:
                     RbNormDk.IsChecked = true;
                     break;
-                case LandesCode.LdT:
+                case LandesCode.cz:
                     RbNormCz.IsChecked = true;
                     break;
-                case LandesCode.LdU:
+                case LandesCode.hu:
                     RbNormHu.IsChecked = true;
                     break;
-                case LandesCode.LdB:
+                case LandesCode.be:
                     RbNormBe.IsChecked = true;
                     break;
-                case LandesCode.LdM:
+                case LandesCode.nl:
                     RbNormNl.IsChecked = true;
                     break;
-                case LandesCode.LdP:
+                case LandesCode.it:
                     RbNormIt.IsChecked = true;
                     break;
-                case LandesCode.LdO:
+                case LandesCode.si:
                     RbNormSi.IsChecked = true;
                     break;
-                case LandesCode.LdW:
+                case LandesCode.hr:
                     RbNormHr.IsChecked = true;
                     break;
-                case LandesCode.LdC:
+                case LandesCode.ch:
                     RbNormCh.IsChecked = true;
                     break;
-                case LandesCode.LdU2:
+                case LandesCode.au:
                     RbNormAu.IsChecked = true;
                     break;
                 default:
@@ -728,18 +728,18 @@ namespace Ixlavio.Software.Dorn
         private void ButLangOk_Click(object sender, RoutedEventArgs e)
         {
             // As with the norm, an unchecked group leaves the previous language in place.
-            if (RbLangDe.IsChecked == true) Region.Sprache = SprachCode.SpD;
-            if (RbLangUk.IsChecked == true) Region.Sprache = SprachCode.SpGB;
-            if (RbLangFr.IsChecked == true) Region.Sprache = SprachCode.SpFR;
-            if (RbLangIt.IsChecked == true) Region.Sprache = SprachCode.SpI;
-            if (RbLangPl.IsChecked == true) Region.Sprache = SprachCode.SpPL;
-            if (RbLangCz.IsChecked == true) Region.Sprache = SprachCode.SpCZ;
-            if (RbLangRu.IsChecked == true) Region.Sprache = SprachCode.SpRU;
-            if (RbLangNl.IsChecked == true) Region.Sprache = SprachCode.SpNL;
-            if (RbLangSi.IsChecked == true) Region.Sprache = SprachCode.SpSI;
-            if (RbLangHr.IsChecked == true) Region.Sprache = SprachCode.SpHR;
-            if (RbLangNlBe.IsChecked == true) Region.Sprache = SprachCode.SpNLBE;
-            if (RbLangHu.IsChecked == true) Region.Sprache = SprachCode.SpHU;
+            if (RbLangDe.IsChecked == true) Region.Sprache = SprachCode.de_DE;
+            if (RbLangUk.IsChecked == true) Region.Sprache = SprachCode.en_UK;
+            if (RbLangFr.IsChecked == true) Region.Sprache = SprachCode.fr_FR;
+            if (RbLangIt.IsChecked == true) Region.Sprache = SprachCode.it_IT;
+            if (RbLangPl.IsChecked == true) Region.Sprache = SprachCode.pl_PL;
+            if (RbLangCz.IsChecked == true) Region.Sprache = SprachCode.cs_CZ;
+            if (RbLangRu.IsChecked == true) Region.Sprache = SprachCode.ru_RU;
+            if (RbLangNl.IsChecked == true) Region.Sprache = SprachCode.nl_NL;
+            if (RbLangSi.IsChecked == true) Region.Sprache = SprachCode.sl_SI;
+            if (RbLangHr.IsChecked == true) Region.Sprache = SprachCode.hr_HR;
+            if (RbLangNlBe.IsChecked == true) Region.Sprache = SprachCode.nl_BE;
+            if (RbLangHu.IsChecked == true) Region.Sprache = SprachCode.hu_HU;
             // Texts must be reloaded before recalculating and rebuilding the tree and rich text
             // box, so all output appears in the new language. set_ini then persists the choice.
             set_p_txt();
@@ -829,59 +829,45 @@ namespace Ixlavio.Software.Dorn
             _sldLdCalc.Project.NormId = Region.Norm;
             switch (Region.Sprache)
             {
-                case SprachCode.SpD:
+                case SprachCode.de_DE:
                     RbLangDe.IsChecked = true;
                     break;
-                case SprachCode.SpGB:
+                case SprachCode.en_UK:
                     RbLangUk.IsChecked = true;
                     break;
-                case SprachCode.SpFR:
+                case SprachCode.fr_FR:
                     RbLangFr.IsChecked = true;
                     break;
-                case SprachCode.SpI:
+                case SprachCode.it_IT:
                     RbLangIt.IsChecked = true;
                     break;
-                case SprachCode.SpPL:
+                case SprachCode.pl_PL:
                     RbLangPl.IsChecked = true;
                     break;
-                case SprachCode.SpCZ:
+                case SprachCode.cs_CZ:
                     RbLangCz.IsChecked = true;
                     break;
-                case SprachCode.SpRU:
+                case SprachCode.ru_RU:
                     RbLangRu.IsChecked = true;
                     break;
-                case SprachCode.SpNL:
+                case SprachCode.nl_NL:
                     RbLangNl.IsChecked = true;
                     break;
-                case SprachCode.SpSI:
+                case SprachCode.sl_SI:
                     RbLangSi.IsChecked = true;
                     break;
-                case SprachCode.SpHR:
+                case SprachCode.hr_HR:
                     RbLangHr.IsChecked = true;
                     break;
-                case SprachCode.SpNLBE:
+                case SprachCode.nl_BE:
                     RbLangNlBe.IsChecked = true;
                     break;
-                case SprachCode.SpHU:
+                case SprachCode.hu_HU:
                     RbLangHu.IsChecked = true;
                     break;
                 // These languages have no radio button, so the language tab keeps its previous
                 // selection for them.
-                case SprachCode.SpRO:
-                    break;
-                case SprachCode.SpE:
-                    break;
-                case SprachCode.SpTR:
-                    break;
-                case SprachCode.SpK:
-                    break;
-                case SprachCode.SpJ:
-                    break;
-                case SprachCode.SpGR:
-                    break;
-                case SprachCode.SpBG:
-                    break;
-                case SprachCode.SpFA:
+                case SprachCode.tr_TR:
                     break;
             }
             TbOfficeTxt1.Text = _oc1;

@@ -1,6 +1,4 @@
 namespace Ixlavio.Software.Dorn {
-    using Ixlavio.Software.Dorn.DAL;
-    using Ixlavio.Software.Dorn.Properties;
     using System;
     using System.Globalization;
     using System.Linq;

@@ -174,12 +174,12 @@ namespace Ixlavio.Software.Dorn
 			text1 = SpList[286] + ":";
 			wpl(7, 0, text1, 1);
 
-			text1 = SpList[429] + ": " + _sldLdCalc.ElementLeft.ConcreteName + ", " + SpList[287] + " co = " + _sldLdCalc.ElementLeft.Co.ToString("F0") + " mm, cu = " + _sldLdCalc.ElementLeft.Cu.ToString("F0") + " mm, cs = " +
-			        _sldLdCalc.ElementLeft.Cs.ToString("F0") + " mm / " + _sldLdCalc.ElementLeft.SteelName;
+			text1 = SpList[429] + ": " + _sldLdCalc.ElementLeft.ConcreteName + ", " + SpList[287] + " co = " + _sldLdCalc.ElementLeft.CoverTop.ToString("F0") + " mm, cu = " + _sldLdCalc.ElementLeft.CoverBottom.ToString("F0") + " mm, cs = " +
+			        _sldLdCalc.ElementLeft.CoverEnd.ToString("F0") + " mm / " + _sldLdCalc.ElementLeft.SteelName;
 			wpl(7, 3, text1, 1);
 
-			text1 = SpList[430] + ": " + _sldLdCalc.ElementRight.ConcreteName + ", " + SpList[287] + " co = " + _sldLdCalc.ElementRight.Co.ToString("F0") + " mm, cu = " + _sldLdCalc.ElementRight.Cu.ToString("F0") + " mm, cs = " +
-			        _sldLdCalc.ElementRight.Cs.ToString("F0") + " mm / " + _sldLdCalc.ElementRight.SteelName;
+			text1 = SpList[430] + ": " + _sldLdCalc.ElementRight.ConcreteName + ", " + SpList[287] + " co = " + _sldLdCalc.ElementRight.CoverTop.ToString("F0") + " mm, cu = " + _sldLdCalc.ElementRight.CoverBottom.ToString("F0") + " mm, cs = " +
+			        _sldLdCalc.ElementRight.CoverEnd.ToString("F0") + " mm / " + _sldLdCalc.ElementRight.SteelName;
 			wpl(8, 3, text1, 1);
 
 			text1 = SpList[288] + ":";

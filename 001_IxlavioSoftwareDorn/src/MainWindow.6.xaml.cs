@@ -253,11 +253,11 @@ namespace Ixlavio.Software.Dorn
 						// own Depth.
 						if (_sldLdCalc.ElementLeft.Type == 0 || _sldLdCalc.ElementLeft.Type == 3 || _sldLdCalc.ElementLeft.Type == 4)
 						{
-							_myListSumUse.AddRange(_drTop.GetAsxRodTop(_liCx, _liCy, true, _scFak, _maxWidthPrint, _sldLdCalc.ElementLeft.Cs, _asxPosLe, _sldLdCalc.ElementLeft.Type, 0.5, false));
+							_myListSumUse.AddRange(_drTop.GetAsxRodTop(_liCx, _liCy, true, _scFak, _maxWidthPrint, _sldLdCalc.ElementLeft.CoverEnd, _asxPosLe, _sldLdCalc.ElementLeft.Type, 0.5, false));
 						}
 						else
 						{
-							_myListSumUse.AddRange(_drTop.GetAsxRodTop(_liCx, _liCy, true, _scFak, _sldLdCalc.ElementLeft.Depth, _sldLdCalc.ElementLeft.Cs, _asxPosLe, _sldLdCalc.ElementLeft.Type, 0.5, false));
+							_myListSumUse.AddRange(_drTop.GetAsxRodTop(_liCx, _liCy, true, _scFak, _sldLdCalc.ElementLeft.Depth, _sldLdCalc.ElementLeft.CoverEnd, _asxPosLe, _sldLdCalc.ElementLeft.Type, 0.5, false));
 						}
 
 						// Each pass dimensions from the previous position to the current one, once
@@ -357,11 +357,11 @@ namespace Ixlavio.Software.Dorn
 
 						if (_sldLdCalc.ElementRight.Type == 0 || _sldLdCalc.ElementRight.Type == 3 || _sldLdCalc.ElementRight.Type == 4)
 						{
-							_myListSumUse.AddRange(_drTop.GetAsxRodTop(_reCx, _reCy, false, _scFak, _maxWidthPrint, _sldLdCalc.ElementRight.Cs, _asxPosRi, _sldLdCalc.ElementRight.Type, 0.5, false));
+							_myListSumUse.AddRange(_drTop.GetAsxRodTop(_reCx, _reCy, false, _scFak, _maxWidthPrint, _sldLdCalc.ElementRight.CoverEnd, _asxPosRi, _sldLdCalc.ElementRight.Type, 0.5, false));
 						}
 						else
 						{
-							_myListSumUse.AddRange(_drTop.GetAsxRodTop(_reCx, _reCy, false, _scFak, _sldLdCalc.ElementRight.Depth, _sldLdCalc.ElementRight.Cs, _asxPosRi, _sldLdCalc.ElementRight.Type, 0.5, false));
+							_myListSumUse.AddRange(_drTop.GetAsxRodTop(_reCx, _reCy, false, _scFak, _sldLdCalc.ElementRight.Depth, _sldLdCalc.ElementRight.CoverEnd, _asxPosRi, _sldLdCalc.ElementRight.Type, 0.5, false));
 						}
 
 						for (var j = 0; j < _asxPosRi.Count; j++)
@@ -592,55 +592,55 @@ namespace Ixlavio.Software.Dorn
             // Codes not listed here fall back to "DE".
             switch (_sldLdCalc.Project.NormId)
             {
-                case LandesCode.Deutschland:
+                case LandesCode.de:
                     country = "DE";
                     break;
-                case LandesCode.Oesterreich:
+                case LandesCode.at:
                     country = "AT";
                     break;
-                case LandesCode.England:
+                case LandesCode.uk:
                     country = "UK";
                     break;
-                case LandesCode.Polen:
+                case LandesCode.pl:
                     country = "PL";
                     break;
-                case LandesCode.Norwegen:
+                case LandesCode.no:
                     country = "NO";
                     break;
-                case LandesCode.Schweden:
+                case LandesCode.se:
                     country = "SE";
                     break;
-                case LandesCode.Finnland:
+                case LandesCode.fi:
                     country = "FI";
                     break;
-                case LandesCode.Daenemark:
+                case LandesCode.dk:
                     country = "DK";
                     break;
-                case LandesCode.Tschechien:
+                case LandesCode.cz:
                     country = "CZ";
                     break;
-                case LandesCode.Ungarn:
+                case LandesCode.hu:
                     country = "HU";
                     break;
-                case LandesCode.Belgien:
+                case LandesCode.be:
                     country = "BE";
                     break;
-                case LandesCode.Niederlande:
+                case LandesCode.nl:
                     country = "NL";
                     break;
-                case LandesCode.Italien:
+                case LandesCode.it:
                     country = "IT";
                     break;
-                case LandesCode.Slowenien:
+                case LandesCode.si:
                     country = "SI";
                     break;
-                case LandesCode.Kroatien:
+                case LandesCode.hr:
                     country = "HR";
                     break;
-                case LandesCode.Schweiz:
+                case LandesCode.ch:
                     country = "CH";
                     break;
-                case LandesCode.Australien:
+                case LandesCode.au:
                     country = "AU";
                     break;
                     

@@ -202,9 +202,9 @@ namespace Ixlavio.Software.Dorn
 			ReinfDiamSxR18.IsEnabled = false;
 			ReinfDiamSyL18.IsEnabled = false;
 			ReinfDiamSyR18.IsEnabled = false;
-			for (int i = 0; i < mydownData.Mat.RangeDAsxN.GetLength(0); i++)
+			for (int i = 0; i < mydownData.Material.RangeDAsxN.GetLength(0); i++)
 			{
-				if (mydownData.Mat.RangeDAsxN[i, 0] == 18)
+				if (mydownData.Material.RangeDAsxN[i, 0] == 18)
 				{
 					ReinfDiamSxL18.IsEnabled = true;
 					ReinfDiamSxR18.IsEnabled = true;
@@ -217,9 +217,9 @@ namespace Ixlavio.Software.Dorn
 			ReinfDiamSxR14.IsEnabled = false;
 			ReinfDiamSyL14.IsEnabled = false;
 			ReinfDiamSyR14.IsEnabled = false;
-			for (int i = 0; i < mydownData.Mat.RangeDAsxN.GetLength(0); i++)
+			for (int i = 0; i < mydownData.Material.RangeDAsxN.GetLength(0); i++)
 			{
-				if (mydownData.Mat.RangeDAsxN[i, 0] == 14)
+				if (mydownData.Material.RangeDAsxN[i, 0] == 14)
 				{
 					ReinfDiamSxL14.IsEnabled = true;
 					ReinfDiamSxR14.IsEnabled = true;
@@ -351,7 +351,7 @@ namespace Ixlavio.Software.Dorn
 			{
 				// Belgian projects open a fixed document link unless the language is Belgian
 				// Dutch. Every other case uses the link stored for the current norm.
-				if (DataSetSldLd.Tables["Project"].Rows[0]["NormID"].ToString() == "be" && Region.Sprache != SprachCode.Niederlaendisch_BE)
+				if (DataSetSldLd.Tables["Project"].Rows[0]["NormID"].ToString() == "be" && Region.Sprache != SprachCode.nl_BE)
 				{
 					Process.Start("https://www.docs-portal.example/documentations/product-6");    // AbZ BE
 				}
@@ -442,18 +442,18 @@ namespace Ixlavio.Software.Dorn
 		/// </summary>
 		private void set_language_rb()
 		{
-			RbLangDe.IsEnabled = Region.VorhandeneSprachen[SprachCode.Deutsch];
-			RbLangUk.IsEnabled = Region.VorhandeneSprachen[SprachCode.Englisch];
-			RbLangFr.IsEnabled = Region.VorhandeneSprachen[SprachCode.Franzoesisch];
-			RbLangIt.IsEnabled = Region.VorhandeneSprachen[SprachCode.Italienisch];
-			RbLangNl.IsEnabled = Region.VorhandeneSprachen[SprachCode.Niederlaendisch];
-			RbLangCz.IsEnabled = Region.VorhandeneSprachen[SprachCode.Tschechisch];
-			RbLangPl.IsEnabled = Region.VorhandeneSprachen[SprachCode.Polnisch];
-			RbLangRu.IsEnabled = Region.VorhandeneSprachen[SprachCode.Russisch];
-			RbLangSi.IsEnabled = Region.VorhandeneSprachen[SprachCode.Slowenisch];
-			RbLangHr.IsEnabled = Region.VorhandeneSprachen[SprachCode.Kroatisch];
-			RbLangNlBe.IsEnabled = Region.VorhandeneSprachen[SprachCode.Niederlaendisch_BE];
-			RbLangHu.IsEnabled = Region.VorhandeneSprachen[SprachCode.Ungarisch];
+			RbLangDe.IsEnabled = Region.VorhandeneSprachen[SprachCode.de_DE];
+			RbLangUk.IsEnabled = Region.VorhandeneSprachen[SprachCode.en_UK];
+			RbLangFr.IsEnabled = Region.VorhandeneSprachen[SprachCode.fr_FR];
+			RbLangIt.IsEnabled = Region.VorhandeneSprachen[SprachCode.it_IT];
+			RbLangNl.IsEnabled = Region.VorhandeneSprachen[SprachCode.nl_NL];
+			RbLangCz.IsEnabled = Region.VorhandeneSprachen[SprachCode.cs_CZ];
+			RbLangPl.IsEnabled = Region.VorhandeneSprachen[SprachCode.pl_PL];
+			RbLangRu.IsEnabled = Region.VorhandeneSprachen[SprachCode.ru_RU];
+			RbLangSi.IsEnabled = Region.VorhandeneSprachen[SprachCode.sl_SI];
+			RbLangHr.IsEnabled = Region.VorhandeneSprachen[SprachCode.hr_HR];
+			RbLangNlBe.IsEnabled = Region.VorhandeneSprachen[SprachCode.nl_BE];
+			RbLangHu.IsEnabled = Region.VorhandeneSprachen[SprachCode.hu_HU];
 		}
 
 		private void make_file_list(string tempfilename)
@@ -577,7 +577,7 @@ namespace Ixlavio.Software.Dorn
 		/// <param name="oldVarText"></param>
 		/// <param name="lmass"></param>
 		/// <param name="mindest"></param>
-		private void LostTb(TextBox tb, double minVar, double maxVar, string oldVarText, bool lmass, double mindest)
+		private void LostTb(TextBox tb, double minVar, double maxVar, string oldVarText, bool lmass = false, double mindest = 0)
 		{
 			// An invalid entry falls back to oldVarText, which then matches, so nothing below
 			// runs.

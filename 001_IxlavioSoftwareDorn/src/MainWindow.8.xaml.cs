@@ -873,25 +873,25 @@ namespace Ixlavio.Software.Dorn
             // the seventeen codes listed, whichever button was checked before stays checked. If
             // NormId matches one code, only the comparison for that code fires, because a value
             // equals one enum member at a time.
-            if (_sldLdCalc.Project.NormId == LandesCode.De) RbNormDe.IsChecked = true;
-            if (_sldLdCalc.Project.NormId == LandesCode.At) RbNormAt.IsChecked = true;
-            if (_sldLdCalc.Project.NormId == LandesCode.Uk) RbNormUk.IsChecked = true;
-            if (_sldLdCalc.Project.NormId == LandesCode.Pl) RbNormPl.IsChecked = true;
-            if (_sldLdCalc.Project.NormId == LandesCode.No) RbNormNo.IsChecked = true;
-            if (_sldLdCalc.Project.NormId == LandesCode.Se) RbNormSe.IsChecked = true;
-            if (_sldLdCalc.Project.NormId == LandesCode.Fi) RbNormFi.IsChecked = true;
-            if (_sldLdCalc.Project.NormId == LandesCode.Dk) RbNormDk.IsChecked = true;
-            if (_sldLdCalc.Project.NormId == LandesCode.Cz) RbNormCz.IsChecked = true;
-            if (_sldLdCalc.Project.NormId == LandesCode.Hu) RbNormHu.IsChecked = true;
-            if (_sldLdCalc.Project.NormId == LandesCode.Be) RbNormBe.IsChecked = true;
-            if (_sldLdCalc.Project.NormId == LandesCode.Nl) RbNormNl.IsChecked = true;
-            if (_sldLdCalc.Project.NormId == LandesCode.It) RbNormIt.IsChecked = true;
-            if (_sldLdCalc.Project.NormId == LandesCode.Si) RbNormSi.IsChecked = true;
-            if (_sldLdCalc.Project.NormId == LandesCode.Hr) RbNormHr.IsChecked = true;
-            if (_sldLdCalc.Project.NormId == LandesCode.Ch) RbNormCh.IsChecked = true;
+            if (_sldLdCalc.Project.NormId == LandesCode.de) RbNormDe.IsChecked = true;
+            if (_sldLdCalc.Project.NormId == LandesCode.at) RbNormAt.IsChecked = true;
+            if (_sldLdCalc.Project.NormId == LandesCode.uk) RbNormUk.IsChecked = true;
+            if (_sldLdCalc.Project.NormId == LandesCode.pl) RbNormPl.IsChecked = true;
+            if (_sldLdCalc.Project.NormId == LandesCode.no) RbNormNo.IsChecked = true;
+            if (_sldLdCalc.Project.NormId == LandesCode.se) RbNormSe.IsChecked = true;
+            if (_sldLdCalc.Project.NormId == LandesCode.fi) RbNormFi.IsChecked = true;
+            if (_sldLdCalc.Project.NormId == LandesCode.dk) RbNormDk.IsChecked = true;
+            if (_sldLdCalc.Project.NormId == LandesCode.cz) RbNormCz.IsChecked = true;
+            if (_sldLdCalc.Project.NormId == LandesCode.hu) RbNormHu.IsChecked = true;
+            if (_sldLdCalc.Project.NormId == LandesCode.be) RbNormBe.IsChecked = true;
+            if (_sldLdCalc.Project.NormId == LandesCode.nl) RbNormNl.IsChecked = true;
+            if (_sldLdCalc.Project.NormId == LandesCode.it) RbNormIt.IsChecked = true;
+            if (_sldLdCalc.Project.NormId == LandesCode.si) RbNormSi.IsChecked = true;
+            if (_sldLdCalc.Project.NormId == LandesCode.hr) RbNormHr.IsChecked = true;
+            if (_sldLdCalc.Project.NormId == LandesCode.ch) RbNormCh.IsChecked = true;
             // A new LandesCode member needs its own button and its own line here, or projects
             // using that code leave the previous selection shown.
-            if (_sldLdCalc.Project.NormId == LandesCode.Au) RbNormAu.IsChecked = true;
+            if (_sldLdCalc.Project.NormId == LandesCode.au) RbNormAu.IsChecked = true;
         }        
     }
 }

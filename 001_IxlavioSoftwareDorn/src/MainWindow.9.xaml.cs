@@ -1,13 +1,10 @@
 using DocumentFormat.OpenXml.Drawing.Diagrams;
 using Microsoft.Win32;
-using Ixlavio.Software.SldLdGraphic;
 using SLDLD_calculation;
 using System;
 using System.Globalization;
 using System.Linq;
 using System.Printing;
-using System.Runtime.Remoting.Contexts;
-using System.Runtime.Remoting.Messaging;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Resources;
@@ -182,9 +179,9 @@ namespace Ixlavio.Software.Dorn
                 this.TbElementHightLe.Text = _sldLdCalc.ElementLeft.Height.ToString();
             }
 
-            this.TbElementCcTopLe.Text = this._sldLdCalc.ElementLeft.Co.ToString();
-            this.TbElementCcBotLe.Text = this._sldLdCalc.ElementLeft.Cu.ToString();
-            this.TbElementCcVertLe.Text = this._sldLdCalc.ElementLeft.Cs.ToString();
+            this.TbElementCcTopLe.Text = this._sldLdCalc.ElementLeft.CoverTop.ToString();
+            this.TbElementCcBotLe.Text = this._sldLdCalc.ElementLeft.CoverBottom.ToString();
+            this.TbElementCcVertLe.Text = this._sldLdCalc.ElementLeft.CoverEnd.ToString();
 
             // The cross-reinforcement diameter is shown without decimals, so a fractional value is
             // rounded in the display.
@@ -206,9 +203,9 @@ namespace Ixlavio.Software.Dorn
                 this.TbElementHightRi.Text = _sldLdCalc.ElementRight.Height.ToString();
             }
 
-            this.TbElementCcTopRi.Text = this._sldLdCalc.ElementRight.Co.ToString();
-            this.TbElementCcBotRi.Text = this._sldLdCalc.ElementRight.Cu.ToString();
-            this.TbElementCcVertRi.Text = this._sldLdCalc.ElementRight.Cs.ToString();
+            this.TbElementCcTopRi.Text = this._sldLdCalc.ElementRight.CoverTop.ToString();
+            this.TbElementCcBotRi.Text = this._sldLdCalc.ElementRight.CoverBottom.ToString();
+            this.TbElementCcVertRi.Text = this._sldLdCalc.ElementRight.CoverEnd.ToString();
             this.CbElementQuerbewehrungRi.Text = this._sldLdCalc.ElementRight.DiamRv.ToString("F0");
 
             // SelectedItem stays unset if the stored concrete or steel name is not among the combo
@@ -333,10 +330,10 @@ namespace Ixlavio.Software.Dorn
 
                             _tableItem.Rows[i]["HeightLe"] = _sldLdCalc.ElementLeft.Height;
 
-                            _tableItem.Rows[i]["CoLe"] = _sldLdCalc.ElementLeft.Co;
-                            _tableItem.Rows[i]["CuLe"] = _sldLdCalc.ElementLeft.Cu;
-                            _tableItem.Rows[i]["CsLe"] = _sldLdCalc.ElementLeft.Cs;
-                            _tableItem.Rows[i]["CnomLe"] = _sldLdCalc.ElementLeft.Cnom;
+                            _tableItem.Rows[i]["CoLe"] = _sldLdCalc.ElementLeft.CoverTop;
+                            _tableItem.Rows[i]["CuLe"] = _sldLdCalc.ElementLeft.CoverBottom;
+                            _tableItem.Rows[i]["CsLe"] = _sldLdCalc.ElementLeft.CoverEnd;
+                            _tableItem.Rows[i]["CnomLe"] = _sldLdCalc.ElementLeft.CoverNominal;
                             _tableItem.Rows[i]["ConcreteNameLe"] = _sldLdCalc.ElementLeft.ConcreteName;
                             _tableItem.Rows[i]["SteelNameLe"] = _sldLdCalc.ElementLeft.SteelName;
                             _tableItem.Rows[i]["DiamRVLe"] = _sldLdCalc.ElementLeft.DiamRv;
@@ -353,10 +350,10 @@ namespace Ixlavio.Software.Dorn
 
                             _tableItem.Rows[i]["HeightRi"] = _sldLdCalc.ElementRight.Height;
 
-                            _tableItem.Rows[i]["CoRi"] = _sldLdCalc.ElementRight.Co;
-                            _tableItem.Rows[i]["CuRi"] = _sldLdCalc.ElementRight.Cu;
-                            _tableItem.Rows[i]["CsRi"] = _sldLdCalc.ElementRight.Cs;
-                            _tableItem.Rows[i]["CnomRi"] = _sldLdCalc.ElementRight.Cnom;
+                            _tableItem.Rows[i]["CoRi"] = _sldLdCalc.ElementRight.CoverTop;
+                            _tableItem.Rows[i]["CuRi"] = _sldLdCalc.ElementRight.CoverBottom;
+                            _tableItem.Rows[i]["CsRi"] = _sldLdCalc.ElementRight.CoverEnd;
+                            _tableItem.Rows[i]["CnomRi"] = _sldLdCalc.ElementRight.CoverNominal;
                             _tableItem.Rows[i]["ConcreteNameRi"] = _sldLdCalc.ElementRight.ConcreteName;
                             _tableItem.Rows[i]["SteelNameRi"] = _sldLdCalc.ElementRight.SteelName;
                             _tableItem.Rows[i]["DiamRVRi"] = _sldLdCalc.ElementRight.DiamRv;
@@ -475,10 +472,10 @@ namespace Ixlavio.Software.Dorn
                     _row["HeightLe"] = _sldLdCalc.ElementLeft.Height;
                     _row["WidthLe"] = _sldLdCalc.ElementLeft.Width;
                     _row["DepthLe"] = _sldLdCalc.ElementLeft.Depth;
-                    _row["CoLe"] = _sldLdCalc.ElementLeft.Co;
-                    _row["CuLe"] = _sldLdCalc.ElementLeft.Cu;
-                    _row["CsLe"] = _sldLdCalc.ElementLeft.Cs;
-                    _row["CnomLe"] = _sldLdCalc.ElementLeft.Cnom;
+                    _row["CoLe"] = _sldLdCalc.ElementLeft.CoverTop;
+                    _row["CuLe"] = _sldLdCalc.ElementLeft.CoverBottom;
+                    _row["CsLe"] = _sldLdCalc.ElementLeft.CoverEnd;
+                    _row["CnomLe"] = _sldLdCalc.ElementLeft.CoverNominal;
                     _row["ConcreteNameLe"] = _sldLdCalc.ElementLeft.ConcreteName;
                     _row["SteelNameLe"] = _sldLdCalc.ElementLeft.SteelName;
                     _row["DiamRVLe"] = _sldLdCalc.ElementLeft.DiamRv;
@@ -493,10 +490,10 @@ namespace Ixlavio.Software.Dorn
                     _row["HeightRi"] = _sldLdCalc.ElementRight.Height;
                     _row["WidthRi"] = _sldLdCalc.ElementRight.Width;
                     _row["DepthRi"] = _sldLdCalc.ElementRight.Depth;
-                    _row["CoRi"] = _sldLdCalc.ElementRight.Co;
-                    _row["CuRi"] = _sldLdCalc.ElementRight.Cu;
-                    _row["CsRi"] = _sldLdCalc.ElementRight.Cs;
-                    _row["CnomRi"] = _sldLdCalc.ElementRight.Cnom;
+                    _row["CoRi"] = _sldLdCalc.ElementRight.CoverTop;
+                    _row["CuRi"] = _sldLdCalc.ElementRight.CoverBottom;
+                    _row["CsRi"] = _sldLdCalc.ElementRight.CoverEnd;
+                    _row["CnomRi"] = _sldLdCalc.ElementRight.CoverNominal;
                     _row["ConcreteNameRi"] = _sldLdCalc.ElementRight.ConcreteName;
                     _row["SteelNameRi"] = _sldLdCalc.ElementRight.SteelName;
                     _row["DiamRVRi"] = _sldLdCalc.ElementRight.DiamRv;

@@ -109,6 +109,15 @@ namespace Ixlavio.Software.Dorn
 
         // Lizenzablauf?
         bool app_expired;
+
+        // Pfade (gesetzt in RibbonWindow_Loaded), Versionsprüfung, angezeigte Version
+        string _appPath, _iniPath, _tempPath;
+        bool _actVer;
+        string Ver = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString(3);
+        // beim Start übergebene Datei ("" wenn keine), gesetzt von App
+        public static string Para = "";
+        // Norm und Sprache; lädt SpList, daher nach dessen Anlage
+        Lokalisierung Region = new Lokalisierung();
         #endregion
 
         #region draw data

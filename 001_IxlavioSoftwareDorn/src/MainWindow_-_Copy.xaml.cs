@@ -4,14 +4,7 @@ namespace Ixlavio.Software.Dorn
   using System.Collections.Generic;
   using System.Windows;
   using System.Windows.Documents;
-  using DorOEG;
-  using DrawingLib;
-  using DrawingSld;
-  using HelperN;
-  using LdNgBib;
   using Microsoft.Win32;
-  using Otto_NL;
-  using Word2000;
 
 
   public partial class MainWindow

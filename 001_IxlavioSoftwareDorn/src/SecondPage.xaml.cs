@@ -13,15 +13,6 @@ namespace Ixlavio.Software.Dorn
 {
     public partial class MainWindow
     {
-		private SldLdMain _sldLdCalc;
-        private int _aktListSel;
-        private System.Windows.Forms.PageSetupDialog _setdlg;
-        private FixedPage _secondPage;
-        private FixedPage _thirdPage;
-        private int _asyAnz5;
-        private int _asyAnz6;
-        private Canvas _bild2S;
-        private Canvas _bild2D;
 
 
         /// <summary>

@@ -15,17 +15,10 @@ namespace Ixlavio.Software.Dorn
 {
     public partial class MainWindow
     {
-		/// <summary>
-		/// Rows of 30 strings: slots 0 to 14 hold text, and slots 15 to 29 hold the matching font
-		/// codes.
-		/// </summary>
-		public List<string[]> PrnList;
-        private int _maxWidthPrint;
-        private double _printFakY;
         /// <summary>
         /// Localized text table that the page builders read by fixed index.
         /// </summary>
-        public static string[] SpList;
+        public static string[] SpList = new string[600];
 
 
     }
