@@ -410,7 +410,7 @@ namespace Ixlavio.Software.Dorn
         /// </summary>
         private void RibButDoc4_Click(object sender, RoutedEventArgs e)
         {
-            Process.Start(_appPath + "\\2019 Schöck-Software-Lizenzvereinbarung_de.pdf");            
+            Process.Start(new ProcessStartInfo(_appPath + "\\2019 Schöck-Software-Lizenzvereinbarung_de.pdf") { UseShellExecute = true });            
         }
 
         /// <summary>
@@ -418,7 +418,7 @@ namespace Ixlavio.Software.Dorn
         /// </summary>
         private void RibButDoc5_Click(object sender, RoutedEventArgs e)
         {
-            Process.Start(_appPath + "\\2019 Schöck-Software-Lizenzvereinbarung_en.pdf");
+            Process.Start(new ProcessStartInfo(_appPath + "\\2019 Schöck-Software-Lizenzvereinbarung_en.pdf") { UseShellExecute = true });
         }
         /// <summary>
         /// Website
@@ -427,7 +427,7 @@ namespace Ixlavio.Software.Dorn
         {
             // The website link is picked by the current norm, so Region.WebIxlavioLink needs an
             // entry for every LandesCode.
-            Process.Start(Region.WebIxlavioLink[Region.Norm]);
+            Process.Start(new ProcessStartInfo(Region.WebIxlavioLink[Region.Norm]) { UseShellExecute = true });
         }
         /// <summary>
         /// email
@@ -435,7 +435,7 @@ namespace Ixlavio.Software.Dorn
         private void RibButMail_Click(object sender, RoutedEventArgs e)
         {
             // The product name is placed into the mailto subject without escaping.
-            Process.Start("mailto:technik@vendor.example?subject=" + System.Windows.Forms.Application.ProductName + "&cc=support@vendor.example");
+            Process.Start(new ProcessStartInfo("mailto:technik@vendor.example?subject=" + System.Windows.Forms.Application.ProductName + "&cc=support@vendor.example") { UseShellExecute = true });
         }
         /// <summary>
         /// Lizenzvereinbarung

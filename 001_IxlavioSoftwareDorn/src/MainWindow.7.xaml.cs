@@ -353,11 +353,11 @@ namespace Ixlavio.Software.Dorn
 				// Dutch. Every other case uses the link stored for the current norm.
 				if (DataSetSldLd.Tables["Project"].Rows[0]["NormID"].ToString() == "be" && Region.Sprache != SprachCode.nl_BE)
 				{
-					Process.Start("https://www.docs-portal.example/documentations/product-6");    // AbZ BE
+					Process.Start(new ProcessStartInfo("https://www.docs-portal.example/documentations/product-6") { UseShellExecute = true });    // AbZ BE
 				}
 				else
 				{
-					Process.Start(Region.WebLinkZulassung[Region.Norm]);    // AbZ 
+					Process.Start(new ProcessStartInfo(Region.WebLinkZulassung[Region.Norm]) { UseShellExecute = true });    // AbZ 
 				}
 			}
 			else
