@@ -23,6 +23,18 @@ namespace SLDLD_calculation.Tests
       Assert.Equal(vEd, g.CalcVEd, 3);
     }
 
+    [Theory]
+    // min. width 240, height 160, depth 185: 1000/240 = 4, 330/160 = 2
+    [InlineData(185, 4, 2)]
+    // one element shallower than 185: no dowel fits
+    [InlineData(184, 0, 0)]
+    public void DowelmaxNhmaxNv_CountsInOverlapOnlyWithMinDepth(int depthRight, int nh, int nv)
+    {
+      var c = new DowelmaxNhmaxNvCalc { W = 1000, H = 330, Tbt1 = 200, Tbt2 = depthRight, Dowel = new DowelObj() };
+      c.CalcMaxNhv();
+      Assert.Equal((nh, nv), (c.Nh, c.Nv));
+    }
+
     [Fact]
     public void ReqReinforcement_AreaAndBarCount()
     {
