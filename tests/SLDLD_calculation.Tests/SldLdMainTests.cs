@@ -26,5 +26,37 @@ namespace SLDLD_calculation.Tests
       Assert.Throws<Exception>(() => main.CalcAll());
       Assert.Null(main.ListDowelResultAll);
     }
+
+    [Fact]
+    public void Distribute_ZeroSingleLoad_NoDowelAndLayoutKept()
+    {
+      var main = new SldLdMain { Item = new ItemObj { SingleLoad = 0 } };
+      var r = new DowelResultAll();
+      bool ok = main.Distribute(r, new DowelObj(), 5, 1000, 1, 50.0, true, out double[] xs, out double[] veds, out double len);
+      Assert.False(ok);
+      Assert.False(r.StatusArrangement);
+      Assert.Equal(0, r.ExistNumberH);
+      // die Dornlage bleibt ein freier Dorn, das Durchstanzen danach hat einen Dorn
+      Assert.Single(xs);
+      Assert.Single(veds);
+    }
+
+    [Fact]
+    public void IsChosenVariant_KeepsTheIndexedVariantOnly()
+    {
+      var main = new SldLdMain { Item = new ItemObj { DowelLdVariant = "1" } };
+      var d = new DowelObj { DowelName = "D" };
+      d.Variante.AddRange(new[] { "a", "b", "c" });
+      d.ProductName = d.DowelName + Defaults.StringTable.TextEntry60() + "b";
+      Assert.True(main.IsChosenVariant(d));
+      main.Item.DowelLdVariant = "0";
+      Assert.False(main.IsChosenVariant(d));
+      // kein Index: alle Varianten bleiben; Produkte ohne Varianten immer
+      main.Item.DowelLdVariant = "x";
+      Assert.True(main.IsChosenVariant(d));
+      main.Item.DowelLdVariant = "0";
+      d.ProductName = d.DowelName;
+      Assert.True(main.IsChosenVariant(d));
+    }
   }
 }

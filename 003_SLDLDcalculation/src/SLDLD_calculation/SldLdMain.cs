@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
+using Defaults;
 
 namespace SLDLD_calculation
 {
@@ -61,8 +62,14 @@ namespace SLDLD_calculation
     /// <summary>
     /// ein Dorn ohne Nachbarn und Rand (1. Durchgang bzw. keine Anordnung): Lage, Länge in mm, VEd
     /// </summary>
-    static readonly double[] FreeX = { 1e6 }, FreeV = { 0.0 };
+    static readonly double[] FreeX = { 1e6 };
+    static readonly double[] FreeV = { 0.0 };
     const double FreeL = 2e6;
+
+    /// <summary>
+    /// die größte Dornanzahl in X der beiden Bauteiltypen (CheckDimension)
+    /// </summary>
+    int _maxNxDim;
 
     #endregion
 
@@ -127,9 +134,22 @@ namespace SLDLD_calculation
       foreach (var name in pd.DornBezeichnungen)
       {
         pd.DowelProductName = name;
-        list.Add(CalcDowel(name, pd.Dowel, ic.W4, ic.H4, single));
+        if (IsChosenVariant(pd.Dowel))
+          list.Add(CalcDowel(name, pd.Dowel, ic.W4, ic.H4, single));
       }
       ListDowelResultAll = list.OrderBy(r => r.PriceId).ToList();
+    }
+
+    /// <summary>
+    /// Ist der Dorn die gewählte Materialvariante (Item.DowelLdVariant = Index in Variante)? Produkte ohne Varianten immer
+    /// </summary>
+    internal bool IsChosenVariant(DowelObj d)
+    {
+      if (d.ProductName == d.DowelName)
+        return true;
+      if (!int.TryParse(Item.DowelLdVariant, out int idx) || idx < 0 || idx >= d.Variante.Count)
+        return true;
+      return d.ProductName == d.DowelName + StringTable.TextEntry60() + d.Variante[idx];
     }
 
     /// <summary>
@@ -138,6 +158,7 @@ namespace SLDLD_calculation
     private void CalcMaterial()
     {
       var nd = new DowelNormData { NormCountry = Project.NormId };
+      _maxNxDim = int.MaxValue;
       foreach (var el in new[] { ElementLeft, ElementRight })
       {
         nd.ConcreteName = el.ConcreteName;
@@ -148,6 +169,7 @@ namespace SLDLD_calculation
         var cd = new CheckDimension { Component = el };
         cd.CheckDim();
         el.StatusDim = cd.CheckDimRes[0] == 0 && cd.CheckDimRes[1] == 0 && cd.CheckDimRes[2] == 0;
+        _maxNxDim = Math.Min(_maxNxDim, cd.CheckDimRes[3]);
       }
     }
 
@@ -158,12 +180,22 @@ namespace SLDLD_calculation
     {
       var r = new DowelResultAll
       {
-        DowelName = name, DowelType = d.DowelType, DowelDiam = d.DowelDiam, DowelPrice = d.PrIdx,
-        DowelUBarHeight = d.UBarHeight, DowelUBarDiam = d.UBarDiam, DowelUBarDiamH = d.UBarDiamH,
-        MinHeight = d.ComponMinHeight, MinWidth = d.ComponMinWidth, MinDepth = d.ComponMinDepth,
-        StatusMinHeightLe = ElementLeft.Height >= d.ComponMinHeight, StatusMinHeightRi = ElementRight.Height >= d.ComponMinHeight,
-        StatusMinWidthLe = ElementLeft.Width >= d.ComponMinWidth, StatusMinWidthRi = ElementRight.Width >= d.ComponMinWidth,
-        StatusMinDepthLe = ElementLeft.Depth >= d.ComponMinDepth, StatusMinDepthRi = ElementRight.Depth >= d.ComponMinDepth
+        DowelName = name,
+        DowelType = d.DowelType,
+        DowelDiam = d.DowelDiam,
+        DowelPrice = d.PrIdx,
+        DowelUBarHeight = d.UBarHeight,
+        DowelUBarDiam = d.UBarDiam,
+        DowelUBarDiamH = d.UBarDiamH,
+        MinHeight = d.ComponMinHeight,
+        MinWidth = d.ComponMinWidth,
+        MinDepth = d.ComponMinDepth,
+        StatusMinHeightLe = ElementLeft.Height >= d.ComponMinHeight,
+        StatusMinHeightRi = ElementRight.Height >= d.ComponMinHeight,
+        StatusMinWidthLe = ElementLeft.Width >= d.ComponMinWidth,
+        StatusMinWidthRi = ElementRight.Width >= d.ComponMinWidth,
+        StatusMinDepthLe = ElementLeft.Depth >= d.ComponMinDepth,
+        StatusMinDepthRi = ElementRight.Depth >= d.ComponMinDepth
       };
       // max. Dornanzahl in der Übergreifungsfläche
       var nc = new DowelmaxNhmaxNvCalc { W = w4, H = h4, Tbt1 = ElementLeft.Depth, Tbt2 = ElementRight.Depth, Dowel = d };
@@ -200,21 +232,28 @@ namespace SLDLD_calculation
     {
       var ev = new DowelEVertCalc { Item = Item, BtLe = ElementLeft, BtRi = ElementRight, Ndu = ndu };
       ev.GetEvert();
-      r.ExistEvertLe = ElementLeft.EVert; r.ExistEvertRi = ElementRight.EVert;
-      r.DistTopLe = ElementLeft.DistTop; r.DistInnerLe = ElementLeft.DistInner; r.DistBottomLe = ElementLeft.DistBottom;
-      r.DistTopRi = ElementRight.DistTop; r.DistInnerRi = ElementRight.DistInner; r.DistBottomRi = ElementRight.DistBottom;
+      r.ExistEvertLe = ElementLeft.EVert;
+      r.ExistEvertRi = ElementRight.EVert;
+      r.DistTopLe = ElementLeft.DistTop;
+      r.DistInnerLe = ElementLeft.DistInner;
+      r.DistBottomLe = ElementLeft.DistBottom;
+      r.DistTopRi = ElementRight.DistTop;
+      r.DistInnerRi = ElementRight.DistInner;
+      r.DistBottomRi = ElementRight.DistBottom;
       // Lage in der Übergreifungsfläche (die GUI addiert den Versatz ShiftBt auf einer Seite)
       r.LayOutTop = Math.Min(r.DistTopLe, r.DistTopRi);
       r.LayOutVert = r.DistInnerLe;
       r.LayOutBot = Math.Min(r.DistBottomLe, r.DistBottomRi);
-      r.ExistNumberV = r.MinNumberY = ndu;
+      r.ExistNumberV = ndu;
+      r.MinNumberY = ndu;
 
       // 1. Durchgang: größte Bewehrung, Dorn ohne Nachbarn
       var els = new[] { ElementLeft, ElementRight };
       var asx = new int[2][];
       var asy = new int[2][];
       double vrd = r.VRds;
-      double ecrit = 0, ercrit = 0;
+      double ecrit = 0;
+      double ercrit = 0;
       for (int s = 0; s < 2; s++)
       {
         var el = els[s];
@@ -233,7 +272,8 @@ namespace SLDLD_calculation
       r.MinEdgeDist = Math.Max(r.CritEdge / 1000.0, d.MinRandAbstand);
 
       // Verteilung; bei Durchstanzversagen mit der tatsächlichen Dornlage kleineres VRd (begrenzt)
-      double[] xs = FreeX, veds = FreeV;
+      double[] xs = FreeX;
+      double[] veds = FreeV;
       double len = FreeL;
       for (int it = 0; it < 4; it++)
       {
@@ -266,8 +306,10 @@ namespace SLDLD_calculation
           vrdct[s] = Punching(el, d, ax, ay, xs, len, veds, out _);
         }
       }
-      r.ResultVRdcLe = vrdc[0]; r.ResultVRdcRi = vrdc[1];
-      r.ResultVRdctLe = vrdct[0]; r.ResultVRdctRi = vrdct[1];
+      r.ResultVRdcLe = vrdc[0];
+      r.ResultVRdcRi = vrdc[1];
+      r.ResultVRdctLe = vrdct[0];
+      r.ResultVRdctRi = vrdct[1];
       // kleinster Widerstand wie in der GUI: VRds und die erfüllten VRdc/VRdct
       r.VrdMin = new[] { r.VRds, vrdc[0].VRdcStatus == 1 ? vrdc[0].VRdc : double.MaxValue, vrdc[1].VRdcStatus == 1 ? vrdc[1].VRdc : double.MaxValue,
         vrdct[0].VRdctStatus == 1 ? vrdct[0].VRdct : double.MaxValue, vrdct[1].VRdctStatus == 1 ? vrdct[1].VRdct : double.MaxValue }.Min();
@@ -279,10 +321,12 @@ namespace SLDLD_calculation
     /// die Dornverteilung: Linienlast über LineLoadCalc, Einzellast über GridCalc;
     /// liefert die Dornlagen (mm), die Last je Dorn (kN) und die Länge (mm)
     /// </summary>
-    private bool Distribute(DowelResultAll r, DowelObj d, int nh, int w4, int ndu, double vrd, bool single,
+    internal bool Distribute(DowelResultAll r, DowelObj d, int nh, int w4, int ndu, double vrd, bool single,
       out double[] xs, out double[] veds, out double len)
     {
-      xs = FreeX; veds = FreeV; len = FreeL;
+      xs = FreeX;
+      veds = FreeV;
+      len = FreeL;
       r.ResultLoadRow = null;
       r.ResultGrid = single ? new DowelResultGrid() : null;
       r.ExistNumberH = 0;
@@ -291,12 +335,15 @@ namespace SLDLD_calculation
       if (vrd <= 0 || nh <= 0) return false;
       if (single)
       {
-        var g = new GridCalc { VEd = Math.Abs(Item.SingleLoad), VRd = vrd, MaxNx = nh, MaxNy = ndu, HorFirst = true };
+        var g = new GridCalc { VEd = Math.Abs(Item.SingleLoad), VRd = vrd, MaxNx = Math.Min(nh, _maxNxDim), MaxNy = ndu, HorFirst = true };
         g.CalcGrid();
         r.ResultGrid = new DowelResultGrid { Nx = g.CalcNx, Ny = g.CalcNy, VEd = g.CalcVEd };
         r.ExistNumberH = g.CalcNx;
         r.ExistNumberV = g.CalcNy;
         r.VedMax = g.CalcVEd;
+        // keine Last bzw. unter 1 % von VRd: kein Dorn im Raster
+        if (g.CalcNx <= 0)
+          return false;
         // gleichmäßig über die Übergreifungsfläche, Randabstand = halber Abstand
         r.LayOutHor = (double)w4 / g.CalcNx;
         r.LayOutLe = r.LayOutHor / 2;
@@ -308,9 +355,17 @@ namespace SLDLD_calculation
       }
       var ll = new LineLoadCalc
       {
-        LoadParts = Item.LoadParts, VEd = vrd * ndu, MaxDist = MaxDowelDist,
-        MinDistCrit = r.MinDist, MinEdgeCrit = r.MinEdgeDist, MinDist = d.MinAbstandHorizontal, MinEdge = d.MinRandAbstand,
-        FavDist = Item.PreDist, FavEdge = Item.PreEdge, FavN = Item.PreNo, CaseA = Item.ArrDowelId
+        LoadParts = Item.LoadParts,
+        VEd = vrd * ndu,
+        MaxDist = MaxDowelDist,
+        MinDistCrit = r.MinDist,
+        MinEdgeCrit = r.MinEdgeDist,
+        MinDist = d.MinAbstandHorizontal,
+        MinEdge = d.MinRandAbstand,
+        FavDist = Item.PreDist,
+        FavEdge = Item.PreEdge,
+        FavN = Item.PreNo,
+        CaseA = Item.ArrDowelId
       };
       ll.Loads();
       if (!ll.IsPossible) return false;
@@ -368,7 +423,11 @@ namespace SLDLD_calculation
       {
         double vr = PunchingAt(el, d, asx, asy, dm.DmObj, xs, len, i, 0).VRdct;   // VEd = 0: Widerstand
         rMin = Math.Min(rMin, vr);
-        if (veds[i] / vr > eta) { eta = veds[i] / vr; gov = i; }
+        if (veds[i] / vr > eta)
+        {
+          eta = veds[i] / vr;
+          gov = i;
+        }
       }
       return PunchingAt(el, d, asx, asy, dm.DmObj, xs, len, gov, veds[gov]);
     }
@@ -380,8 +439,15 @@ namespace SLDLD_calculation
     {
       var ps = new CcPunchingShearCalc
       {
-        Item = Item, Component = el, Dowel = d, DmObj = dm, VEd = ved,
-        DAsx = asx[0], NAsx = asx[1], DAsy = asy[0], NAsy = asy[1],
+        Item = Item,
+        Component = el,
+        Dowel = d,
+        DmObj = dm,
+        VEd = ved,
+        DAsx = asx[0],
+        NAsx = asx[1],
+        DAsy = asy[0],
+        NAsy = asy[1],
         Eckdorn = i == 0 ? Seite.Links : i == xs.Length - 1 ? Seite.Rechts : Seite.Keine,
         AdLe = i == 0 ? xs[0] : xs[i] - xs[i - 1],
         AdRi = i == xs.Length - 1 ? len - xs[i] : xs[i + 1] - xs[i]
@@ -397,20 +463,32 @@ namespace SLDLD_calculation
     private void CalcReinforcement(DowelResultAll r, StructuralComponentObj el, DowelResultVRdc vrdc, int ndu)
     {
       var m = el.Material;
-      double lb = 0, reqA = 0, reqS = 0;
-      int dax = 0, nax = 0, das = 0;
+      double lb = 0;
+      double reqA = 0;
+      double reqS = 0;
+      int dax = 0;
+      int nax = 0;
+      int das = 0;
       bool spz = true;
       if (vrdc.NAsx > 0)
       {
         // erforderliche Fläche je Stab, CcBondageAsx setzt sie ins Verhältnis zur vorhandenen
-        lb = new CcBondageAsx { ConcreteStrength = m.Fck, SteelYieldStrength = m.Fyk, GammaS = m.GammaMs, DzStab = vrdc.DAsx,
-          RequiredAnchorageLength = r.VedMax * 1000 / (m.Fyk / m.GammaMs) / vrdc.NAsx }.LbNet;
+        lb = new CcBondageAsx
+        {
+          ConcreteStrength = m.Fck,
+          SteelYieldStrength = m.Fyk,
+          GammaS = m.GammaMs,
+          DzStab = vrdc.DAsx,
+          RequiredAnchorageLength = r.VedMax * 1000 / (m.Fyk / m.GammaMs) / vrdc.NAsx
+        }.LbNet;
       }
       if (IsRelevant(el, Item, RelevanceType.Stu2))
       {
         // je Dornspalte, mit den Asx-Stäben des Kantenbruchs
         var ra = new ReqReinforcement { VEd = r.VedMax * ndu, Fyk = m.Fyk, GammaMs = m.GammaMs, DiaAsx = vrdc.DAsx > 0 ? vrdc.DAsx : Reinf(el, true)[0][0] };
-        dax = (int)ra.DiaAsx; nax = ra.ReqN; reqA = ra.ReqAsA;
+        dax = (int)ra.DiaAsx;
+        nax = ra.ReqN;
+        reqA = ra.ReqAsA;
       }
       if (IsRelevant(el, Item, RelevanceType.Stu3) || ndu > 1)
       {
@@ -418,17 +496,29 @@ namespace SLDLD_calculation
         var sp = Reinf(el, false).Select(c => c[0]).Distinct()
           .Select(dia => new ReqReinforcementSpz { VEd = r.VedMax, Fyk = m.Fyk, GammaMs = m.GammaMs, DiaAsy = dia }).ToList();
         var ss = sp.FirstOrDefault(x => x.ReqN <= 1) ?? sp.Last();
-        das = (int)ss.DiaAsy; reqS = ss.ReqAsS; spz = ss.ReqN <= 1;
+        das = (int)ss.DiaAsy;
+        reqS = ss.ReqAsS;
+        spz = ss.ReqN <= 1;
       }
       if (el.IsLeft)
       {
-        r.LbNetAsxLe = lb; r.ReqAsxAle = reqA; r.DAsxAle = dax; r.NAsxAle = nax;
-        r.ReqAsSle = reqS; r.DdAsSle = das; r.StatusSpaltzLe = spz;
+        r.LbNetAsxLe = lb;
+        r.ReqAsxAle = reqA;
+        r.DAsxAle = dax;
+        r.NAsxAle = nax;
+        r.ReqAsSle = reqS;
+        r.DdAsSle = das;
+        r.StatusSpaltzLe = spz;
       }
       else
       {
-        r.LbNetAsxRi = lb; r.ReqAsxAri = reqA; r.DAsxAri = dax; r.NAsxAri = nax;
-        r.ReqAsSri = reqS; r.DdAsSri = das; r.StatusSpaltzRi = spz;
+        r.LbNetAsxRi = lb;
+        r.ReqAsxAri = reqA;
+        r.DAsxAri = dax;
+        r.NAsxAri = nax;
+        r.ReqAsSri = reqS;
+        r.DdAsSri = das;
+        r.StatusSpaltzRi = spz;
       }
     }
 
