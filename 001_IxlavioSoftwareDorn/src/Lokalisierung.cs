@@ -71,6 +71,7 @@ namespace Ixlavio.Software.Dorn
             WebIxlavioLink.Add(LandesCode.se, "https://www.manufacturer.example/sv/home/");
             WebIxlavioLink.Add(LandesCode.si, "https://www.manufacturer.example/sl/home/");
             WebIxlavioLink.Add(LandesCode.uk, "https://www.manufacturer.example/en-gb/home/");
+            WebIxlavioLink.Add(LandesCode.au, "https://www.manufacturer.example/en-gb/home/");
 
             WebLinkZulassung.Add(LandesCode.at, "https://www.manufacturer.example/de-at/downloads/eyJjYXRlZ29yeSI6eyI3IjoiNyIsIjEiOiIxIiwiOSI6IjkiLCI1MCI6IjUwIn0sInByb2R1Y3QiOiI2In0");
             WebLinkZulassung.Add(LandesCode.be, "https://www.manufacturer.example/nl-be/download/eyJwcm9kdWN0IjoiNiJ9");
@@ -89,6 +90,7 @@ namespace Ixlavio.Software.Dorn
             WebLinkZulassung.Add(LandesCode.se, "https://www.manufacturer.example/sv/home");
             WebLinkZulassung.Add(LandesCode.si, "https://www.manufacturer.example/sl/dokumenti-o-nacrtovanju/eyJwcm9kdWN0IjoiNiJ9");
             WebLinkZulassung.Add(LandesCode.uk, "https://www.manufacturer.example/en-gb/download/eyJjYXRlZ29yeSI6eyI3IjoiNyIsIjEiOiIxIiwiOSI6IjkiLCI1MCI6IjUwIn0sInByb2R1Y3QiOiI2In0");
+            WebLinkZulassung.Add(LandesCode.au, "https://www.manufacturer.example/en-gb/download/eyJjYXRlZ29yeSI6eyI3IjoiNyIsIjEiOiIxIiwiOSI6IjkiLCI1MCI6IjUwIn0sInByb2R1Y3QiOiI2In0");
         }
 
         public void SetzeSpracheNorm()

@@ -505,9 +505,9 @@ Enter the dowel spacing in m
 Enter the number of dowels
 Allow several dowels one above the other
 Enter the additional reinforcement manually instead of calculating it
-Enter the values and confirm with Enter or Tab
+Select the design standard and confirm with OK
 
-Enter the values and confirm with Enter or Tab
+Select the language and confirm with OK
 Preparing the printout, please wait ...
 Start the calculation
 Apply the entered concrete cover to all cover fields

@@ -71,7 +71,8 @@ namespace SldLdGraphic
             bool hor = dir == ParaDirction.Down || dir == ParaDirction.Up || dir == ParaDirction.Vertical;
             double sign = (dir == ParaDirction.Up || dir == ParaDirction.Left || dir == ParaDirction.Horizontal) ? -1 : 1;
             double t = fontSize * 0.25;                                 // halbe Länge der Maßstriche
-            Point a, b;                                                 // Enden der Maßlinie
+            Point a;                                                    // Enden der Maßlinie
+            Point b;
             Vector n;                                                   // Richtung der Hilfslinien
             if (hor)
             {

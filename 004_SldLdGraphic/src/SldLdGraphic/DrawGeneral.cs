@@ -69,14 +69,30 @@ namespace SldLdGraphic
         public List<UIElement> GetItemText(double x, double y, double leaderLen, ParaPosition pos, double size, string text, double scale, double thickness)
         {
             double w = Math.Sqrt(0.5);
-            double dx = -w, dy = -w;                                    // Center
+            double dx = -w;                                             // Center
+            double dy = -w;
             switch (pos)
             {
-                case ParaPosition.Above: dx = 0; dy = -1; break;
-                case ParaPosition.Below: dx = 0; dy = 1; break;
-                case ParaPosition.Up: dx = w; dy = -w; break;
-                case ParaPosition.Down: dx = w; dy = w; break;
-                case ParaPosition.Right: dx = 1; dy = 0; break;
+                case ParaPosition.Above:
+                    dx = 0;
+                    dy = -1;
+                    break;
+                case ParaPosition.Below:
+                    dx = 0;
+                    dy = 1;
+                    break;
+                case ParaPosition.Up:
+                    dx = w;
+                    dy = -w;
+                    break;
+                case ParaPosition.Down:
+                    dx = w;
+                    dy = w;
+                    break;
+                case ParaPosition.Right:
+                    dx = 1;
+                    dy = 0;
+                    break;
             }
             var elements = new List<UIElement>();
             elements.Add(new Line { X1 = x * scale, Y1 = y * scale, X2 = (x + dx * leaderLen) * scale, Y2 = (y + dy * leaderLen) * scale, Stroke = Brushes.Black, StrokeThickness = thickness });
@@ -85,7 +101,11 @@ namespace SldLdGraphic
             double my = (y + dy * (leaderLen + size / 2)) * scale;
             elements.Add(new Ellipse
             {
-                Width = size * scale, Height = size * scale, Stroke = Brushes.Black, Fill = Brushes.White, StrokeThickness = thickness,
+                Width = size * scale,
+                Height = size * scale,
+                Stroke = Brushes.Black,
+                Fill = Brushes.White,
+                StrokeThickness = thickness,
                 RenderTransform = new TranslateTransform(mx - size * scale / 2, my - size * scale / 2)
             });
 
@@ -107,11 +127,16 @@ namespace SldLdGraphic
         /// <summary>
         /// Dateiname der Detailzeichnung im Ordner CAD: Name des Dorns, "_D" für das Dornteil (auf
         /// der Seite mit left == isRightSleeve) bzw. "_H" für das Hülsenteil, "_T" für die Draufsicht
-        /// bzw. "_S" für die Seitenansicht, z.B. "Name_D_S.dxf".
+        /// bzw. "_S" für die Seitenansicht, z.B. "Name_D_L_S.dxf". Die Seite ("_L" links, "_R" rechts)
+        /// steht im Namen, da die Aufrufer nicht spiegeln.
         /// </summary>
         public string GetDxfName(string dowelName, bool isRightSleeve, bool left, ParaView view)
         {
-            return string.Join("_", dowelName.Split(System.IO.Path.GetInvalidFileNameChars())) + (left == isRightSleeve ? "_D" : "_H") + (view == ParaView.Top ? "_T" : "_S") + ".dxf";
+            string name = string.Join("_", dowelName.Split(System.IO.Path.GetInvalidFileNameChars()));
+            string part = left == isRightSleeve ? "_D" : "_H";
+            string side = left ? "_L" : "_R";
+            string kind = view == ParaView.Top ? "_T" : "_S";
+            return name + part + side + kind + ".dxf";
         }
 
         /// <summary>
@@ -149,7 +174,8 @@ namespace SldLdGraphic
                 {
                     case "LINE":
                     {
-                        Point p1 = P(V(e, 10), V(e, 20)), p2 = P(V(e, 11), V(e, 21));
+                        Point p1 = P(V(e, 10), V(e, 20));
+                        Point p2 = P(V(e, 11), V(e, 21));
                         elements.Add(new Line { X1 = p1.X, Y1 = p1.Y, X2 = p2.X, Y2 = p2.Y, Stroke = Brushes.Black, StrokeThickness = thickness });
                     }
                     break;
@@ -169,7 +195,8 @@ namespace SldLdGraphic
                     break;
                     case "ARC":
                     {
-                        double a0 = V(e, 50) * Math.PI / 180, a1 = V(e, 51) * Math.PI / 180;
+                        double a0 = V(e, 50) * Math.PI / 180;
+                        double a1 = V(e, 51) * Math.PI / 180;
                         if (mirror)
                         {                                               // gespiegelt läuft der Bogen von 180-Ende bis 180-Anfang
                             double t = a0;
@@ -228,25 +255,42 @@ namespace SldLdGraphic
         {
             var sb = new StringBuilder();
             void G(int code, object val) => sb.Append(code).Append("\r\n").Append(Convert.ToString(val, Inv)).Append("\r\n");
-            void Pt(int code, Point p) { G(code, p.X); G(code + 10, -p.Y); }
+            void Pt(int code, Point p)
+            {
+                G(code, p.X);
+                G(code + 10, -p.Y);
+            }
             void Poly(IEnumerable<Point> pts, bool closed)
             {
-                G(0, "POLYLINE"); G(8, "0"); G(66, 1); G(10, 0.0); G(20, 0.0); G(30, 0.0); G(70, closed ? 1 : 0);
+                G(0, "POLYLINE");
+                G(8, "0");
+                G(66, 1);
+                G(10, 0.0);
+                G(20, 0.0);
+                G(30, 0.0);
+                G(70, closed ? 1 : 0);
                 foreach (var p in pts)
                 {
-                    G(0, "VERTEX"); G(8, "0"); Pt(10, p);
+                    G(0, "VERTEX");
+                    G(8, "0");
+                    Pt(10, p);
                 }
-                G(0, "SEQEND"); G(8, "0");
+                G(0, "SEQEND");
+                G(8, "0");
             }
 
-            G(0, "SECTION"); G(2, "ENTITIES");
+            G(0, "SECTION");
+            G(2, "ENTITIES");
             foreach (var el in elements)
             {
                 Transform tf = el.RenderTransform;
                 switch (el)
                 {
                     case Line l:
-                        G(0, "LINE"); G(8, "0"); Pt(10, tf.Transform(new Point(l.X1, l.Y1))); Pt(11, tf.Transform(new Point(l.X2, l.Y2)));
+                        G(0, "LINE");
+                        G(8, "0");
+                        Pt(10, tf.Transform(new Point(l.X1, l.Y1)));
+                        Pt(11, tf.Transform(new Point(l.X2, l.Y2)));
                         break;
                     case Polyline pl:
                         Poly(pl.Points.Select(tf.Transform), false);
@@ -262,17 +306,30 @@ namespace SldLdGraphic
                         }
                         break;
                     case Arc a:
-                        G(0, "ARC"); G(8, "0"); Pt(10, tf.Transform(a.Center)); G(40, a.Radius); G(50, a.StartAngle * 180 / Math.PI); G(51, a.EndAngle * 180 / Math.PI);
+                        G(0, "ARC");
+                        G(8, "0");
+                        Pt(10, tf.Transform(a.Center));
+                        G(40, a.Radius);
+                        G(50, a.StartAngle * 180 / Math.PI);
+                        G(51, a.EndAngle * 180 / Math.PI);
                         break;
                     case Ellipse e:
-                        G(0, "CIRCLE"); G(8, "0"); Pt(10, tf.Transform(new Point(e.Width / 2, e.Height / 2))); G(40, e.Width / 2);
+                        G(0, "CIRCLE");
+                        G(8, "0");
+                        Pt(10, tf.Transform(new Point(e.Width / 2, e.Height / 2)));
+                        G(40, e.Width / 2);
                         break;
                     case TextBlock t:
-                        G(0, "TEXT"); G(8, "0"); Pt(10, tf.Transform(new Point(0, t.FontSize))); G(40, t.FontSize); G(1, t.Text);
+                        G(0, "TEXT");
+                        G(8, "0");
+                        Pt(10, tf.Transform(new Point(0, t.FontSize)));
+                        G(40, t.FontSize);
+                        G(1, t.Text);
                         break;
                 }
             }
-            G(0, "ENDSEC"); G(0, "EOF");
+            G(0, "ENDSEC");
+            G(0, "EOF");
             System.IO.File.WriteAllText(file, sb.ToString(), Encoding.Latin1);
         }
 
