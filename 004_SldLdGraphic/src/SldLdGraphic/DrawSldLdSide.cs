@@ -674,15 +674,15 @@ namespace SldLdGraphic
                     elements.Add(polygonArc);
                     Line line = new Line();
                     // The cross lines extend 5 model units (scaled) past the circle on each side.
-                    line.X1 = point.X - asy[i][0] / 2 - 5 * scFak;
-                    line.Y1 = point.Y; line.X2 = point.X + asy[i][0] / 2 + 5 * scFak;
+                    line.X1 = point.X - (asy[i][0] / 2 + 5) * scFak;
+                    line.Y1 = point.Y; line.X2 = point.X + (asy[i][0] / 2 + 5) * scFak;
                     line.Y2 = point.Y; line.Stroke = Brushes.Black; line.StrokeThickness = thickn * 0.75;
                     elements.Add(line);
                     line = new Line();
                     line.X1 = point.X;
-                    line.Y1 = point.Y - asy[i][0] / 2 - 5 * scFak;
+                    line.Y1 = point.Y - (asy[i][0] / 2 + 5) * scFak;
                     line.X2 = point.X;
-                    line.Y2 = point.Y + asy[i][0] / 2 + 5 * scFak; line.Stroke = Brushes.Black; line.StrokeThickness = thickn * 0.75;
+                    line.Y2 = point.Y + (asy[i][0] / 2 + 5) * scFak; line.Stroke = Brushes.Black; line.StrokeThickness = thickn * 0.75;
                     elements.Add(line);
                 }
             }

@@ -110,7 +110,7 @@ namespace SldLdGraphic
             Point[] pt = new Point[11];                             // Punkte für die Bügel-Zeichnung
 
             // With links the stirrup extends towards smaller X, mirroring every Z offset. The ±10
-            // Y offsets of points 5 and 6 are multiplied by fak as well, so they flip too.
+            // Y offsets of points 5 and 6 are not mirrored, as the mirror is in X only.
             if (links)
             {                                                       // vom rechten Rand ranfangen ?
                 fak = -1;
@@ -131,9 +131,9 @@ namespace SldLdGraphic
             pt[5].X = pt[3].X;                                      // oben Punkt für Aufbiegung
             // The 10 is in model units and is added before scaling. With scFak 2 it ends up as 20
             // on screen.
-            pt[5].Y = pt[3].Y - 10 * fak;                           // 10mm !
+            pt[5].Y = pt[3].Y - 10;                                 // 10mm !
             pt[6].X = pt[4].X;                                      // unten Punkt für Aufbiegung
-            pt[6].Y = pt[4].Y + 10 * fak;                           // 10mm !
+            pt[6].Y = pt[4].Y + 10;                                 // 10mm !
             // Points 7/8 lie 10 behind the back edge and points 9/10 lie 10 beyond the front edge.
             // They are used by the dashed hook and closing lines.
             pt[7].X = pt[0].X - 10 * fak;                           // auf der x-Achse zurück-Punkt

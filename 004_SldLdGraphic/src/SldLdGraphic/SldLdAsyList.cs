@@ -555,18 +555,20 @@ namespace SldLdGraphic
             {
                 // Half of the inner U-bar height that remains for the bar. For example, height
                 // 120, diameter 10 and bar 12 give 44.
-                eccLz = (barheightU - diam * 2 - DornErg.DdAsSle) / 2;
+                int dAsS = DornErg.DdAsSle;
+                if (!Component.IsLeft) dAsS = DornErg.DdAsSri;
+                eccLz = (barheightU - diam * 2 - dAsS) / 2;
                 var n = new double[4];
-                n[0] = DornErg.DdAsSle;
-                // Moved inward by three quarters of the spacing. This is always DdAsSle, even on
-                // the right side.
+                n[0] = dAsS;
+                // Moved inward by three quarters of the spacing. The diameter is the one of this
+                // side (DdAsSle left, DdAsSri right).
                 n[1] = cs + asxdia2 + spaltzdistx * 0.75;
                 n[2] = dtop - eccLz;
                 n[3] = 5;
                 if (!Component.IsLeft) n[3] = 6;
                 asystaebeSpaltzug.Add(n);
                 n = new double[4];
-                n[0] = DornErg.DdAsSle;
+                n[0] = dAsS;
                 n[1] = cs + asxdia2 + spaltzdistx * 0.75;
                 n[2] = dtop + eccLz;
                 n[3] = 5;
@@ -575,14 +577,14 @@ namespace SldLdGraphic
                 if (layamount == 2)
                 {
                     n = new double[4];
-                    n[0] = DornErg.DdAsSle;
+                    n[0] = dAsS;
                     n[1] = cs + asxdia2 + spaltzdistx * 0.75;
                     n[2] = dtop + layoverV - eccLz;
                     n[3] = 5;
                     if (!Component.IsLeft) n[3] = 6;
                     asystaebeSpaltzug.Add(n);
                     n = new double[4];
-                    n[0] = DornErg.DdAsSle;
+                    n[0] = dAsS;
                     n[1] = cs + asxdia2 + spaltzdistx * 0.75;
                     n[2] = dtop + layoverV + eccLz;
                     n[3] = 5;
