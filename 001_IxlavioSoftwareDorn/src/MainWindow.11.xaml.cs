@@ -327,9 +327,6 @@ namespace Ixlavio.Software.Dorn
         private void load_listview(int tempindex)
         {
             ResultLView.Items.Clear();
-            // The selected index is set before the items are cleared and re-inserted. The "x" in
-            // the Gew column marks the chosen row independently of this setting.
-            ResultLView.SelectedIndex = tempindex;
 
             if (_sldLdCalc.ListDowelResultAll != null)
             {
@@ -361,6 +358,10 @@ namespace Ixlavio.Software.Dorn
                     });
                 }
             }
+            // The selected index is set after the items are re-inserted, since an index set on
+            // the empty list is reset to none. The "x" in the Gew column marks the chosen row
+            // independently of this setting.
+            ResultLView.SelectedIndex = tempindex;
             make_richtextbox();
         }
 

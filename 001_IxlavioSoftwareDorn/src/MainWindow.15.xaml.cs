@@ -430,12 +430,16 @@ namespace Ixlavio.Software.Dorn
                     if (n)
                     {
                         // The count field holds the number of dowels, so the number of intervals
-                        // is one less. Convert.ToInt32 throws on text that is not an integer.
+                        // is one less. Convert.ToInt32 throws on text that is not an integer. A
+                        // single dowel has no interval and keeps the spacing already shown.
                         N = Convert.ToInt32(TbArrTrueN.Text) - 1;
                         ed = get_pars(TbArrTrueEdge.Text);
                         b = l - (2 * ed);
-                        dw = b / N;
-                        TbArrTrueDist.Text = dw.ToString("F3");
+                        if (N >= 1)
+                        {
+                            dw = b / N;
+                            TbArrTrueDist.Text = dw.ToString("F3");
+                        }
                     }
                 }
 

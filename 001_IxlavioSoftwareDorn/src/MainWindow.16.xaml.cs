@@ -512,14 +512,14 @@ namespace Ixlavio.Software.Dorn
         private void TbLineLoadB1Vl_LostFocus(object sender, RoutedEventArgs e)
         {
             LostTb(TbLineLoadB1Vl, -1000, 1000, _pufferStr);
-            set_LoadInput();
             // A rectangular load has the same value at both ends, so the right value copies the
-            // left one. This happens after set_LoadInput has already read the boxes.
+            // left one. This happens before set_LoadInput reads the boxes.
             if (RbLineLoadRec.IsChecked == true)
             {
                 TbLineLoadB1Vr.Text = TbLineLoadB1Vl.Text;
             }
 
+            set_LoadInput();
             DrawLoadRow(CanLineLoad, _canLineLoadWidth, _canLineLoadHeight, 250, 20);
         }
 

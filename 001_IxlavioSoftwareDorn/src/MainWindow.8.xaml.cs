@@ -864,10 +864,12 @@ namespace Ixlavio.Software.Dorn
             TbProNo.Text = _sldLdCalc.Project.Number;
             TbProUser.Text = _sldLdCalc.Project.User;
 
-            // DisplayDate only moves the calendar to the month of the given date. It does not set
-            // SelectedDate, so the date text box of the picker is not filled from the project.
+            // DisplayDate only moves the calendar to the month of the given date, so SelectedDate
+            // is set as well to fill the date text box of the picker from the project.
             DatePiProDate.DisplayDate = _sldLdCalc.Project.DateStart;
             DatePiProDateC.DisplayDate = _sldLdCalc.Project.DateChange;
+            DatePiProDate.SelectedDate = _sldLdCalc.Project.DateStart;
+            DatePiProDateC.SelectedDate = _sldLdCalc.Project.DateChange;
 
             // Each check sets one button to true and unchecks nothing. If NormId matches none of
             // the seventeen codes listed, whichever button was checked before stays checked. If

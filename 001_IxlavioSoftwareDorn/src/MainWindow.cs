@@ -253,7 +253,7 @@ namespace Ixlavio.Software.Dorn
                             if (i < _sldLdCalc.ListDowelResultAll[idx].ResultLoadRow.Count)
                             {
                                 // Up to 25000 the load text keeps its normal font and one decimal.
-                                if (Math.Max(_drawSldLd1.Lle, _drawSldLd1.Lle) < 25000)
+                                if (Math.Max(_drawSldLd1.Lle, _drawSldLd1.Lri) < 25000)
                                 {
                                     canvas.Children.Add(_drGeneral.GetSomeText(
                                         (
@@ -275,7 +275,7 @@ namespace Ixlavio.Software.Dorn
                                          (_drawSldLd1.PointCollRel[0].Y + (_drawSldLd1.PointCollRel[3].Y - _drawSldLd1.PointCollRel[0].Y) * 0.5 -
                                          diaIdx * 0.5 + offSetVert + 25) * scY,
                                          Math.Round(_sldLdCalc.ListDowelResultAll[idx].ResultLoadRow[i].VDowel, 1).ToString("F0") + "kN",
-                                         (_fkN * 25000 / Math.Max(_drawSldLd1.Lle, _drawSldLd1.Lle)), 1
+                                         (_fkN * 25000 / Math.Max(_drawSldLd1.Lle, _drawSldLd1.Lri)), 1
                                      ));
 
                                 }
@@ -311,13 +311,13 @@ namespace Ixlavio.Software.Dorn
                             }
                             // Dimension text gets the same length-based font reduction as the load
                             // labels above.
-                            if (Math.Max(_drawSldLd1.Lle, _drawSldLd1.Lle) < 25000)
+                            if (Math.Max(_drawSldLd1.Lle, _drawSldLd1.Lri) < 25000)
                             {
                                 _dimensioning = _dimensioning.GetDimChildren(dimStart, dimEnd, 100.0, 0, brBL, scX, "", SldLdGraphic.Dimensioning.ParaDirction.Vertical, _fSgeneral, scY);
                             }
                             else
                             {
-                                _dimensioning = _dimensioning.GetDimChildren(dimStart, dimEnd, 100.0, 0, brBL, scX, "", SldLdGraphic.Dimensioning.ParaDirction.Vertical, (_fSgeneral * 25000 / Math.Max(_drawSldLd1.Lle, _drawSldLd1.Lle)), scY);
+                                _dimensioning = _dimensioning.GetDimChildren(dimStart, dimEnd, 100.0, 0, brBL, scX, "", SldLdGraphic.Dimensioning.ParaDirction.Vertical, (_fSgeneral * 25000 / Math.Max(_drawSldLd1.Lle, _drawSldLd1.Lri)), scY);
                             }
 
                             canvas.Children.Add(_dimensioning.Mhl1);

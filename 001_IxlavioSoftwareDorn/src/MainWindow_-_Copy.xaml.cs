@@ -86,6 +86,7 @@ namespace Ixlavio.Software.Dorn
           {
             if (_sldLdCalc.ElementRight.Type == 2 || _sldLdCalc.ElementRight.Type == 4 || _sldLdCalc.ElementRight.Type == 5)
             {
+              _vertBegrLe = 0;
               _vertBegrRi = 300;
               // Only the right side carries the 300 band here, so the left origin is lowered by
               // half of it (150) and the right distances gain 150.
@@ -105,6 +106,7 @@ namespace Ixlavio.Software.Dorn
             if (_sldLdCalc.ElementRight.Type == 0 || _sldLdCalc.ElementRight.Type == 1 || _sldLdCalc.ElementRight.Type == 3)
             {
               _vertBegrLe = 300;
+              _vertBegrRi = 0;
               _liOy = _offSetY;
               _reOy = _offSetY + (int)(_vertBegrLe / 2.0);
 
