@@ -22,6 +22,13 @@ namespace SLDLD_calculation.Tests
     }
 
     [Fact]
+    public void Beton_Copy_KeepsDesignTensileStrength()
+    {
+      // fctd = 1.0*0.7*2.8965/1.5 = 1.3517 as for the original
+      Assert.Equal(1.3517, new Beton(new Beton(Concrete.C3037)).DesignTensileStrength, 4);
+    }
+
+    [Fact]
     public void Beton_AboveC50_LogFormulaForFctm()
     {
       // fck 60: fctm = 2.12*ln(1 + 68/10) = 2.12*2.0541 = 4.3547

@@ -73,8 +73,8 @@ namespace SLDLD_calculation
         [CategoryAttribute("Material"), Description("charakteristischer Wert der Betondruckfestigkeit fck (N/mm²)")]
         public double DesignTensileStrength 
         {
-            // GammaMc is 0 unless set, so an object made by the parameterless or copy constructor
-            // divides by zero here and yields infinity.
+            // GammaMc is 0 unless set, so an object made by the parameterless constructor divides
+            // by zero here and yields infinity.
             get { return this.AlphaCt*this.TensileStrength5Percent / this.GammaMc; }
         }
         [CategoryAttribute("Material"), Description("Therm. Coefficient of Elongation α (1/K)")]
@@ -121,12 +121,15 @@ namespace SLDLD_calculation
             this.GammaMc = 1.5;
         }
         /// <summary>
-        /// Only the grade and AlphaT are copied; AlphaCc and GammaMc stay 0 and AlphaCt stays 1.0.
+        /// Copies the grade and all coefficients of the pattern.
         /// </summary>
         public Beton (Beton muster)
         {
             this.Bezeichnung = muster.Bezeichnung;
-            this.AlphaT = 1.0e-5;
+            this.AlphaT = muster.AlphaT;
+            this.AlphaCc = muster.AlphaCc;
+            this.AlphaCt = muster.AlphaCt;
+            this.GammaMc = muster.GammaMc;
         }
        /// <summary>
        /// A null argument yields the other one; on equal strength b1 is returned.
