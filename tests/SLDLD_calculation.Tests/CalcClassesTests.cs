@@ -69,5 +69,20 @@ namespace SLDLD_calculation.Tests
       Assert.Equal(lb, c.BasicAnchorageLength, 3);
       Assert.Equal(lbNet, c.LbNet, 3);
     }
+
+    [Theory]
+    // below 12 the lowest step applies: good bond 1.6, poor bond 0.7*1.6 = 1.12
+    [InlineData(true, 1.6)]
+    [InlineData(false, 1.12)]
+    public void CcBondageAsx_BelowC12_LowestStep(bool good, double fbd)
+    {
+      var c = new CcBondageAsx { GutVerb = good, ConcreteStrength = 8 };
+      Assert.Equal(fbd, c.BondStrengthResult, 9);
+      // an earlier stronger concrete leaves nothing behind
+      c.ConcreteStrength = 30;
+      Assert.Equal(fbd / 1.6 * 3.0, c.BondStrengthResult, 9);
+      c.ConcreteStrength = 8;
+      Assert.Equal(fbd, c.BondStrengthResult, 9);
+    }
   }
 }

@@ -114,12 +114,9 @@ namespace SLDLD_calculation
 				alpha = 0.7;
 			}
 			// The thresholds run upward and each one reached overwrites the previous value, so the
-			// order must stay ascending. Below 12 no branch hits and fbd keeps its last value,
-			// which is 0 on first use, so lb then becomes infinite.
-			if (this.ConcreteStrength >= 12)
-			{
-				this.fbd = 1.6 * alpha;
-			}
+			// order must stay ascending. The lowest step, from 12, also covers strengths below 12,
+			// so fbd never keeps a value from an earlier call.
+			this.fbd = 1.6 * alpha;
 			if (this.ConcreteStrength >= 16)
 			{
 				this.fbd = 2.0 * alpha;
