@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
 using DocumentFormat.OpenXml.Spreadsheet;
@@ -171,8 +172,8 @@ namespace SLDLD_calculation
     {
       try
       {
-        // The document is opened read-only from the embedded resource and never disposed, so the
-        // stream stays open for the lifetime of the returned WorkbookPart.
+        // The document is opened read-only from the embedded resource; the caller disposes it
+        // through the OpenXmlPackage of the returned WorkbookPart.
         return SpreadsheetDocument.Open(
             Assembly.GetExecutingAssembly().GetManifestResourceStream(excelPath), false).WorkbookPart;
       }
@@ -210,6 +211,7 @@ namespace SLDLD_calculation
     {
       string excelPath = StringTable.TextEntry14();
       var workbookPart = LoadWorkbook(GetType().Namespace + StringTable.TextEntry15() + excelPath);
+      using var document = workbookPart.OpenXmlPackage;
       var sheet = workbookPart.Workbook.Descendants<Sheet>().FirstOrDefault(s => s.Name == StringTable.TextEntry113());
       var worksheetPart = (WorksheetPart)workbookPart.GetPartById(sheet?.Id);
       var sheetData = worksheetPart.Worksheet.GetFirstChild<SheetData>();
@@ -300,8 +302,9 @@ namespace SLDLD_calculation
         {
           foreach (LandesCode land in rowIdx.Keys)
           {
-            // Parsed as int, so a fractional factor such as 1.5 fails TryParse and is stored as 0.
-            Int32.TryParse(row.ElementAt(rowIdx[land]).InnerText, out var gamma);
+            // Stored cell values use a dot as the decimal mark, so a factor such as 1.5 is parsed
+            // with the invariant culture.
+            Double.TryParse(row.ElementAt(rowIdx[land]).InnerText, NumberStyles.Float, CultureInfo.InvariantCulture, out var gamma);
             foreach (var b in Betonfestigkeiten[land])
             {
               b.GammaMc = gamma;
@@ -312,7 +315,7 @@ namespace SLDLD_calculation
         {
           foreach (LandesCode land in rowIdx.Keys)
           {
-            Int32.TryParse(row.ElementAt(rowIdx[land]).InnerText, out var gamma);
+            Double.TryParse(row.ElementAt(rowIdx[land]).InnerText, NumberStyles.Float, CultureInfo.InvariantCulture, out var gamma);
             foreach (var s in Stahlfestigkeiten[land])
             {
               s.GammaMs = gamma;
@@ -323,7 +326,7 @@ namespace SLDLD_calculation
         {
           foreach (LandesCode land in rowIdx.Keys)
           {
-            Int32.TryParse(row.ElementAt(rowIdx[land]).InnerText, out var alpha);
+            Double.TryParse(row.ElementAt(rowIdx[land]).InnerText, NumberStyles.Float, CultureInfo.InvariantCulture, out var alpha);
             foreach (var b in Betonfestigkeiten[land])
             {
               b.AlphaCc = alpha;
