@@ -130,6 +130,7 @@ namespace SLDLD_calculation
         {
             string excelXmlFilePath = StringTable.TextEntry14();
             WorkbookPart wbPart = OpenWorkbook(GetType().Namespace + StringTable.TextEntry15() + excelXmlFilePath);
+            using var document = wbPart.OpenXmlPackage;
             Sheet theSheet = wbPart.Workbook.Descendants<Sheet>().FirstOrDefault(s => s.Name == StringTable.TextEntry116());
             WorksheetPart worksheetPart = (WorksheetPart)(wbPart.GetPartById(theSheet?.Id));
             SheetData sheetData = worksheetPart.Worksheet.GetFirstChild<SheetData>();
