@@ -169,8 +169,8 @@ namespace SLDLD_calculation
         }
 
         /// <summary>
-        /// These three distances have no default and are not copied by the copy constructor. A new
-        /// object or a copy starts them at 0.0, and only code in this assembly can set them.
+        /// These three distances have no default, so a new object starts them at 0.0; only code in
+        /// this assembly can set them.
         /// </summary>
         public double MinAbstandHorizontal { get; internal set; }
 
@@ -341,7 +341,6 @@ namespace SLDLD_calculation
             Variante = new List<string>(muster.Variante);
             DowelDiam = muster.DowelDiam;
             DowelLength = muster.DowelLength;
-            // EmbeddingLength is copied, but ZurueckSetzen leaves it unchanged.
             EmbeddingLength = muster.EmbeddingLength;
             SleeveLength = muster.SleeveLength;
             UBarHeight = muster.UBarHeight;
@@ -353,6 +352,9 @@ namespace SLDLD_calculation
             ComponMinDepth = muster.ComponMinDepth;
             ComponMinWidth = muster.ComponMinWidth;
             JointMaxWidth = muster.JointMaxWidth;
+            MinAbstandHorizontal = muster.MinAbstandHorizontal;
+            MinAbstandVertikal = muster.MinAbstandVertikal;
+            MinRandAbstand = muster.MinRandAbstand;
             CcAngleEdgeFailure = muster.CcAngleEdgeFailure;
             CcEmbeddingPrefactor = muster.CcEmbeddingPrefactor;
             DistStirrupLc = muster.DistStirrupLc;
@@ -384,6 +386,7 @@ namespace SLDLD_calculation
             // strength will therefore throw or yield infinity or NaN on a reset object.
             DowelDiam = 0;
             DowelLength = 0;
+            EmbeddingLength = 0;
             SleeveLength = 0;
             UBarHeight = 0;
             UBarDiam = 0;
@@ -397,6 +400,9 @@ namespace SLDLD_calculation
             ComponMinDepth = 0;
             ComponMinWidth = 0;
             JointMaxWidth = 0;
+            MinAbstandHorizontal = 0.0;
+            MinAbstandVertikal = 0.0;
+            MinRandAbstand = 0.0;
             CcAngleEdgeFailure = 0;
             CcEmbeddingPrefactor = 0.0;
             CcMaxStrength = 0.0;
@@ -406,8 +412,6 @@ namespace SLDLD_calculation
             // DowelType gets the same text entry as ProductName and DowelName, unlike the default
             // constructor, which gives it a different entry from the names.
             DowelType = Defaults.StringTable.TextEntry24();
-            // MinAbstandHorizontal, MinAbstandVertikal, MinRandAbstand and EmbeddingLength are not
-            // reset, so they keep their earlier values after a reset.
             VrdS10 = 0.0;
             VrdS20 = 0.0;
             VrdS30 = 0.0;
