@@ -165,8 +165,9 @@ namespace SLDLD_calculation
             }
 
             // A group width is capped at (3 * Dm + k) per gap, e.g. Dm 200, k 100, 4 dowels gives
-            // at most 700 * 3 = 2100 mm; with no count the group adds nothing.
-            if (EGroupN > 0) { EGroup = Math.Min(EGroup, (Dm * 3 + k) * (EGroupN - 1)); } else { EGroup = 0; }
+            // at most 700 * 3 = 2100 mm; with no count the group adds nothing. The input EGroup
+            // itself stays unchanged for a later run.
+            double EGroupB = EGroupN > 0 ? Math.Min(EGroup, (Dm * 3 + k) * (EGroupN - 1)) : 0;
 
             UCrit = Ul + Ur;
             double VRdc = Math.Abs(VEd);
@@ -178,7 +179,7 @@ namespace SLDLD_calculation
             // Reinforcement ratio needed to reach VEd, found by solving the resistance formula
             // below for the ratio; with Faktork 2, Dm 200, perimeter 1000, BetaU 1.4 and VEd 100
             // kN the bracket is 100000 / 40000 = 2.5, cubed 15.625, then divided by 100 * fck.
-            PReq = Math.Pow(VRdc * 1000 / (0.14 * FaktorA * Faktork * Dm * (UCrit + EGroup) / BetaU), 3) / (Component.Material.Fck * 100);
+            PReq = Math.Pow(VRdc * 1000 / (0.14 * FaktorA * Faktork * Dm * (UCrit + EGroupB) / BetaU), 3) / (Component.Material.Fck * 100);
 
             double AsxB = DAsx * DAsx * Math.PI / 4 * NAsx;
 
@@ -206,7 +207,7 @@ namespace SLDLD_calculation
             else
             {
                 // Resistance in kN: the mm and N terms are divided by 1000.
-                VRdct0 = 0.14 * FaktorA * Faktork * Math.Pow(100 * PProv * Component.Material.Fck, 1.0 / 3.0) * Dm * (UCrit + EGroup) / BetaU / 1000;
+                VRdct0 = 0.14 * FaktorA * Faktork * Math.Pow(100 * PProv * Component.Material.Fck, 1.0 / 3.0) * Dm * (UCrit + EGroupB) / BetaU / 1000;
             }
 
 
@@ -217,7 +218,7 @@ namespace SLDLD_calculation
             this.VRdct.Ercrit = DmObj.Ercrit;
             // The stored perimeter includes the group width, matching the one used in PReq and
             // VRdct0.
-            this.VRdct.UCrit = UCrit + EGroup;
+            this.VRdct.UCrit = UCrit + EGroupB;
             this.VRdct.UCritLinks = Ul;
             this.VRdct.UCritRechts = Ur;
             this.VRdct.DistDowelLeft = AdLe;
@@ -227,7 +228,7 @@ namespace SLDLD_calculation
             this.VRdct.PReq = PReq; this.VRdct.PProv = PProv;
             this.VRdct.Beta = BetaU;
             this.VRdct.Kappa = Faktork;
-            this.VRdct.EGroup = EGroup;
+            this.VRdct.EGroup = EGroupB;
             this.VRdct.EGroupN = EGroupN;
             if (this.status)
             {

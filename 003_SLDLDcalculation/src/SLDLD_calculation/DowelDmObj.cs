@@ -42,7 +42,7 @@ namespace SLDLD_calculation
         /// <summary>
         /// Die statische Nutzhöhe für Asy in mm (GeoData)
         /// </summary>
-        [CategoryAttribute("GeoDatan"),
+        [CategoryAttribute("GeoData"),
         DescriptionAttribute("Die statische Nutzhöhe für Asy in mm")]
         public double Dy
         {

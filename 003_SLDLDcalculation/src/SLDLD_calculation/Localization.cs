@@ -187,7 +187,7 @@ namespace SLDLD_calculation
         Links,
         [Description("rechts")]
         Rechts,
-        [Description("links")]
+        [Description("keine")]
         Keine
     }
 }
