@@ -74,10 +74,10 @@ namespace Ixlavio.Software.Dorn
 
             _sldLdCalc.Item.SingleLoad = Convert.ToDouble(_tableItem.Rows[i]["SingleLoad"]);
 
-            // The list is cleared first so loading a position replaces its segments instead of
-            // adding to them. Exactly eight segments are always rebuilt, from columns
-            // LoadLength1..8, LoadLeft1..8 and LoadRight1..8.
-            _sldLdCalc.Item.LoadParts.Clear();
+            // A new list is set first so loading a position replaces its segments instead of
+            // adding to them, also when a single load left LoadParts null. Exactly eight segments
+            // are always rebuilt, from columns LoadLength1..8, LoadLeft1..8 and LoadRight1..8.
+            _sldLdCalc.Item.LoadParts = new List<LineLoadObj>();
             for (int k = 1; k <= 8; k++)
             {
                 LineLoadObj newLoad = new LineLoadObj
@@ -593,8 +593,10 @@ namespace Ixlavio.Software.Dorn
                 // For types 2, 4 and 5, the left height is derived from the right height as it
                 // stands in the model, before the right element is read below. For example, right
                 // 200 gives left 500. The derived value is written back to the text box so the
-                // form shows what is calculated.
-                if (_sldLdCalc.ElementLeft.Type == 2 || _sldLdCalc.ElementLeft.Type == 4 || _sldLdCalc.ElementLeft.Type == 5)
+                // form shows what is calculated. When the right side is of these types too, the
+                // left height is the entered one and only the right height is derived.
+                if ((_sldLdCalc.ElementLeft.Type == 2 || _sldLdCalc.ElementLeft.Type == 4 || _sldLdCalc.ElementLeft.Type == 5) &&
+                    !(CbElementTypRe.SelectedIndex == 2 || CbElementTypRe.SelectedIndex == 4 || CbElementTypRe.SelectedIndex == 5))
                 {
                     _sldLdCalc.ElementLeft.Height = (300 + _sldLdCalc.ElementRight.Height);
                     TbElementHightLe.Text = _sldLdCalc.ElementLeft.Height.ToString();
@@ -613,7 +615,7 @@ namespace Ixlavio.Software.Dorn
                 _sldLdCalc.ElementRight.Width = Convert.ToInt32(TbElementLengthRi.Text);
                 _sldLdCalc.ElementRight.Height = Convert.ToInt32(TbElementHightRi.Text);
                 // This uses the left height just set above, so when both sides are of these types,
-                // the right height is 300 more than the derived left height.
+                // the right height is 300 more than the entered left height.
                 if (_sldLdCalc.ElementRight.Type == 2 || _sldLdCalc.ElementRight.Type == 4 || _sldLdCalc.ElementRight.Type == 5)
                 {
                     _sldLdCalc.ElementRight.Height = (300 + _sldLdCalc.ElementLeft.Height);

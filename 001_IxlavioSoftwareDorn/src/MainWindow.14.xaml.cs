@@ -101,12 +101,13 @@ namespace Ixlavio.Software.Dorn
             LabElementHightDim.Visibility = Visibility.Visible;
 
 
-            if (li == 2 || li == 4 || li == 5)//li CLT AC OrClt
+            if ((li == 2 || li == 4 || li == 5) && !(re == 2 || re == 4 || re == 5))//li CLT AC OrClt
             {
                 // A type 2, 4 or 5 side gets a height derived from the other element: right height
                 // + 300. For example, a right height of 200 gives 500. The value comes from
                 // _sldLdCalc, not from TbElementHightRi, so it matches the model only if the model
-                // has already been updated.
+                // has already been updated. When both sides are of these types, the left height is
+                // kept and only the right one is derived below.
                 TbElementHightLe.Text = (300 + _sldLdCalc.ElementRight.Height).ToString();
 
                 TbElementHightLe.Visibility = Visibility.Hidden;
@@ -115,7 +116,7 @@ namespace Ixlavio.Software.Dorn
             if (re == 2 || re == 4 || re == 5)//re CLT AC OrClt
             {
                 // Mirror of the left case: this is the left model height + 300. When both sides
-                // are type 2, 4 or 5, both height boxes end up hidden.
+                // are type 2, 4 or 5, only the left height box stays shown.
                 TbElementHightRi.Text = (300 + _sldLdCalc.ElementLeft.Height).ToString();
 
                 TbElementHightRi.Visibility = Visibility.Hidden;
@@ -233,9 +234,8 @@ namespace Ixlavio.Software.Dorn
             }
             // Runs after every branch above, so it sees whatever text they left. When both sides
             // are type 0 and _cbPuffer is non-zero, a stored offset of +150 or -150 is reset to 0.
-            // Convert.ToInt32 throws on text that is not a whole number, such as "12.5" or an
-            // empty field.
-            if (Math.Abs(Convert.ToInt32(TbPosHeightDiff.Text)) == 150 && li == 0 && re == 0 && _cbPuffer != 0)
+            // CleanDbl reads text such as "12.5" as is and an empty field as 0.
+            if (Math.Abs(CleanDbl(TbPosHeightDiff.Text)) == 150 && li == 0 && re == 0 && _cbPuffer != 0)
                 TbPosHeightDiff.Text = "0";
 
 
@@ -456,6 +456,13 @@ namespace Ixlavio.Software.Dorn
                 {
                     CbReinfDiamSyL.SelectedIndex = i;
                 }
+                // The norm loops above enabled sizes 18 and 14 on the right too, so they are held
+                // to the right Sx diameter again.
+                if (IsInt(CbReinfDiamSxR.Text))
+                {
+                    ReinfDiamSyR18.IsEnabled = d18 && Convert.ToInt16(CbReinfDiamSxR.Text) <= 18;
+                    ReinfDiamSyR14.IsEnabled = d14 && Convert.ToInt16(CbReinfDiamSxR.Text) <= 14;
+                }
             }
             else
             {
@@ -525,6 +532,11 @@ namespace Ixlavio.Software.Dorn
                 if (syAnz < i)
                 {
                     CbReinfDiamSyR.SelectedIndex = i;
+                }
+                if (IsInt(CbReinfDiamSxL.Text))
+                {
+                    ReinfDiamSyL18.IsEnabled = d18 && Convert.ToInt16(CbReinfDiamSxL.Text) <= 18;
+                    ReinfDiamSyL14.IsEnabled = d14 && Convert.ToInt16(CbReinfDiamSxL.Text) <= 14;
                 }
             }
         }//Ende private void CheckCbReinfDiamSy(bool links)

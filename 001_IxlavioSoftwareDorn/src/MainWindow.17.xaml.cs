@@ -139,6 +139,9 @@ namespace Ixlavio.Software.Dorn
 				return;
 			}
 
+			// The check is taken before the values are raised, so the notice below is shown.
+			bool isRaised = int.Parse(CbPosJointMin.SelectedItem.ToString()) < 20 || int.Parse(CbPosJointMax.SelectedItem.ToString()) < 20;
+
 			// set the min/max values to 20, if the selected ones dont match the BSK
 			if (int.Parse(CbPosJointMin.SelectedItem.ToString()) < 20)
 			{
@@ -149,7 +152,7 @@ namespace Ixlavio.Software.Dorn
 				CbPosJointMax.SelectedItem = maxFugenAbstandCombobox.First(f => f == 20);
 			}
 
-			if (int.Parse(CbPosJointMin.SelectedItem.ToString()) < 20 || int.Parse(CbPosJointMax.SelectedItem.ToString()) < 20)
+			if (isRaised)
 			{
 				MessageBox.Show(SpList[(int)EnumStringList.DorReleaseBscFuge], SpList[(int)EnumStringList.TipTitle], MessageBoxButton.OK, MessageBoxImage.Asterisk);
 			}
@@ -653,7 +656,10 @@ namespace Ixlavio.Software.Dorn
 				TbElementDepthLe.Text = Convert.ToString(_sldLdCalc.ElementLeft.Depth);
 			}
 
-			if (CbElementTypLi.SelectedIndex == 2 || CbElementTypLi.SelectedIndex == 5) // Typ 3 & 6
+			// When the right side is of type 2, 4 or 5 too, the left height is kept and only the
+			// right one is derived from it.
+			if ((CbElementTypLi.SelectedIndex == 2 || CbElementTypLi.SelectedIndex == 5) && // Typ 3 & 6
+			    !(_sldLdCalc.ElementRight.Type == 2 || _sldLdCalc.ElementRight.Type == 4 || _sldLdCalc.ElementRight.Type == 5))
 			// GK Holz <=> GK Holz Platte | GK Holz <=> Circa
 			{
 				_sldLdCalc.ElementLeft.Height = 300 + _sldLdCalc.ElementRight.Height;
@@ -691,6 +697,14 @@ namespace Ixlavio.Software.Dorn
 					TbElementDepthRi.Text = Convert.ToString(_sldLdCalc.ElementRight.Depth);
 					_sldLdCalc.ElementRight.Height = 300;
 					TbElementHightRi.Text = Convert.ToString(_sldLdCalc.ElementRight.Height);
+
+					// alle direktlast zurücksetzen
+					if (CbElementTypRe.SelectedIndex == 4)
+					{
+						RbElementDirektRe.IsChecked = true;
+						_sldLdCalc.Item.IsBearing = true;
+						_sldLdCalc.Item.IsLeftLoad = true;
+					}
 				}
 				if (CbElementTypRe.SelectedIndex == 1)
 				// Beton <=> Stahl Platte
@@ -709,6 +723,10 @@ namespace Ixlavio.Software.Dorn
 					// side.
 					_sldLdCalc.ElementRight.Height = 300 + _sldLdCalc.ElementLeft.Height;
 					TbElementHightRi.Text = Convert.ToString(_sldLdCalc.ElementRight.Height);
+					// alle direktlast zurücksetzen
+					RbElementDirektRe.IsChecked = true;
+					_sldLdCalc.Item.IsBearing = true;
+					_sldLdCalc.Item.IsLeftLoad = true;
 				}
 				if (CbElementTypRe.SelectedIndex == 3)
 				// Stahl <=> Stahl Träger

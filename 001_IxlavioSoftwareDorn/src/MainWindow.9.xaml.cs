@@ -169,12 +169,13 @@ namespace Ixlavio.Software.Dorn
             this.TbElementLengthLe.Text = this._sldLdCalc.ElementLeft.Width.ToString();
             this.TbElementHightLe.Text = this._sldLdCalc.ElementLeft.Height.ToString();
 
-            if (_sldLdCalc.ElementLeft.Type == 2 || _sldLdCalc.ElementLeft.Type == 4 || _sldLdCalc.ElementLeft.Type == 5)
+            if ((_sldLdCalc.ElementLeft.Type == 2 || _sldLdCalc.ElementLeft.Type == 4 || _sldLdCalc.ElementLeft.Type == 5) &&
+                !(_sldLdCalc.ElementRight.Type == 2 || _sldLdCalc.ElementRight.Type == 4 || _sldLdCalc.ElementRight.Type == 5))
             {
                 // Types 2, 4 and 5 take their height from the opposite element plus 300, so this
-                // overwrites the stored left height before it is shown. The right element's height
-                // is read here before the right-side rule below runs. For example, a right height
-                // of 200 gives a left height of 500.
+                // overwrites the stored left height before it is shown. For example, a right height
+                // of 200 gives a left height of 500. When both sides are of these types, the left
+                // height is the stored one and only the right height is derived below.
                 _sldLdCalc.ElementLeft.Height = 300 + _sldLdCalc.ElementRight.Height;
                 this.TbElementHightLe.Text = _sldLdCalc.ElementLeft.Height.ToString();
             }
@@ -197,8 +198,7 @@ namespace Ixlavio.Software.Dorn
             {
                 // This reads the left height after the left-side rule above may have changed it,
                 // so the order of these two blocks matters. If both sides are of type 2, 4 or 5
-                // and the right height starts at 200, the left becomes 500 and the right becomes
-                // 800.
+                // and the left height is 500, the right becomes 800.
                 _sldLdCalc.ElementRight.Height = 300 + _sldLdCalc.ElementLeft.Height;
                 this.TbElementHightRi.Text = _sldLdCalc.ElementRight.Height.ToString();
             }
