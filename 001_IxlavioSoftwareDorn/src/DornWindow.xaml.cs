@@ -476,8 +476,13 @@ namespace Ixlavio.Software.Dorn
             if (result == MessageBoxResult.Yes)
             {
                 // If there is no file name yet, the Save As dialog runs first; after it
-                // SaveDocument gets the current _filename.
-                if (_filename == "") DialogSaveAs();
+                // SaveDocument gets the current _filename. Cancelling the dialog keeps the window
+                // open, as Cancel does.
+                if (_filename == "" && !DialogSaveAs())
+                {
+                    e.Cancel = true;
+                    return;
+                }
                 SaveDocument(_filename);
             }
 

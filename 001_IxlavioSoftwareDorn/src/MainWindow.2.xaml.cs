@@ -152,9 +152,9 @@ namespace Ixlavio.Software.Dorn
             MessageBoxResult m = MessageBox.Show(SpList[433], SpList[223], MessageBoxButton.YesNoCancel);
             if (m == MessageBoxResult.Yes)
             {
-                // If the Save As dialog is cancelled, _filename stays empty and SaveDocument still
-                // runs with an empty path.
-                if (_filename == "") { DialogSaveAs(); }
+                // If the Save As dialog is cancelled, nothing is saved and the current document
+                // is kept.
+                if (_filename == "" && !DialogSaveAs()) { return; }
                 SaveDocument(_filename);
                 NewDocument();
             }
@@ -176,7 +176,7 @@ namespace Ixlavio.Software.Dorn
         /// </summary>
         private void MenItProjectSave_Click(object sender, RoutedEventArgs e)
         {
-            if (_filename == "") { DialogSaveAs(); }
+            if (_filename == "" && !DialogSaveAs()) { return; }
             SaveDocument(_filename);
         }
         /// <summary>
@@ -184,9 +184,9 @@ namespace Ixlavio.Software.Dorn
         /// </summary>
         private void MenItProjectSaveAs_Click(object sender, RoutedEventArgs e)
         {
-            // DialogSaveAs already saves on OK. This second save writes again, or writes to the
-            // old _filename when the dialog was cancelled.
-            DialogSaveAs();
+            // DialogSaveAs already saves on OK and this second save writes again. A cancelled
+            // dialog saves nothing.
+            if (!DialogSaveAs()) { return; }
             SaveDocument(_filename);
         }
 
@@ -459,11 +459,13 @@ namespace Ixlavio.Software.Dorn
         /// </summary>
         private void QmenItProjectNew_Click(object sender, RoutedEventArgs e)
         {
-            // Unlike the menu version, this path also calls NewDocument after Cancel, so Cancel
-            // here discards the current document.
-            if (MessageBox.Show(SpList[433], SpList[223], MessageBoxButton.YesNoCancel) == MessageBoxResult.Yes)
+            // As in the menu version, Cancel, closing the box or cancelling the Save As dialog
+            // keeps the current document.
+            MessageBoxResult m = MessageBox.Show(SpList[433], SpList[223], MessageBoxButton.YesNoCancel);
+            if (m == MessageBoxResult.Cancel) { return; }
+            if (m == MessageBoxResult.Yes)
             {
-                if (_filename == "") { DialogSaveAs(); }
+                if (_filename == "" && !DialogSaveAs()) { return; }
                 SaveDocument(_filename);
             }
             NewDocument();
@@ -482,7 +484,7 @@ namespace Ixlavio.Software.Dorn
         /// </summary>
         private void QmenItProjectSave_Click(object sender, RoutedEventArgs e)
         {
-            if (_filename == "") { DialogSaveAs(); }
+            if (_filename == "" && !DialogSaveAs()) { return; }
             SaveDocument(_filename);
         }
 
@@ -498,7 +500,7 @@ namespace Ixlavio.Software.Dorn
         /// <summary>
         ///  Projekt speichern unter
         /// </summary>
-        private void DialogSaveAs()
+        private bool DialogSaveAs()
         {
             SaveFileDialog dlg = new SaveFileDialog
                                      {
@@ -513,6 +515,7 @@ namespace Ixlavio.Software.Dorn
                 SaveDocument(_filename);
                 DornWindow.Title = SpList[2] + " - " + _filename;
             }
+            return result == true;
         }
         #region "Speichern-Öffnen"
         /// <summary>
