@@ -552,6 +552,9 @@ namespace Ixlavio.Software.Dorn
             set_Item2GUI();
             set_ProjItem2DS(_sldLdCalc.Item.Name);
             berechne_Alles();
+            // The new document has no file yet, so the next save asks for a name instead of
+            // overwriting the previous project's file.
+            _filename = "";
             DornWindow.Title = SpList[2];
         }
         /// <summary>
