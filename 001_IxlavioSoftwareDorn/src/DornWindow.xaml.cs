@@ -432,8 +432,9 @@ namespace Ixlavio.Software.Dorn
                     {
                         _filename = Para;
                         // Order matters: load the data set, take item 0 into the project, fill the
-                        // GUI, then build the tree and calculate before drawing the loads.
-                        load_DS(_filename);
+                        // GUI, then build the tree and calculate before drawing the loads. A file
+                        // that cannot be read leaves a new document.
+                        if (!load_DS(_filename)) { NewDocument(); return; }
                         set_DS2ProjItem(0);
                         set_Item2GUI();
                         load_treeview();

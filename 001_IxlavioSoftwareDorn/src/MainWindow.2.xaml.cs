@@ -573,8 +573,8 @@ namespace Ixlavio.Software.Dorn
                 _filename = dlg.FileName;
                 // Load order: the data set comes first, then item 0 becomes the current item and
                 // goes into the GUI, and only then are the tree, the results and the dowel
-                // selection built from it.
-                load_DS(_filename);
+                // selection built from it. A file that cannot be read leaves a new document.
+                if (!load_DS(_filename)) { NewDocument(); return; }
                 set_DS2ProjItem(0); 
                 set_Item2GUI();
                 load_treeview();

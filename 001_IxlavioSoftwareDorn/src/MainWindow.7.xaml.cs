@@ -128,7 +128,7 @@ namespace Ixlavio.Software.Dorn
 		}
 
 
-		public void load_DS(string pathFileName)
+		public bool load_DS(string pathFileName)
 		{
 			if (pathFileName != null)
 			{
@@ -136,27 +136,31 @@ namespace Ixlavio.Software.Dorn
 				{
 					try
 					{
-						FileStream readStream = new FileStream(pathFileName, FileMode.Open);
-						XmlTextReader xmlReadStream = new XmlTextReader(readStream);
-						// DTDs are prohibited and no resolver is set, so a project file cannot
-						// pull in external entities.
-						xmlReadStream.DtdProcessing = DtdProcessing.Prohibit;
-						xmlReadStream.XmlResolver = null;
-						// The data set is cleared first so the loaded rows replace the current
-						// ones instead of being appended to them. If the read fails, the data set
-						// stays cleared and the title is not updated.
-						DataSetSldLd.Clear();
-						DataSetSldLd.ReadXml(xmlReadStream, XmlReadMode.ReadSchema);
-						readStream.Close();
+						using (FileStream readStream = new FileStream(pathFileName, FileMode.Open))
+						{
+							XmlTextReader xmlReadStream = new XmlTextReader(readStream);
+							// DTDs are prohibited and no resolver is set, so a project file cannot
+							// pull in external entities.
+							xmlReadStream.DtdProcessing = DtdProcessing.Prohibit;
+							xmlReadStream.XmlResolver = null;
+							// The data set is cleared first so the loaded rows replace the current
+							// ones instead of being appended to them. If the read fails, the data
+							// set stays cleared, the title is not updated and false is returned.
+							DataSetSldLd.Clear();
+							DataSetSldLd.ReadXml(xmlReadStream, XmlReadMode.ReadSchema);
+							readStream.Close();
 
-						DornWindow.Title = SpList[2] + " - " + pathFileName;      // Zeige Bauteilname davor
+							DornWindow.Title = SpList[2] + " - " + pathFileName;      // Zeige Bauteilname davor
+						}
 					}
 					catch
 					{
 						MessageBox.Show(SpList[355], SpList[221]);
+						return false;
 					}
 				}
 			}
+			return true;
 		}
 
 		private void NormAktion(LandesCode tempNormID)
@@ -375,9 +379,10 @@ namespace Ixlavio.Software.Dorn
 				{
 					// The steps run in order: the data set is loaded, the project item is filled
 					// from row 0, and then the GUI, tree and results are refreshed from that item.
+					// A file that cannot be read leaves a new document.
 					set_nsf();
 					set_p_txt();
-					load_DS(profile);
+					if (!load_DS(profile)) { NewDocument(); return; }
 					set_DS2ProjItem(0);
 					set_Item2GUI();
 					load_treeview();
