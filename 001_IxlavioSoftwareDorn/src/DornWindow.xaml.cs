@@ -422,10 +422,10 @@ namespace Ixlavio.Software.Dorn
 
 
             // Hier wird ein Parameter als Datei übergeben
-            if (Para.Length != 0) 
+            if (Para.Length != 0 && Para.Contains(".SLDLD")) 
             {
                 // Only a parameter containing ".SLDLD" is opened as a project; any other parameter
-                // is ignored and no new document is prepared.
+                // is ignored and the program starts as without one.
                 if (Para.Contains(".SLDLD"))
                 {
                     try
