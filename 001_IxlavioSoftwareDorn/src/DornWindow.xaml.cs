@@ -537,7 +537,7 @@ namespace Ixlavio.Software.Dorn
                 // current position is written back to the data set.
                 if (newItem.HasItems == true)
                 {
-                    this.Title = "Selected header: " + newItem.Header.ToString();
+                    DornWindow.Title = SpList[2] + " - " + _filename;
                     // If there are unsaved changes, the user decides whether to keep them; if not,
                     // nothing is written back.
                     if (_isGeaendert == true)
