@@ -236,8 +236,8 @@ namespace Ixlavio.Software.Dorn
 		private void preNoChange()
 		{
 			// _pufferStr holds the text the box had before the edit. It is restored when the new
-			// entry is not an integer.
-			if (!IsInt(TbArrTrueN.Text))
+			// entry is not an integer or is below 1.
+			if (!IsInt(TbArrTrueN.Text) || Convert.ToInt32(TbArrTrueN.Text) < 1)
 			{
 				TbArrTrueN.Text = _pufferStr;
 				MessageBox.Show(SpList[445], SpList[223], MessageBoxButton.OK, MessageBoxImage.Error);
