@@ -920,8 +920,9 @@ private void DrawSideFace(System.Windows.Controls.Canvas canvas, double zielX, d
                 }
                 else
                 {
-                    // In this branch _cutBewBt is not reset first, so the type 0 case uses the
-                    // value left from the earlier steps.
+                    // As on the left side, _cutBewBt is reset first, so the type 0 case does not use
+                    // the value left from the earlier steps.
+                    _cutBewBt = true;
                     if (_sldLdCalc.ElementRight.Type == 0)
                     {
                         _myListSumUse.AddRange(_drSide.GetElementsAsx(_reOx, _reOy, false, _scFak,
