@@ -421,8 +421,9 @@ namespace Ixlavio.Software.Dorn
 
             // Picks the first stored path that contains the displayed entry text; First throws
             // InvalidOperationException if no path contains it.
-            _filename = _lastFileList.First(l => l.Contains(LastFilesBox.SelectedItem.ToString()));
-            OpenFileFromList(_filename);
+            // The file name is taken only once the user has agreed to open it.
+            string profile = _lastFileList.First(l => l.Contains(LastFilesBox.SelectedItem.ToString()));
+            OpenFileFromList(profile);
             LastFilesBox.SelectedIndex = -1;
         }
 

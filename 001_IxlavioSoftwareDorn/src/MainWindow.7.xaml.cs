@@ -377,6 +377,7 @@ namespace Ixlavio.Software.Dorn
 			{
 				if (File.Exists(profile))
 				{
+					_filename = profile;
 					// The steps run in order: the data set is loaded, the project item is filled
 					// from row 0, and then the GUI, tree and results are refreshed from that item.
 					// A file that cannot be read leaves a new document.
