@@ -68,6 +68,26 @@ namespace SLDLD_calculation.Tests
       Assert.All(c.RowLoadList, r => Assert.Equal(10.0, r.VDowel, 1));
     }
 
+    [Fact]
+    public void CornerJoint_CentreDowel_StretchEndsWhereItsWalkEnds()
+    {
+      // |q| = 10 on 0..1, 50 on 1..1.4, 10 on 1.4..2.4; frd 8: end stretches 0..0.8 and 1.6..2.4, dowels 1.6 m apart (AMin 0.4 .. ACrit 2)
+      var lp = new List<LineLoadObj>
+      {
+        new LineLoadObj { LoadLength = 1, LoadLeft = -10, LoadRight = -10 },
+        new LineLoadObj { LoadLength = 0.4, LoadLeft = 50, LoadRight = 50 },
+        new LineLoadObj { LoadLength = 1, LoadLeft = 10, LoadRight = 10 }
+      };
+      var c = Calc(lp, 8);
+      c.ACrit = 2;
+      c.CalcDist(0);
+      // centre walk from 0.8: 0.2 m * 10 = 2 kN, then 6 kN / 50 kN/m = 0.12 m, so it ends at 1.12 m
+      var centre = c.RowLoadList[1];
+      Assert.Equal(3, c.RowLoadList.Count);
+      Assert.Equal(0.8, centre.XStart, 2);
+      Assert.Equal(1.12, centre.XEnd, 2);
+    }
+
     [Theory]
     // rising 2 -> 4 kN/m on 1 m: F = (2+4)/2 = 3, centroid 1*(2+2*4)/(3*(2+4)) = 0.556
     [InlineData(2, 4, 0.556)]

@@ -643,7 +643,7 @@ namespace SLDLD_calculation
                             {
                                 Row.No = 2;
                                 Row.XStart = xOuL;
-                                Row.XEnd = xOuL + LeftData[0];
+                                Row.XEnd = xOuL + LeftData[3];
                                 Row.XDowel = LeftData[2];
                                 Row.VDowel = LeftData[1];
 
