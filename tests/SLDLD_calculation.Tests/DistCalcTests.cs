@@ -88,6 +88,16 @@ namespace SLDLD_calculation.Tests
       Assert.Equal(1.12, centre.XEnd, 2);
     }
 
+    [Fact]
+    public void Automatic_SignChange_TooWideSpacingTriesNextCount()
+    {
+      // -10 -> +10 kN/m over 6 m, frd 40: MinN = ceil(6*20/2/40) = 2 gives a = 3 > AMax 2; 3 dowels give a = 2
+      var c = Calc(Part(6, -10, 10), 40);
+      c.CalcDist(1);
+      // stretches 0..2, 2..4, 4..6: -20 + 20/3 = -13.3, 0, +13.3 kN
+      AssertRows(c, new[] { 1.0, 3.0, 5.0 }, new[] { -13.3, 0.0, 13.3 });
+    }
+
     [Theory]
     // rising 2 -> 4 kN/m on 1 m: F = (2+4)/2 = 3, centroid 1*(2+2*4)/(3*(2+4)) = 0.556
     [InlineData(2, 4, 0.556)]

@@ -368,8 +368,9 @@ namespace SLDLD_calculation
             // automatische Anordnung
             if (fallAnordnung == 1)
             {
-                // Tries dowel counts from MinN up to 249. Spacing shrinks as the count grows, so
-                // when a spacing check fails no larger count can help and the method gives up.
+                // Tries dowel counts from MinN up to 249. Spacing shrinks as the count grows, so a
+                // spacing above AMax tries the next count; when a minimum check fails no larger
+                // count can help and the method gives up.
                 for (int n1 = MinN; n1 < 250; n1++)
                 {
                     DistData dd = new DistData();
@@ -383,6 +384,11 @@ namespace SLDLD_calculation
                         dd.StatA = (dd.Spacing >= ACrit);
                         dd.StatAr = (dd.EdgeSpacing >= ArCrit);
                         dd.StatAmax = (dd.Spacing <= AMax);
+                    }
+
+                    if (dd.StatAmax == false)
+                    {
+                        continue;
                     }
 
                     if (dd.StatAr == false || dd.StatAmax == false || dd.StatA == false)
