@@ -99,6 +99,22 @@ namespace SLDLD_calculation.Tests
     }
 
     [Theory]
+    // given spacing 1.5 on 2 m: n = (int)(2/1.5) = 1
+    [InlineData(2, 1.5, 0)]
+    // given count 1 without edge distance
+    [InlineData(3, 0, 1)]
+    public void OneDowel_ListedOnceAndLoadNotDoubled(int caseA, double aVorgabe, int nVorgabe)
+    {
+      var c = Calc(Part(2, 10, 10), 25);
+      c.Avorgabe = aVorgabe;
+      c.Nvorgabe = nVorgabe;
+      c.CalcDist(caseA);
+      // the joint carries 2 m * 10 kN/m = 20 kN
+      Assert.Single(c.RowLoadList);
+      Assert.True(c.RowLoadList.Sum(r => r.VDowel) <= 20.01);
+    }
+
+    [Theory]
     // rising 2 -> 4 kN/m on 1 m: F = (2+4)/2 = 3, centroid 1*(2+2*4)/(3*(2+4)) = 0.556
     [InlineData(2, 4, 0.556)]
     // falling 4 -> 2: centroid 1*(4+2*2)/(3*(4+2)) = 0.444

@@ -770,7 +770,7 @@ namespace SLDLD_calculation
                         RowLoadList.Add(RowLoad);
                     }
 
-                    if (i == dd.DowelCount)
+                    if (i == dd.DowelCount && i > 1)
                     {
                         RowLoad.No = i;
                         RowLoad.XStart = SummL - dd.EdgeSpacing - dd.Spacing / 2;
@@ -864,7 +864,7 @@ namespace SLDLD_calculation
                         RowLoadList.Add(RowLoad);
                     }
 
-                    if (i == dd.DowelCount)
+                    if (i == dd.DowelCount && i > 1)
                     {
                         RowLoad.No = i;
                         RowLoad.XStart = SummL - dd.EdgeSpacing - dd.Spacing / 2;
