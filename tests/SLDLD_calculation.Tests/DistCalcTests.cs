@@ -114,6 +114,18 @@ namespace SLDLD_calculation.Tests
       Assert.True(c.RowLoadList.Sum(r => r.VDowel) <= 20.01);
     }
 
+    [Fact]
+    public void CornerJoint_SplitPartsJustBelowWholeMillimetre_RightDowelCarriesLoad()
+    {
+      // -10 -> +20 kN/m over 4 m splits at 4*10/30 = 1.3333 m; 1333.33 + 2666.67 mm must still sample all 4000 mm
+      var c = Calc(Part(4, -10, 20), 30);
+      c.CalcDist(0);
+      // left 0..2 m: 10*1.333/2 + 5*0.667/2 = 8.3 kN; right 2..4 m: (5 + 20)/2 * 2 = 25 kN
+      Assert.Equal(2, c.RowLoadList.Count);
+      Assert.Equal(8.3, c.RowLoadList[0].VDowel, 1);
+      Assert.Equal(25.0, c.RowLoadList[1].VDowel, 1);
+    }
+
     [Theory]
     // rising 2 -> 4 kN/m on 1 m: F = (2+4)/2 = 3, centroid 1*(2+2*4)/(3*(2+4)) = 0.556
     [InlineData(2, 4, 0.556)]

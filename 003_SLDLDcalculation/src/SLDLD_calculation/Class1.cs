@@ -176,7 +176,7 @@ namespace SLDLD_calculation
                 // overwrites the constant values with almost the same numbers.
                 if (Math.Abs(lp[i].LoadLeft - lp[i].LoadRight) < d)
                 {
-                    for (int j = 1; j <= (int)(lp[i].LoadLength * 1000.0); j++)
+                    for (int j = 1; j <= (int)Math.Round(lp[i].LoadLength * 1000.0); j++)
                     {
                         Li[i, j] = lp[i].LoadLeft;
                     }
@@ -184,22 +184,22 @@ namespace SLDLD_calculation
 
                 if (lp[i].LoadLeft < lp[i].LoadRight)
                 {
-                    for (int j = 1; j <= (int)(lp[i].LoadLength * 1000.0); j++)
+                    for (int j = 1; j <= (int)Math.Round(lp[i].LoadLength * 1000.0); j++)
                     {
                         // Rising linear interpolation. Example: LoadLeft 2, LoadRight 4, length 1
                         // m gives 1000 steps of 0.002, so step 1 is 2.002 and step 1000 is 4.0.
-                        Li[i, j] = lp[i].LoadLeft + ((lp[i].LoadRight - lp[i].LoadLeft) / (int)(lp[i].LoadLength * 1000.0)) * j;
+                        Li[i, j] = lp[i].LoadLeft + ((lp[i].LoadRight - lp[i].LoadLeft) / (int)Math.Round(lp[i].LoadLength * 1000.0)) * j;
                     }
                 }
 
                 if (lp[i].LoadLeft > lp[i].LoadRight)
                 {
-                    for (int j = 1; j <= (int)(lp[i].LoadLength * 1000.0); j++)
+                    for (int j = 1; j <= (int)Math.Round(lp[i].LoadLength * 1000.0); j++)
                     {
                         // Falling linear interpolation, counted back from the right end, so step j
                         // reaches LoadLeft at j = 0 and LoadRight at the last step.
                         Li[i, j] = lp[i].LoadRight + ((lp[i].LoadLeft - lp[i].LoadRight) /
-                            (int)(lp[i].LoadLength * 1000.0)) * ((int)(lp[i].LoadLength * 1000.0) - j);
+                            (int)Math.Round(lp[i].LoadLength * 1000.0)) * ((int)Math.Round(lp[i].LoadLength * 1000.0) - j);
                     }
                 }
             }
@@ -209,7 +209,7 @@ namespace SLDLD_calculation
             {
                 // Parts are laid end to end, so positions along the joint are global millimetre
                 // indices, not per-part ones.
-                for (int j = 1; j <= (int)(lp[i].LoadLength * 1000.0); j++)
+                for (int j = 1; j <= (int)Math.Round(lp[i].LoadLength * 1000.0); j++)
                 {
                     p++;
                     L[p] = Li[i, j];
