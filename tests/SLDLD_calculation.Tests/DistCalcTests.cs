@@ -126,6 +126,21 @@ namespace SLDLD_calculation.Tests
       Assert.Equal(25.0, c.RowLoadList[1].VDowel, 1);
     }
 
+    [Fact]
+    public void CornerJoint_TotalLengthJustAboveWholeMillimetre_RightDowelCarriesLoad()
+    {
+      // 1.1 + 2.2 = 3.3000000000000003 m, |q| = 10; each end walk covers half: 1.65 m * 10 = 16.5 kN
+      var lp = new List<LineLoadObj>
+      {
+        new LineLoadObj { LoadLength = 1.1, LoadLeft = -10, LoadRight = -10 },
+        new LineLoadObj { LoadLength = 2.2, LoadLeft = 10, LoadRight = 10 }
+      };
+      var c = Calc(lp, 30);
+      c.CalcDist(0);
+      Assert.Equal(2, c.RowLoadList.Count);
+      Assert.All(c.RowLoadList, r => Assert.Equal(16.5, r.VDowel, 1));
+    }
+
     [Theory]
     // rising 2 -> 4 kN/m on 1 m: F = (2+4)/2 = 3, centroid 1*(2+2*4)/(3*(2+4)) = 0.556
     [InlineData(2, 4, 0.556)]

@@ -217,7 +217,7 @@ namespace SLDLD_calculation
             }
 
             // Rückgabewert füllen
-            if (lp.Count <= 0 || frd <= 0.0 || start * 1000.0 > p)
+            if (lp.Count <= 0 || frd <= 0.0 || Math.Round(start * 1000.0) > p)
             {
                 R[0] = 0;
                 R[1] = 0;
