@@ -265,12 +265,12 @@ namespace SLDLD_calculation
                 }
                 else    // von Rechts
                 {
-                    // Walks from start back toward 0. The midpoint is i + 0.5 because the step
-                    // lies left of index i + 1.
-                    for (int i = (int)(start * 1000.0 - 1); i >= 0; i--)
+                    // Walks from start back toward 0. Step i + 1 lies between i and i + 1 mm, so its
+                    // midpoint is i + 0.5.
+                    for (int i = (int)Math.Round(start * 1000.0) - 1; i >= 0; i--)
                     {
-                        F += L[i] / 1000.0;
-                        xf += L[i] / 1000.0 * (i + 0.5);
+                        F += L[i + 1] / 1000.0;
+                        xf += L[i + 1] / 1000.0 * (i + 0.5);
                         Wrd = xf / F;
                         xou = i;
 
