@@ -155,10 +155,9 @@ namespace SLDLD_calculation
             // force in kN, R[2] load centroid in m, R[3] walked length in m, R[4] and R[5] line
             // load at the two ends of the walked stretch.
             double[] R = new double[6];
-            // Loads are sampled every 1 mm (1000 steps per m). The array sizes limit input to at
-            // most 8 load parts and a total joint length under 50 m; larger input throws
-            // IndexOutOfRangeException.
-            double[,] Li = new double[8, 50000];
+            // Loads are sampled every 1 mm (1000 steps per m). The array sizes limit input to a
+            // total joint length under 50 m; longer input throws IndexOutOfRangeException.
+            double[,] Li = new double[lp.Count, 50000];
             // Index 0 is never written and stays 0, so L[p] for p = 1..n holds the load of the
             // n-th millimetre along the whole joint.
             double[] L = new double[50000];
