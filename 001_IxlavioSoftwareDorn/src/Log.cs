@@ -14,9 +14,10 @@ namespace Ixlavio.Software.Dorn
     {
         /// <summary>
         /// The counter is static, so sheet ids keep rising across every Log instance and every
-        /// workbook written in this process. It is never reset.
+        /// workbook written in this process. It starts at 1, the lowest id spreadsheet programs
+        /// accept, and is never reset.
         /// </summary>
-        static int sheetId;
+        static int sheetId = 1;
         WorkbookPart arbeitsmappe;
         /// <summary>
         /// Holds the workbook part of the file currently being written. The helper methods below
@@ -81,28 +82,33 @@ namespace Ixlavio.Software.Dorn
                 var properties = typeof(DowelResultAll).GetProperties();
                 foreach (var dowel in calc.ListDowelResultAll)
                 {
+                    // The first dowel also supplies the header row, which goes in front of its
+                    // own data row.
+                    Row kopf = null;
+                    if (rowIndex == 1)
+                        kopf = new Row() { RowIndex = (uint)rowIndex++ };
                     Row row = new Row();
                     row.RowIndex = (uint)rowIndex;
                     foreach (var prop in properties)
                     {
-                        // The first dowel supplies the header row. Header cells hold property
-                        // names, and on that pass no values are written.
-                        if (rowIndex == 1)
+                        // Generic types (lists) get neither a header nor a value cell, in every
+                        // row alike, so the columns stay aligned.
+                        if (prop.PropertyType.ToString().Contains("`"))
+                            continue;
+                        if (kopf != null)
                         {
                             //kopfzeile schreiben
-                            if (prop.GetValue(dowel) == null || !prop.GetValue(dowel).ToString().Contains("`"))
-                                row.AppendChild(AddCellWithText(prop.Name));
+                            kopf.AppendChild(AddCellWithText(prop.Name));
                         }
+                        // A null property value is written as the text "null", so the cell is
+                        // not dropped and the columns stay aligned.
+                        if (prop.GetValue(dowel) != null)
+                            row.AppendChild(AddCellWithText(prop.GetValue(dowel).ToString()));
                         else
-                        {
-                            // A null property value is written as the text "null", so the cell is
-                            // not dropped and the columns stay aligned.
-                            if (prop.GetValue(dowel) != null)
-                                row.AppendChild(AddCellWithText(prop.GetValue(dowel).ToString()));
-                            else
-                                row.AppendChild(AddCellWithText("null"));
-                        }
+                            row.AppendChild(AddCellWithText("null"));
                     }
+                    if (kopf != null)
+                        sheetData.AppendChild(kopf);
                     sheetData.AppendChild(row);
                     rowIndex++;
                 }
@@ -174,39 +180,43 @@ namespace Ixlavio.Software.Dorn
                         res = dowel.ResultVRdctRi;
                         break;
                 }
+                // The first dowel also supplies the header row, which goes in front of its own
+                // data row.
+                Row kopf = null;
+                if (rowIndex == 1)
+                    kopf = new Row() { RowIndex = (uint)rowIndex++ };
                 Row row = new Row();
                 row.RowIndex = (uint)rowIndex;
                 var propCount = 1;
                 foreach (var prop in properties)
                 {
-                    if (rowIndex == 1)
+                    // Generic types (lists) get neither a header nor a value cell, in every row
+                    // alike. The skip comes before propCount is advanced, so a skip at the start
+                    // still leaves "Name" first.
+                    if (prop.PropertyType.ToString().Contains("`"))
+                        continue;
+                    if (kopf != null)
                     {
                         //kopfzeile schreiben
-                        if (prop.GetValue(res) != null && prop.GetValue(res).ToString().Contains("`"))
-                            continue;
-                        // The "Name" header goes in front of the first property that is actually
-                        // written. Here propCount has not yet been advanced past a skipped
-                        // property, so a skip at the start still leaves "Name" first.
                         if (propCount == 1)
-                            row.AppendChild(AddCellWithText("Name"));
-                        row.AppendChild(AddCellWithText(prop.Name));
+                            kopf.AppendChild(AddCellWithText("Name"));
+                        kopf.AppendChild(AddCellWithText(prop.Name));
                     }
-                    else
-                    {
-                        // The dowel name column is written once per row, ahead of the property
-                        // values, to match the "Name" header.
-                        if (propCount == 1)
-                            row.AppendChild(AddCellWithText(dowel.DowelName));
+                    // The dowel name column is written once per row, ahead of the property
+                    // values, to match the "Name" header.
+                    if (propCount == 1)
+                        row.AppendChild(AddCellWithText(dowel.DowelName));
 
-                        if (prop.GetValue(res) != null)
-                            row.AppendChild(AddCellWithText(prop.GetValue(res).ToString()));
-                        else
-                            row.AppendChild(AddCellWithText("null"));
-                    }
+                    if (prop.GetValue(res) != null)
+                        row.AppendChild(AddCellWithText(prop.GetValue(res).ToString()));
+                    else
+                        row.AppendChild(AddCellWithText("null"));
                     // propCount counts every property handled in this row, so it only marks the
                     // first position.
                     propCount++;
                 }
+                if (kopf != null)
+                    sheetData.AppendChild(kopf);
                 sheetData.AppendChild(row);
                 rowIndex++;
             }
@@ -466,14 +476,14 @@ namespace Ixlavio.Software.Dorn
 
                 row.AppendChild(AddCellWithText(dowel.DowelName));
                 row.AppendChild(AddCellWithNumber(BoolToNumString(calc.Item.IsRightSleeve)));
-                // Width is taken in mm and divided by 1000 for the joint length in m. For a
-                // floating-point width of 2500 the cell holds 2.5.
-                row.AppendChild(AddCellWithNumber((calc.ElementLeft.Width / 1000).ToString()));
+                // Width is taken in mm and divided by 1000.0 for the joint length in m, so a width
+                // of 2500 gives 2.5. Invariant culture keeps a dot as the decimal separator.
+                row.AppendChild(AddCellWithNumber((calc.ElementLeft.Width / 1000.0).ToString(CultureInfo.InvariantCulture)));
                 row.AppendChild(AddCellWithNumber(calc.Item.MaxJoint.ToString()));
                 row.AppendChild(AddCellWithNumber(calc.Item.MinJoint.ToString()));
                 row.AppendChild(AddCellWithNumber(BoolToNumString(calc.Item.IsBearing)));
                 row.AppendChild(AddCellWithNumber(BoolToNumString(calc.Item.IsQDowel)));
-                row.AppendChild(AddCellWithNumber(calc.Item.ShiftBt.ToString()));
+                row.AppendChild(AddCellWithNumber(calc.Item.ShiftBt.ToString(CultureInfo.InvariantCulture)));
                 row.AppendChild(AddCellWithNumber(BoolToNumString(calc.Item.IsLeftLoad)));
                 row.AppendChild(AddCellWithNumber(calc.Item.ArrDowelId.ToString()));
                 // Invariant culture keeps a dot as the decimal separator, which the number cell
