@@ -69,8 +69,7 @@ namespace Ixlavio.Software.Dorn
             _setdlg.PageSettings.Margins.Bottom =
                 (int)(_setdlg.PageSettings.Margins.Bottom * 2.54);
 
-            // On Cancel nothing is written, but the scaled margins stay in _setdlg until the next
-            // load_prnSet call.
+            // On Cancel nothing is written, and the stored margins replace the scaled ones again.
             if (_setdlg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 try
@@ -85,6 +84,10 @@ namespace Ixlavio.Software.Dorn
                 catch
                 {
                 }
+            }
+            else
+            {
+                load_prnSet();
             }
             // This runs whether the dialog was confirmed or cancelled, so _maxWidthPrint always
             // matches the margins currently held in _setdlg.
