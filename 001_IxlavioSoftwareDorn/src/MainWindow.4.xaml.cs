@@ -277,7 +277,8 @@ namespace Ixlavio.Software.Dorn
 			wpl(15, 0, text1, 1);
 
 			// The dm values come from the VRdct results and are printed only for the sides that
-			// IsRelevant accepts with argument 2.
+			// IsRelevant accepts with argument 2. With no such side the value stays empty.
+			text1 = "";
 			if (SldLdMain.IsRelevant(_sldLdCalc.ElementLeft, _sldLdCalc.Item, 2) && SldLdMain.IsRelevant(_sldLdCalc.ElementRight, _sldLdCalc.Item, 2))
 			{
 				text1 = SpList[429] + ": dm  = " + _sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].ResultVRdctLe.Dm.ToString("F0") + " mm, " + SpList[430] + ": dm = " + _sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].ResultVRdctRi.Dm.ToString("F0") + " mm";

@@ -319,7 +319,7 @@ namespace Ixlavio.Software.Dorn
 						if (Math.Abs(_asyPosRi[j][3] - 2) < Toleranz || Math.Abs(_asyPosRi[j][3] - 4) < Toleranz)
 						{
 							_myListSumUse.AddRange(_drGeneral.GetItemText(_reCx + _asyPosRi[j][1],
-								_reCy - asxMax / 2, 75, SldLdGraphic.DrawGeneral.ParaPosition.Right, 20, _asyPosRi[j][3].ToString(), _scFak, 0.75));
+								_reCy - asxMax / 2, 75, SldLdGraphic.DrawGeneral.ParaPosition.Below, 20, _asyPosRi[j][3].ToString(), _scFak, 0.75));
                             break;
 						}
 					}
@@ -532,7 +532,7 @@ namespace Ixlavio.Software.Dorn
                 {
                 }
 
-                var myWebClient = new WebClient();
+                using var myWebClient = new WebClient();
                 var myStringWebResource = urlPath + file;
                 var ok = false;
                 try
