@@ -102,10 +102,10 @@ namespace Ixlavio.Software.Dorn
             try
             {
                 var filename = "CodeNormSprachLand.xlsx";
-                var spreadsheetOpenXmlFile = Assembly.GetExecutingAssembly().GetManifestResourceStream(this.GetType().Namespace + ".res.lang." + filename);
+                using var spreadsheetOpenXmlFile = Assembly.GetExecutingAssembly().GetManifestResourceStream(this.GetType().Namespace + ".res.lang." + filename);
 
                 // reads the Excel file
-                var sSheet = SpreadsheetDocument.Open(spreadsheetOpenXmlFile, false);
+                using var sSheet = SpreadsheetDocument.Open(spreadsheetOpenXmlFile, false);
 
                 //Gets the workbookpart
                 var wDoc = sSheet.WorkbookPart;
@@ -226,7 +226,7 @@ namespace Ixlavio.Software.Dorn
                 // Encoding.Default is the system ANSI code page on .NET Framework, so the .slang
                 // files must be saved in that encoding. A missing resource passes null here and
                 // surfaces as an exception below.
-                var textStream = new StreamReader(Assembly.GetExecutingAssembly().GetManifestResourceStream(strName), encoding: Encoding.Default);
+                using var textStream = new StreamReader(Assembly.GetExecutingAssembly().GetManifestResourceStream(strName), encoding: Encoding.Default);
                 while ((line = textStream.ReadLine()) != null)
                 {
                     MainWindow.SpList[i] = line;
@@ -251,7 +251,7 @@ namespace Ixlavio.Software.Dorn
             foreach (SprachCode s in Enum.GetValues(typeof(SprachCode)).Cast<SprachCode>())
             {
                 string strName = this.GetType().Namespace + ".res.lang." + s.ToString() + ".slang";
-                var textStream = Assembly.GetExecutingAssembly().GetManifestResourceStream(strName);
+                using var textStream = Assembly.GetExecutingAssembly().GetManifestResourceStream(strName);
                 // Add throws if the enum holds two members with the same value, since
                 // Enum.GetValues returns duplicates.
                 VorhandeneSprachen.Add(s, textStream != null);
