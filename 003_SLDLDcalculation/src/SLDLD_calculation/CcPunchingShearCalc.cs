@@ -1,9 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Linq;
-using ab = System.ComponentModel.DescriptionAttribute;
-using ac = System.ComponentModel.DisplayNameAttribute;
-using ad = System.ComponentModel.CategoryAttribute;
 
 namespace SLDLD_calculation
 {
@@ -15,53 +12,53 @@ namespace SLDLD_calculation
     {
         #region Attributes
 
-        [ad("Item"), ab("Ein Positionsobjekt")]
+        [Category("Item"), Description("Ein Positionsobjekt")]
         [TypeConverter(typeof(ExpandableObjectConverter))]
         public ItemObj Item { get; set; }
 
-        [ad("StructuralComponent"), ab("Ein Bauteilobjekt für das linke/rechte Bauteil")]
+        [Category("StructuralComponent"), Description("Ein Bauteilobjekt für das linke/rechte Bauteil")]
         [TypeConverter(typeof(ExpandableObjectConverter))]
         public StructuralComponentObj Component { get; set; }
 
-        [ad("Dowel"), ab("Ein Dornobjekt")]
+        [Category("Dowel"), Description("Ein Dornobjekt")]
         [TypeConverter(typeof(ExpandableObjectConverter))]
         public DowelObj Dowel { get; set; }
 
-        [ad("Asx"), ab("Durchmesser der Bügelbewehrung (Asx) in mm")]
+        [Category("Asx"), Description("Durchmesser der Bügelbewehrung (Asx) in mm")]
         public int DAsx { get; set; }
 
-        [ad("Asx"), ab("Anzahl der Bügelbewehrung (Asx) in Stück (2,4,6,8)")]
+        [Category("Asx"), Description("Anzahl der Bügelbewehrung (Asx) in Stück (2,4,6,8)")]
         public int NAsx { get; set; }
 
-        [ad("Asy"), ab("Durchmesser der Längsbewehrung (Asy) in mm")]
+        [Category("Asy"), Description("Durchmesser der Längsbewehrung (Asy) in mm")]
         public int DAsy { get; set; }
 
-        [ad("Asy"), ab("Anzahl der Längsstäbe (Asy) in Stück (1,2,3,4)")]
+        [Category("Asy"), Description("Anzahl der Längsstäbe (Asy) in Stück (1,2,3,4)")]
         public int NAsy { get; set; }
 
-        [ad("Distance"), ab("ist der Dorn im Eckbereich - link | rechts | nein")]
+        [Category("Distance"), Description("ist der Dorn im Eckbereich - link | rechts | nein")]
         public Seite Eckdorn { get; set; }
 
-        [ad("Distance"), ab("halber Dornabstand links oder Randabstand in mm")]
+        [Category("Distance"), Description("halber Dornabstand links oder Randabstand in mm")]
         public double AdLe { get; set; }
 
-        [ad("Distance"), ab("halber Dornabstand rechts oder Randabstand in mm")]
+        [Category("Distance"), Description("halber Dornabstand rechts oder Randabstand in mm")]
         public double AdRi { get; set; }
 
-        [ad("Capacity"), ab("Durchstanzlast in kN/Dorn bzw. kN/Dornspalte")]
+        [Category("Capacity"), Description("Durchstanzlast in kN/Dorn bzw. kN/Dornspalte")]
         public double VEd { get; set; }
 
-        [ad("Group"), ab("Breite einer Dorngruppe - ist Maß von Mitte erster Dorn bis Mitte letzter Dorn in mm")]
+        [Category("Group"), Description("Breite einer Dorngruppe - ist Maß von Mitte erster Dorn bis Mitte letzter Dorn in mm")]
         public double EGroup { get; set; }
 
-        [ad("Group"), ab("Anzahl Dorne in einer Dorngruppe in Stück (bei Einzellast)")]
+        [Category("Group"), Description("Anzahl Dorne in einer Dorngruppe in Stück (bei Einzellast)")]
         public int EGroupN { get; set; }
 
-        [ad("GeoData"), ab("geometrische Daten zum Durchstanzen")]
+        [Category("GeoData"), Description("geometrische Daten zum Durchstanzen")]
         [TypeConverter(typeof(ExpandableObjectConverter))]
         public DowelDmObj DmObj { get; set; }
 
-        [ad("VRdc"), ab("Liste VRdct")]
+        [Category("VRdc"), Description("Liste VRdct")]
         [TypeConverter(typeof(ExpandableObjectConverter))]
         public DowelResultVRdct VRdct { get; private set; }
         #endregion

@@ -1,8 +1,5 @@
 using System;
 using System.ComponentModel;
-using ab = System.ComponentModel.DescriptionAttribute;
-using ac = System.ComponentModel.DisplayNameAttribute;
-using ad = System.ComponentModel.CategoryAttribute;
 
 namespace SLDLD_calculation
 {
@@ -18,16 +15,16 @@ namespace SLDLD_calculation
         /// a maximum of its absolute value, and -990 or below switches the check off.
         /// </summary>
         private struct CheckRule {
-            public int slot; public int maxValue; public int maxCount;
-            public double xLimit; public double yLimit; public double zLimit;
+            public int slot; public int maxCountX; public int maxCountY;
+            public double limitWidthHeight; public double limitDepthWidth; public double limitDepthHeight;
         }
         #region Attributes
 
-        [ad("Input"), ab("Ein Bauteilobjekt")]
+        [Category("Input"), Description("Ein Bauteilobjekt")]
         [TypeConverter(typeof(ExpandableObjectConverter))]
         public StructuralComponentObj Component { get; set; }
 
-        [ad("Output"), ab("0. Breite:Höhe 1. Tiefe:Breite 2. Tiefe:Höhe (0=OK) 3. Anzahl in X 4. Anzahl in Y")]
+        [Category("Output"), Description("0. Breite:Höhe 1. Tiefe:Breite 2. Tiefe:Höhe (0=OK) 3. Anzahl in X 4. Anzahl in Y")]
         public int[] CheckDimRes { get; private set; }
         #endregion
 
@@ -56,42 +53,42 @@ namespace SLDLD_calculation
 
             // A zero width or height yields Infinity or NaN; a NaN ratio fails every comparison
             // and so reports 1.
-            var ratioWidthHeight = (double)width / (double)height;
-            var ratioDepthWidth = (double)depth / (double)width;
-            var ratioDepthHeight = (double)depth / (double)height;
+            var ratioWidthHeight = (double)width / height;
+            var ratioDepthWidth = (double)depth / width;
+            var ratioDepthHeight = (double)depth / height;
             
             a_checkDim = new CheckRule[6];
 
             a_checkDim[0].slot = 0; a_checkDim[1].slot = 1; a_checkDim[2].slot = 2;
             a_checkDim[3].slot = 3; a_checkDim[4].slot = 4; a_checkDim[5].slot = 5;
 
-            a_checkDim[0].maxValue = 1000; a_checkDim[1].maxValue = 1000; a_checkDim[2].maxValue = 1000;
-            a_checkDim[3].maxValue = 3; a_checkDim[4].maxValue = 2; a_checkDim[5].maxValue = 2;
+            a_checkDim[0].maxCountX = 1000; a_checkDim[1].maxCountX = 1000; a_checkDim[2].maxCountX = 1000;
+            a_checkDim[3].maxCountX = 3; a_checkDim[4].maxCountX = 2; a_checkDim[5].maxCountX = 2;
 
-            a_checkDim[0].maxCount = 2; a_checkDim[1].maxCount = 2; a_checkDim[2].maxCount = 10;
-            a_checkDim[3].maxCount = 5; a_checkDim[4].maxCount = 10; a_checkDim[5].maxCount = 10;
+            a_checkDim[0].maxCountY = 2; a_checkDim[1].maxCountY = 2; a_checkDim[2].maxCountY = 10;
+            a_checkDim[3].maxCountY = 5; a_checkDim[4].maxCountY = 10; a_checkDim[5].maxCountY = 10;
 
-            a_checkDim[0].xLimit = 5.0; a_checkDim[1].xLimit = 3.0; a_checkDim[2].xLimit = -3.0;
-            a_checkDim[3].xLimit = -5.0; a_checkDim[4].xLimit = -5.0; a_checkDim[5].xLimit = -999.0;
+            a_checkDim[0].limitWidthHeight = 5.0; a_checkDim[1].limitWidthHeight = 3.0; a_checkDim[2].limitWidthHeight = -3.0;
+            a_checkDim[3].limitWidthHeight = -5.0; a_checkDim[4].limitWidthHeight = -5.0; a_checkDim[5].limitWidthHeight = -999.0;
 
-            a_checkDim[0].yLimit = -999.0; a_checkDim[1].yLimit = -999.0; a_checkDim[2].yLimit = -0.25;
-            a_checkDim[3].yLimit = -999.0; a_checkDim[4].yLimit = 4.0; a_checkDim[5].yLimit = -4.0;
+            a_checkDim[0].limitDepthWidth = -999.0; a_checkDim[1].limitDepthWidth = -999.0; a_checkDim[2].limitDepthWidth = -0.25;
+            a_checkDim[3].limitDepthWidth = -999.0; a_checkDim[4].limitDepthWidth = 4.0; a_checkDim[5].limitDepthWidth = -4.0;
 
-            a_checkDim[0].zLimit = 3.0; a_checkDim[1].zLimit = -5.0; a_checkDim[2].zLimit = -5.0;
-            a_checkDim[3].zLimit = 3.0; a_checkDim[4].zLimit = -3.0; a_checkDim[5].zLimit = -999.0;
+            a_checkDim[0].limitDepthHeight = 3.0; a_checkDim[1].limitDepthHeight = -5.0; a_checkDim[2].limitDepthHeight = -5.0;
+            a_checkDim[3].limitDepthHeight = 3.0; a_checkDim[4].limitDepthHeight = -3.0; a_checkDim[5].limitDepthHeight = -999.0;
 
             
 
             // Result entries 0 to 2 are 0 for pass and 1 for fail; entries 3 and 4 pass the rule's
-            // maxValue and maxCount on unchanged.
+            // maxCountX and maxCountY on unchanged.
             CheckDimRes = new int[5];
-            if (a_checkDim[type].xLimit <= -990)
+            if (a_checkDim[type].limitWidthHeight <= -990)
             {
                 CheckDimRes[0] = 0;
             }
-            else if (a_checkDim[type].xLimit >= 0)
+            else if (a_checkDim[type].limitWidthHeight >= 0)
             {
-                if (Math.Abs(a_checkDim[type].xLimit) <= ratioWidthHeight)
+                if (Math.Abs(a_checkDim[type].limitWidthHeight) <= ratioWidthHeight)
                 {
                     CheckDimRes[0] = 0;
                 }
@@ -102,7 +99,7 @@ namespace SLDLD_calculation
             }
             else
             {
-                if (Math.Abs(a_checkDim[type].xLimit) >= ratioWidthHeight)
+                if (Math.Abs(a_checkDim[type].limitWidthHeight) >= ratioWidthHeight)
                 {
                     CheckDimRes[0] = 0;
                 }
@@ -111,15 +108,15 @@ namespace SLDLD_calculation
                     CheckDimRes[0] = 1;
                 }
             }
-            if (a_checkDim[type].yLimit <= -990)
+            if (a_checkDim[type].limitDepthWidth <= -990)
             {
                 CheckDimRes[1] = 0;
             }
             else
             {
-                if (a_checkDim[type].yLimit >= 0)
+                if (a_checkDim[type].limitDepthWidth >= 0)
                 {
-                    if (Math.Abs(a_checkDim[type].yLimit) <= ratioDepthWidth)
+                    if (Math.Abs(a_checkDim[type].limitDepthWidth) <= ratioDepthWidth)
                     {
                         CheckDimRes[1] = 0;
                     }
@@ -130,7 +127,7 @@ namespace SLDLD_calculation
                 }
                 else
                 {
-                    if (Math.Abs(a_checkDim[type].yLimit) >= ratioDepthWidth)
+                    if (Math.Abs(a_checkDim[type].limitDepthWidth) >= ratioDepthWidth)
                     {
                         CheckDimRes[1] = 0;
                     }
@@ -148,13 +145,13 @@ namespace SLDLD_calculation
                 }
             }
 
-            if (a_checkDim[type].zLimit <= -990)
+            if (a_checkDim[type].limitDepthHeight <= -990)
             {
                 CheckDimRes[2] = 0;
             }
-            else if (a_checkDim[type].zLimit >= 0)
+            else if (a_checkDim[type].limitDepthHeight >= 0)
             {
-                if (Math.Abs(a_checkDim[type].zLimit) <= ratioDepthHeight)
+                if (Math.Abs(a_checkDim[type].limitDepthHeight) <= ratioDepthHeight)
                 {
                     CheckDimRes[2] = 0;
                 }
@@ -165,7 +162,7 @@ namespace SLDLD_calculation
             }
             else
             {
-                if (Math.Abs(a_checkDim[type].zLimit) >= ratioDepthHeight)
+                if (Math.Abs(a_checkDim[type].limitDepthHeight) >= ratioDepthHeight)
                 {
                     CheckDimRes[2] = 0;
                 }
@@ -175,7 +172,7 @@ namespace SLDLD_calculation
                 }
             }
 
-            CheckDimRes[3] = a_checkDim[type].maxValue; CheckDimRes[4] = a_checkDim[type].maxCount;
+            CheckDimRes[3] = a_checkDim[type].maxCountX; CheckDimRes[4] = a_checkDim[type].maxCountY;
         }
     }
 }
