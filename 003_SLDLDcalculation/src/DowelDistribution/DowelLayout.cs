@@ -282,12 +282,12 @@ namespace DowelDistribution
             };
 
             // Types 2 and 5 always get a fixed EVert of 1250, overriding every placement above.
-            if (LeftComponent.Type == 2 || LeftComponent.Type == 5)
+            if (LeftComponent.Type == (int)SLDLD_calculation.Bauteile.WandSeite || LeftComponent.Type == (int)SLDLD_calculation.Bauteile.Stuetze)
             {
                 LeftComponent.EVert = 1250;
             };
 
-            if (RightComponent.Type == 2 || RightComponent.Type == 5)
+            if (RightComponent.Type == (int)SLDLD_calculation.Bauteile.WandSeite || RightComponent.Type == (int)SLDLD_calculation.Bauteile.Stuetze)
             {
                 RightComponent.EVert = 1250;
             };

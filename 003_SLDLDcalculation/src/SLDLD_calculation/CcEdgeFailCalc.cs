@@ -155,7 +155,7 @@ namespace SLDLD_calculation
             this.diamRv = 0;
             // The edge reinforcement diameter reduces the lever length only for component types 3
             // and 4.
-            if (this.Component.Type == 3 || this.Component.Type == 4)
+            if (this.Component.Type == (int)Bauteile.UnterzugStirn || this.Component.Type == (int)Bauteile.WandStirn)
             {
                 this.diamRv = (int)this.Component.DiamRv;
             }
@@ -379,7 +379,7 @@ namespace SLDLD_calculation
 			}
 			// Component types 2 and 5 always end with status 0 and no detail, whatever was
 			// computed above.
-			if (this.Component.Type == 2 || this.Component.Type == 5)
+			if (this.Component.Type == (int)Bauteile.WandSeite || this.Component.Type == (int)Bauteile.Stuetze)
 			{
 				DowelResultVRdc dowelResultVRdc = new DowelResultVRdc();
 				dowelResultVRdc.VRdcStatus = 0;

@@ -46,7 +46,7 @@ namespace SLDLD_calculation
 
             // These types get a height so large that ratios over the height do not restrict them,
             // e.g. width 500 over 50000 gives 0.01.
-            if (Component.Type == 2 || Component.Type == 4 || Component.Type == 5)
+            if (Component.Type == (int)Bauteile.WandSeite || Component.Type == (int)Bauteile.WandStirn || Component.Type == (int)Bauteile.Stuetze)
             {
                 height = 50000;
             }

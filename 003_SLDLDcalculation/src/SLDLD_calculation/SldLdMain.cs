@@ -14,7 +14,7 @@ namespace SLDLD_calculation
     /// <summary>
     /// die Nachweise, für die IsRelevant gefragt wird (Reihenfolge wie enum Nachweise; 1 = Querkraft fragt niemand ab)
     /// </summary>
-    public enum RelevanceType { Side = 0, Stu1 = 2, Stu2 = 3, Stu3 = 4 }
+    public enum RelevanceType { Side = (int)Nachweise.Kantenbruch, Stu1 = (int)Nachweise.Durchstanzen, Stu2 = (int)Nachweise.Aufhaengung, Stu3 = (int)Nachweise.Spaltzug }
 
     #region Eigenschaften
 
@@ -90,10 +90,14 @@ namespace SLDLD_calculation
     {
       switch (nw)
       {
-        case 0: return c.Type == 0 || c.Type == 1 || c.Type == 3 || c.Type == 4;   // CcEdgeFailCalc: Typ 2/5 ohne Kantenbruch
-        case 2: return c.Type == 0;                                                 // Durchstanzen nur bei Platten
-        case 3: return c.IsLeft != item.IsLeftLoad && !item.IsBearing;              // lastnehmend und nicht aufgelagert
-        case 4: return c.Type == 1 || c.Type == 2;                                  // seitlicher Anschluss
+        case (int)Nachweise.Kantenbruch:   // CcEdgeFailCalc: Typ 2/5 ohne Kantenbruch
+          return c.Type == (int)Bauteile.Platte || c.Type == (int)Bauteile.UnterzugSeite || c.Type == (int)Bauteile.UnterzugStirn || c.Type == (int)Bauteile.WandStirn;
+        case (int)Nachweise.Durchstanzen:  // Durchstanzen nur bei Platten
+          return c.Type == (int)Bauteile.Platte;
+        case (int)Nachweise.Aufhaengung:   // lastnehmend und nicht aufgelagert
+          return c.IsLeft != item.IsLeftLoad && !item.IsBearing;
+        case (int)Nachweise.Spaltzug:      // seitlicher Anschluss
+          return c.Type == (int)Bauteile.UnterzugSeite || c.Type == (int)Bauteile.WandSeite;
         default: return false;
       }
     }
