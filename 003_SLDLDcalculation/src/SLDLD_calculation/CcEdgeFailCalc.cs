@@ -174,7 +174,6 @@ namespace SLDLD_calculation
 			// A non-positive Evert skips the check entirely and reports status 2.
 			if (this.Evert > 0)
 			{
-				this.evert = this.Evert;
 				// Integer truncation: ubarHeight 150 and ubarDiam 10 give 65.
 				this.Sterkstab = (int)(0.5 * this.ubarHeight - this.ubarDiam);
 				this.VRdcData = new DowelResultVRdc();
@@ -189,9 +188,9 @@ namespace SLDLD_calculation
                     {
 						// Spacing is 50 minus the bar diameter, but at least the diameter, e.g.
 						// DAsx 12 gives 38.
-						this.VRdcData.S1 = Math.Max(50 - (int)this.VRdcData.DAsx, this.VRdcData.DAsx);
+						this.VRdcData.S1 = Math.Max(50 - this.VRdcData.DAsx, this.VRdcData.DAsx);
 					}
-					this.VRdcData.Si = Math.Max(50 - (int)this.VRdcData.DAsx, this.VRdcData.DAsx);
+					this.VRdcData.Si = Math.Max(50 - this.VRdcData.DAsx, this.VRdcData.DAsx);
 				}
                 else
 				{
@@ -220,11 +219,11 @@ namespace SLDLD_calculation
 					// Effective length from the bar to the failure surface. Example: evert 150,
 					// Sterkstab 65, Xi 3, DAsx 12, cnom 30, diamRv 0 gives 150 + 65 - 36 - 30 =
 					// 149 mm.
-					this.VRdcData.L1 = (double)this.evert + Sterkstab - this.VRdcData.Xi * this.VRdcData.DAsx - this.cnom - (double)this.diamRv;
+					this.VRdcData.L1 = this.evert + Sterkstab - this.VRdcData.Xi * this.VRdcData.DAsx - this.cnom - this.diamRv;
 				}
 				else
 				{
-					this.VRdcData.L1 = (double)this.evert - this.VRdcData.Xi * this.VRdcData.DAsx - this.cnom - (double)this.diamRv;
+					this.VRdcData.L1 = this.evert - this.VRdcData.Xi * this.VRdcData.DAsx - this.cnom - this.diamRv;
 				}
 				if (Dowel.DowelType == Defaults.StringTable.TextEntry2() || Dowel.DowelType == Defaults.StringTable.TextEntry1())
 				{
@@ -234,17 +233,17 @@ namespace SLDLD_calculation
 				}
 				else
 				{
-					this.VRdcData.Lc1D2 = (double)this.Dowel.DistStirrupLc / 2.0;
+					this.VRdcData.Lc1D2 = this.Dowel.DistStirrupLc / 2.0;
 				}
 				this.VRdcData.Lc2D2 = this.VRdcData.Lc1D2 + this.VRdcData.S1 + this.VRdcData.DAsx;
 				this.VRdcData.Lc3D2 = this.VRdcData.Lc2D2 + this.VRdcData.Si + this.VRdcData.DAsx;
 				this.VRdcData.Lc4D2 = this.VRdcData.Lc3D2 + this.VRdcData.Si + this.VRdcData.DAsx;
 				// The failure cone rises at the given angle, so bars farther out keep a shorter
 				// bond length. At 45° L1S = L1 - Lc1D2.
-				this.VRdcData.L1S = this.VRdcData.L1 - Math.Round(this.VRdcData.Lc1D2 * Math.Tan((double)this.ccAngleEdgeFailure * Math.PI / 180.0), 0);
-				this.VRdcData.L2S = this.VRdcData.L1 - Math.Round(this.VRdcData.Lc2D2 * Math.Tan((double)this.ccAngleEdgeFailure * Math.PI / 180.0), 0);
-				this.VRdcData.L3S = this.VRdcData.L1 - Math.Round(this.VRdcData.Lc3D2 * Math.Tan((double)this.ccAngleEdgeFailure * Math.PI / 180.0), 0);
-				this.VRdcData.L4S = this.VRdcData.L1 - Math.Round(this.VRdcData.Lc4D2 * Math.Tan((double)this.ccAngleEdgeFailure * Math.PI / 180.0), 0);
+				this.VRdcData.L1S = this.VRdcData.L1 - Math.Round(this.VRdcData.Lc1D2 * Math.Tan(this.ccAngleEdgeFailure * Math.PI / 180.0), 0);
+				this.VRdcData.L2S = this.VRdcData.L1 - Math.Round(this.VRdcData.Lc2D2 * Math.Tan(this.ccAngleEdgeFailure * Math.PI / 180.0), 0);
+				this.VRdcData.L3S = this.VRdcData.L1 - Math.Round(this.VRdcData.Lc3D2 * Math.Tan(this.ccAngleEdgeFailure * Math.PI / 180.0), 0);
+				this.VRdcData.L4S = this.VRdcData.L1 - Math.Round(this.VRdcData.Lc4D2 * Math.Tan(this.ccAngleEdgeFailure * Math.PI / 180.0), 0);
 				// A bar pair counts only if its bond length stays positive and the cumulative
 				// half-widths fit inside half the component width, less end cover, 10 mm and half
 				// a bar.
@@ -252,10 +251,10 @@ namespace SLDLD_calculation
 				{
 					// Dowel-action term, reduced linearly with the bar's distance relative to
 					// evert and scaled by the square root of concrete strength over 30.
-					this.VRdcData.VRd11 = this.ccEmbeddingPrefactor * (1.0 - 0.2 * this.VRdcData.Lc1D2 / (double)this.evert) * this.VRdcData.AAsx * fyk * Math.Pow(this.betonA1 / 30.0, 0.5) / gammaMC;
+					this.VRdcData.VRd11 = this.ccEmbeddingPrefactor * (1.0 - 0.2 * this.VRdcData.Lc1D2 / this.evert) * this.VRdcData.AAsx * fyk * Math.Pow(this.betonA1 / 30.0, 0.5) / gammaMC;
 					// Bond term: bar perimeter times remaining bond length times the reduced bond
 					// strength.
-					this.VRdcData.VRd21 = Math.PI * (double)this.VRdcData.DAsx * this.VRdcData.L1S * this.betonA2;
+					this.VRdcData.VRd21 = Math.PI * this.VRdcData.DAsx * this.VRdcData.L1S * this.betonA2;
                     if (this.VRdcData.VRd21 < 0.0)
 					{
 						this.VRdcData.VRd11 = 0.0;
@@ -271,8 +270,8 @@ namespace SLDLD_calculation
 				}
 				if (this.VRdcData.L2S > 0.0 && this.Component.Width / 2.0 - this.Component.CoverEnd - 10.0 - this.VRdcData.DAsx / 2.0 >= this.VRdcData.Lc1D2 + this.VRdcData.Lc2D2)
 				{
-					this.VRdcData.VRd12 = this.ccEmbeddingPrefactor * (1.0 - 0.2 * this.VRdcData.Lc2D2 / (double)this.evert) * this.VRdcData.AAsx * fyk * Math.Pow(this.betonA1 / 30.0, 0.5) / gammaMC;
-					this.VRdcData.VRd22 = Math.PI * (double)this.VRdcData.DAsx * this.VRdcData.L2S * this.betonA2;
+					this.VRdcData.VRd12 = this.ccEmbeddingPrefactor * (1.0 - 0.2 * this.VRdcData.Lc2D2 / this.evert) * this.VRdcData.AAsx * fyk * Math.Pow(this.betonA1 / 30.0, 0.5) / gammaMC;
+					this.VRdcData.VRd22 = Math.PI * this.VRdcData.DAsx * this.VRdcData.L2S * this.betonA2;
 					if (this.VRdcData.VRd22 < 0.0)
 					{
 						this.VRdcData.VRd12 = 0.0;
@@ -288,8 +287,8 @@ namespace SLDLD_calculation
 				}
 				if (this.VRdcData.L3S > 0.0 && this.Component.Width / 2.0 - this.Component.CoverEnd - 10.0 - this.VRdcData.DAsx / 2.0 >= this.VRdcData.Lc1D2 + this.VRdcData.Lc2D2 + this.VRdcData.Lc3D2)
 				{
-					this.VRdcData.VRd13 = this.ccEmbeddingPrefactor * (1.0 - 0.2 * this.VRdcData.Lc3D2 / (double)this.evert) * this.VRdcData.AAsx * fyk * Math.Pow(this.betonA1 / 30.0, 0.5) / gammaMC;
-					this.VRdcData.VRd23 = Math.PI * (double)this.VRdcData.DAsx * this.VRdcData.L3S * this.betonA2;
+					this.VRdcData.VRd13 = this.ccEmbeddingPrefactor * (1.0 - 0.2 * this.VRdcData.Lc3D2 / this.evert) * this.VRdcData.AAsx * fyk * Math.Pow(this.betonA1 / 30.0, 0.5) / gammaMC;
+					this.VRdcData.VRd23 = Math.PI * this.VRdcData.DAsx * this.VRdcData.L3S * this.betonA2;
 					if (this.VRdcData.VRd23 < 0.0)
 					{
 						this.VRdcData.VRd13 = 0.0;
@@ -305,8 +304,8 @@ namespace SLDLD_calculation
 				}
 				if (this.VRdcData.L4S > 0.0 && this.Component.Width / 2.0 - this.Component.CoverEnd - 10.0 - this.VRdcData.DAsx / 2.0 >= this.VRdcData.Lc1D2 + this.VRdcData.Lc2D2 + this.VRdcData.Lc3D2 + this.VRdcData.Lc4D2)
 				{
-					this.VRdcData.VRd14 = this.ccEmbeddingPrefactor * (1.0 - 0.2 * this.VRdcData.Lc4D2 / (double)this.evert) * this.VRdcData.AAsx * fyk * Math.Pow(this.betonA1 / 30.0, 0.5) / gammaMC;
-					this.VRdcData.VRd24 = Math.PI * (double)this.VRdcData.DAsx * this.VRdcData.L4S * this.betonA2;
+					this.VRdcData.VRd14 = this.ccEmbeddingPrefactor * (1.0 - 0.2 * this.VRdcData.Lc4D2 / this.evert) * this.VRdcData.AAsx * fyk * Math.Pow(this.betonA1 / 30.0, 0.5) / gammaMC;
+					this.VRdcData.VRd24 = Math.PI * this.VRdcData.DAsx * this.VRdcData.L4S * this.betonA2;
 					if (this.VRdcData.VRd24 < 0.0)
 					{
 						this.VRdcData.VRd14 = 0.0;
@@ -349,7 +348,7 @@ namespace SLDLD_calculation
 				{
 					// Resistance is capped by the yield of all bars, and the strand factor applies
 					// to both terms.
-					this.VRdcData.VRdc = Math.Min((double)this.AsxBarCount * this.VRdcData.AAsx * fyk / gammaMS * StrandDowelC106, VRd2 * StrandDowelC106) / 1000.0;
+					this.VRdcData.VRdc = Math.Min(this.AsxBarCount * this.VRdcData.AAsx * fyk / gammaMS * StrandDowelC106, VRd2 * StrandDowelC106) / 1000.0;
 					// Status 1 keeps the detailed results; status 2 replaces them with an empty
 					// result.
 					if (this.VRdcData.VRdc >= maxLoad)
@@ -359,31 +358,23 @@ namespace SLDLD_calculation
 					}
 					else
 					{
-						DowelResultVRdc dowelResultVRdc = new DowelResultVRdc();
-						dowelResultVRdc.VRdcStatus = 2;
-						this.VRdcData = dowelResultVRdc;
+						this.VRdcData = new DowelResultVRdc { VRdcStatus = 2 };
 					}
 				}
 				else
 				{
-					DowelResultVRdc dowelResultVRdc = new DowelResultVRdc();
-					dowelResultVRdc.VRdcStatus = 2;
-					this.VRdcData = dowelResultVRdc;
+					this.VRdcData = new DowelResultVRdc { VRdcStatus = 2 };
 				}
 			}
 			else
 			{
-				DowelResultVRdc dowelResultVRdc = new DowelResultVRdc();
-				dowelResultVRdc.VRdcStatus = 2;
-				this.VRdcData = dowelResultVRdc;
+				this.VRdcData = new DowelResultVRdc { VRdcStatus = 2 };
 			}
 			// Component types 2 and 5 always end with status 0 and no detail, whatever was
 			// computed above.
 			if (this.Component.Type == (int)Bauteile.WandSeite || this.Component.Type == (int)Bauteile.Stuetze)
 			{
-				DowelResultVRdc dowelResultVRdc = new DowelResultVRdc();
-				dowelResultVRdc.VRdcStatus = 0;
-				this.VRdcData = dowelResultVRdc;
+				this.VRdcData = new DowelResultVRdc { VRdcStatus = 0 };
 			}
 		}
    }
