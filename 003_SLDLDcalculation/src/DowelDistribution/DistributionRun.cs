@@ -218,9 +218,6 @@ namespace DowelDistribution
         /// </summary>
         public void RunDistribution()
         {
-            double emptySummL = 0;
-            double emptySummF = 0;
-
             // A fresh DistCalc is built on every run so nothing from an earlier run carries over
             // into the new result.
             _distCalc = new DistCalc();
@@ -250,8 +247,8 @@ namespace DowelDistribution
             // On the empty result the row list is null, not empty, so callers must check
             // GetHasRows or test for null before reading GetRowLoads.
             SetRowLoads(null);
-            SetSummF(emptySummF);
-            SetSummL(emptySummL);
+            SetSummF(0);
+            SetSummL(0);
             SetHasRows(false);
         }
     }

@@ -90,14 +90,14 @@ namespace SLDLD_calculation
             if (DmObj == null || DmObj.Dm <= 0)
             {
                 VRdct = new DowelResultVRdct();
-                VRdct.DAsx = 0; VRdct.DAsx = 0; VRdct.NAsx = 0;
+                VRdct.DAsx = 0; VRdct.NAsx = 0;
                 VRdct.DAsy = 0; VRdct.NAsy = 0;
 
                 // When DmObj exists but Dm is not positive, the entered reinforcement is still
                 // echoed back so the caller can show it.
                 if (DmObj != null && DmObj.Dm <= 0)
                 {
-                    VRdct.DAsx = DAsx; VRdct.DAsx = DAsx; VRdct.NAsx = NAsx;
+                    VRdct.DAsx = DAsx; VRdct.NAsx = NAsx;
                     VRdct.DAsy = DAsy; VRdct.NAsy = NAsy;
                 }
 
@@ -167,7 +167,6 @@ namespace SLDLD_calculation
             double EGroupB = EGroupN > 0 ? Math.Min(EGroup, (Dm * 3 + k) * (EGroupN - 1)) : 0;
 
             UCrit = Ul + Ur;
-            double VRdc = Math.Abs(VEd);
 
             double Faktork = Math.Min(1 + Math.Pow(200 / Dm, 0.5), 2);
             Kappa = Faktork;
@@ -176,7 +175,7 @@ namespace SLDLD_calculation
             // Reinforcement ratio needed to reach VEd, found by solving the resistance formula
             // below for the ratio; with Faktork 2, Dm 200, perimeter 1000, BetaU 1.4 and VEd 100
             // kN the bracket is 100000 / 40000 = 2.5, cubed 15.625, then divided by 100 * fck.
-            PReq = Math.Pow(VRdc * 1000 / (0.14 * FaktorA * Faktork * Dm * (UCrit + EGroupB) / BetaU), 3) / (Component.Material.Fck * 100);
+            PReq = Math.Pow(Math.Abs(VEd) * 1000 / (0.14 * FaktorA * Faktork * Dm * (UCrit + EGroupB) / BetaU), 3) / (Component.Material.Fck * 100);
 
             double AsxB = DAsx * DAsx * Math.PI / 4 * NAsx;
 
@@ -188,11 +187,9 @@ namespace SLDLD_calculation
 
             // Provided ratio is the geometric mean of both directions, capped by half the ratio of
             // design concrete to design steel strength and by 0.02.
-            double PProvH = Math.Min(Math.Pow(RoX * RoY, 0.5), 0.5 * (Component.Material.AlphaCc * Component.Material.Fck / Component.Material.GammaMc) / (Component.Material.Fyk / Component.Material.GammaMs));
+            PProv = Math.Min(Math.Pow(RoX * RoY, 0.5), 0.5 * (Component.Material.AlphaCc * Component.Material.Fck / Component.Material.GammaMc) / (Component.Material.Fyk / Component.Material.GammaMs));
 
-            PProvH = Math.Min(PProvH, 0.02);
-
-            PProv = PProvH;
+            PProv = Math.Min(PProv, 0.02);
 
             // The caps were applied above, so the deciding test here is PProv < PReq; any failure
             // sets the status to false and the resistance to 0.
@@ -209,7 +206,7 @@ namespace SLDLD_calculation
 
 
             this.VRdct = new DowelResultVRdct();
-            this.VRdct.DAsx = DAsx; this.VRdct.DAsx = DAsx; this.VRdct.NAsx = NAsx;
+            this.VRdct.DAsx = DAsx; this.VRdct.NAsx = NAsx;
             this.VRdct.DAsy = DAsy; this.VRdct.NAsy = NAsy;
             this.VRdct.Ecrit = DmObj.Ecrit;
             this.VRdct.Ercrit = DmObj.Ercrit;

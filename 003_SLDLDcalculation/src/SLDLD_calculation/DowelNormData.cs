@@ -236,8 +236,7 @@ namespace SLDLD_calculation
             Laender.Add(land);
             // The second row holds each country's norm as a shared-string index in the same
             // column.
-            var dummy = sheetData.Elements<Row>().ElementAt(1).ElementAt(rowIdx[land]).InnerText;
-            Int32.TryParse(dummy, out var sNorm);
+            Int32.TryParse(sheetData.Elements<Row>().ElementAt(1).ElementAt(rowIdx[land]).InnerText, out var sNorm);
             Normen[land] = sstable.ElementAt(sNorm).InnerText;
             // Add throws on a duplicate country column; the exception is caught above and the
             // duplicate is skipped after Laender already got a second entry.

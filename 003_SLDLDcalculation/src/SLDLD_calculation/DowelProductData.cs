@@ -145,7 +145,7 @@ namespace SLDLD_calculation
                 {
                     j++;
                     int idValue;
-                    var nr = int.TryParse(cell.CellValue.InnerText, out idValue);
+                    int.TryParse(cell.CellValue.InnerText, out idValue);
                     // The header cell holds an index into the shared string table; if the parse
                     // fails idValue is 0, so the first shared string is read instead. Any
                     // exception here skips this column silently through the catch below.
@@ -162,7 +162,7 @@ namespace SLDLD_calculation
                         int id;
                         // The first cell of each row names the property; the header row itself
                         // passes through here too and simply matches none of the names.
-                        var re = int.TryParse(item.GetFirstChild<Cell>().InnerText, out id);
+                        int.TryParse(item.GetFirstChild<Cell>().InnerText, out id);
                         var header = sharedStringTable.Elements<SharedStringItem>().ElementAt(id).InnerText;
                         // Reads the j-th child of the row by position, so every row must have a
                         // cell for every column up to j; a sparse row with omitted empty cells
@@ -352,7 +352,7 @@ namespace SLDLD_calculation
             }
             // Names in _dornBezeichnungen and ProductName are built the same way, so a name found
             // above is also found here; with duplicate names the first loaded product wins.
-            _dowelProduct = _dowelData.FirstOrDefault(c => ((DowelObj)c).ProductName == _productName);
+            _dowelProduct = _dowelData.FirstOrDefault(c => c.ProductName == _productName);
         }
 
         private string GetSharedStringText(OpenXmlElement element, SharedStringTable sharedStringTable)

@@ -382,8 +382,7 @@ namespace SLDLD_calculation
             SingleLoad = 0;
             // The constructor always starts with exactly one line load segment of length 1 and
             // value 1 at both ends, so LoadParts is never null or empty on a fresh item.
-            LineLoadObj k = new LineLoadObj() { LoadLength = 1, LoadLeft = 1, LoadRight = 1 };
-            LoadParts = new List<LineLoadObj>() { k };
+            LoadParts = new List<LineLoadObj>() { new LineLoadObj() { LoadLength = 1, LoadLeft = 1, LoadRight = 1 } };
             IsQDowel = false;
             // Default distribution mode 1 is the calculated constant dowel spacing; PreDist,
             // PreEdge and PreNo only matter for modes 2 and 3.

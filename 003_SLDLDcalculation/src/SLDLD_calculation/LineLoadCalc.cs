@@ -119,9 +119,6 @@ namespace SLDLD_calculation
     /// </summary>
     public void Loads()
     {
-      double newLengthSum = 0;
-      double newLoadSum = 0;
-
       // A new DistCalc is built on every call so no state from a previous arrangement remains.
       _arrangeCalc = new DistCalc();
 
@@ -154,8 +151,8 @@ namespace SLDLD_calculation
       else
       {
         DowelLoad = null;
-        LoadSum = newLoadSum;
-        LengthSum = newLengthSum;
+        LoadSum = 0;
+        LengthSum = 0;
         IsPossible = false;
       }
 
