@@ -379,7 +379,7 @@ namespace SLDLD_calculation
                         // give spacing 2 m and edge distance 1 m, with dowels at 1, 3 and 5 m.
                         dd.Spacing = SummL / n1;
                         dd.EdgeSpacing = dd.Spacing / 2;
-                        dd.IntervalCountValue = dd.DowelCount - 1;
+                        dd.IntervalCount = dd.DowelCount - 1;
                         dd.StatA = (dd.Spacing >= ACrit);
                         dd.StatAr = (dd.EdgeSpacing >= ArCrit);
                         dd.StatAmax = (dd.Spacing <= AMax);
@@ -710,7 +710,7 @@ namespace SLDLD_calculation
 
                     xanf = drrl.XDowel;
 
-                    dd.IntervalCountValue = 1;
+                    dd.IntervalCount = 1;
 
                     dd.StatA = (dd.Spacing >= ACrit);
                     // A spacing or edge distance of zero means the value does not apply to this
@@ -735,7 +735,7 @@ namespace SLDLD_calculation
                 dd.Spacing = Avorgabe;
                 dd.EdgeSpacing = (SummL - (Avorgabe * (nDo - 1))) / 2;
                 dd.DowelCount = nDo;
-                dd.IntervalCountValue = dd.DowelCount - 1;
+                dd.IntervalCount = dd.DowelCount - 1;
                 dd.StatA = (dd.Spacing >= ACrit);
                 dd.StatAr = (dd.EdgeSpacing >= ArCrit);
                 dd.StatAmax = (dd.Spacing <= AMax);
@@ -827,7 +827,7 @@ namespace SLDLD_calculation
                     dd.Spacing = (SummL - (Arvorgabe * 2)) / (nDo - 1);
                     dd.EdgeSpacing = Arvorgabe;
                 }
-                dd.IntervalCountValue = dd.DowelCount - 1;
+                dd.IntervalCount = dd.DowelCount - 1;
                 // A given count is checked against the absolute minimums AMin and ArMin, not the
                 // critical values used by the automatic layouts.
                 dd.StatA = (dd.Spacing >= AMin);
@@ -956,7 +956,7 @@ namespace SLDLD_calculation
             set { spacing = value; }
         }
 
-        public int IntervalCountValue
+        public int IntervalCount
         {
             get { return intervalCount; }
             set { intervalCount = value; }

@@ -39,7 +39,7 @@ namespace SLDLD_calculation
             get { return this.m_Land; }
             set
             {
-                this.m_Land = value; ;
+                this.m_Land = value;
             }
         }
 
@@ -70,7 +70,7 @@ namespace SLDLD_calculation
         public Double Fck
         {
             get { return this.m_Fck; }
-            set { this.m_Fck = value; ; }
+            set { this.m_Fck = value; }
         }
 
         [CategoryAttribute("material"),
@@ -78,7 +78,7 @@ namespace SLDLD_calculation
         public Double Fbd
         {
             get { return this.m_Fbd; }
-            set { this.m_Fbd = value; ; }
+            set { this.m_Fbd = value; }
         }
 
         [CategoryAttribute("material"),
@@ -86,7 +86,7 @@ namespace SLDLD_calculation
         public Double AlphaCc
         {
             get { return this.m_AlphaCc; }
-            set { this.m_AlphaCc = value; ; }
+            set { this.m_AlphaCc = value; }
         }
 
         [CategoryAttribute("material"),
@@ -94,7 +94,7 @@ namespace SLDLD_calculation
         public Double GammaMc
         {
             get { return this.m_GammaMc; }
-            set { this.m_GammaMc = value; ; }
+            set { this.m_GammaMc = value; }
         }
 
         [CategoryAttribute("material"),
@@ -116,7 +116,7 @@ namespace SLDLD_calculation
         public Double Fyk
         {
             get { return this.m_Fyk; }
-            set { this.m_Fyk = value; ; }
+            set { this.m_Fyk = value; }
         }
 
         [CategoryAttribute("material"),
@@ -124,7 +124,7 @@ namespace SLDLD_calculation
         public Double GammaMs
         {
             get { return this.m_GammaMs; }
-            set { this.m_GammaMs = value; ; }
+            set { this.m_GammaMs = value; }
         }
 
         /// <summary>

@@ -48,9 +48,9 @@ namespace SLDLD_calculation
       myCountry = LandesCode.de;
       myConcreteName = StringTable.TextEntry8();
       mySteelName = StringTable.TextEntry9();
-      ParseExcelTableFlie();
+      ParseExcelTableFile();
 
-      // Must run after ParseExcelTableFlie, because it reads Normen, RangAsx and RangAsy for
+      // Must run after ParseExcelTableFile, because it reads Normen, RangAsx and RangAsy for
       // myCountry and throws KeyNotFoundException if the sheets did not provide the default
       // country.
       computeVariables();
@@ -207,7 +207,7 @@ namespace SLDLD_calculation
       return sharedStrings;
     }
 
-    private void ParseExcelTableFlie()
+    private void ParseExcelTableFile()
     {
       string excelPath = StringTable.TextEntry14();
       var workbookPart = LoadWorkbook(GetType().Namespace + StringTable.TextEntry15() + excelPath);
@@ -460,14 +460,14 @@ namespace SLDLD_calculation
       var fck = myConcreteName.Replace(StringTable.TextEntry17(), StringTable.TextEntry18());
       // Builds fresh Beton and Betonstahl from the enum rather than taking the parsed list
       // entries, so GammaMc, GammaMs and AlphaCc in Material come from those constructors, not
-      // from the spreadsheet rows read in ParseExcelTableFlie.
-      var s = new Beton(
+      // from the spreadsheet rows read in ParseExcelTableFile.
+      var beton = new Beton(
         (Concrete)Enum.Parse(typeof(Concrete), fck));
 
-      var b = new Betonstahl(
+      var stahl = new Betonstahl(
         (Steel)Enum.Parse(typeof(Steel), mySteelName));
 
-      var y = new Stahlbeton(s, b);
+      var stahlbeton = new Stahlbeton(beton, stahl);
 
       // Copies the ranking list into an n×2 array: column 0 the cross-section value, column 1 its
       // rank. Example: pairs (10, 1) and (12, 2) give {{10, 1}, {12, 2}}. An empty list gives a
@@ -492,15 +492,15 @@ namespace SLDLD_calculation
         NormName = myNorm,
         // Beton
         ConcreteName = myConcreteName,
-        Fck = s.CharacteristicStrength,
-        Fbd = y.Fbd,
-        AlphaCc = s.AlphaCc,
-        GammaMc = s.GammaMc,
+        Fck = beton.CharacteristicStrength,
+        Fbd = stahlbeton.Fbd,
+        AlphaCc = beton.AlphaCc,
+        GammaMc = beton.GammaMc,
 
         // Stahl
         SteelName = mySteelName,
-        Fyk = b.Fyk,
-        GammaMs = b.GammaMs,
+        Fyk = stahl.Fyk,
+        GammaMs = stahl.GammaMs,
 
         // asx, asy
         RangeDAsxN = dAsx,
