@@ -63,7 +63,7 @@ namespace SLDLD_calculation.Tests
     public void CcBondageAsx_AnchorageLength(bool good, double asRatio, double fbd, double lb, double lbNet)
     {
       var c = new CcBondageAsx { GutVerb = good, ConcreteStrength = 30, DzStab = 12 };
-      c.RequiredAnchorageLength = asRatio * 144 * Math.PI / 4;
+      c.RequiredSteelArea = asRatio * 144 * Math.PI / 4;
       Assert.Equal(fbd, c.BondStrengthResult, 9);
       Assert.Equal(500 / 1.15, c.SteelDesignStress, 9);
       Assert.Equal(lb, c.BasicAnchorageLength, 3);

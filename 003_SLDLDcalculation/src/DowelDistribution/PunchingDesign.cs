@@ -41,7 +41,7 @@ namespace DowelDistribution
         }
 
 
-        private int _UbarDiamX;
+        private int _AsxDiameter;
 
         [CategoryAttribute("Diameter"),
         DescriptionAttribute("Der Durchmesser der Asx-Bewehrung in mm")]
@@ -49,16 +49,16 @@ namespace DowelDistribution
         {
             get
             {
-                return _UbarDiamX;
+                return _AsxDiameter;
             }
             set
             {
-                _UbarDiamX = value;
+                _AsxDiameter = value;
             }
         }
 
 
-        private int _UbarDiamY;
+        private int _AsyDiameter;
 
         [CategoryAttribute("Diameter"),
         DescriptionAttribute("Der Durchmesser der Asy-Bewehrung in mm")]
@@ -66,11 +66,11 @@ namespace DowelDistribution
         {
             get
             {
-                return _UbarDiamY;
+                return _AsyDiameter;
             }
             set
             {
-                _UbarDiamY = value;
+                _AsyDiameter = value;
             }
         }
 

@@ -51,7 +51,7 @@ namespace SLDLD_calculation
             set { this.dzStab = value; }
         }
         [CategoryAttribute("Input"), Description("erforderliche Verankerungslänge in mm")]
-        public double RequiredAnchorageLength
+        public double RequiredSteelArea
         {
             get { return this.erfAs;} 
             set { this.erfAs = value; }
@@ -103,7 +103,7 @@ namespace SLDLD_calculation
             this.DzStab     = 6;
             // The default equals the bar's own cross-section area, so the ratio in the net length
             // starts at 1.
-            this.RequiredAnchorageLength      = Math.Pow(this.DzStab, 2) * Math.PI / 4;
+            this.RequiredSteelArea      = Math.Pow(this.DzStab, 2) * Math.PI / 4;
         }
         private void Result()
         {
@@ -182,10 +182,9 @@ namespace SLDLD_calculation
 			// The minimum is the larger of 0.3 lb and ten bar diameters; with the defaults
 			// max(121.5, 60) = 121.5 mm.
 			double lbmin = Math.Max(0.3 * alpha1 * this.lb, 10.0 * this.DzStab);
-			// The basic length is scaled by the ratio of RequiredAnchorageLength to the bar area,
-			// so that input acts as an area here; with the defaults the ratio is 1 and lbNet ≈ 405
-			// mm.
-			this.lbNet = Math.Max(alpha1 * (this.RequiredAnchorageLength / asx) * this.lb, lbmin);
+			// The basic length is scaled by the ratio of RequiredSteelArea to the bar area; with
+			// the defaults the ratio is 1 and lbNet ≈ 405 mm.
+			this.lbNet = Math.Max(alpha1 * (this.RequiredSteelArea / asx) * this.lb, lbmin);
 		}
    }
 }

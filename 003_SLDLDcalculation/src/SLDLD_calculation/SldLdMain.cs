@@ -483,7 +483,7 @@ namespace SLDLD_calculation
           SteelYieldStrength = m.Fyk,
           GammaS = m.GammaMs,
           DzStab = vrdc.DAsx,
-          RequiredAnchorageLength = r.VedMax * 1000 / (m.Fyk / m.GammaMs) / vrdc.NAsx
+          RequiredSteelArea = r.VedMax * 1000 / (m.Fyk / m.GammaMs) / vrdc.NAsx
         }.LbNet;
       }
       if (IsRelevant(el, Item, RelevanceType.Stu2))
