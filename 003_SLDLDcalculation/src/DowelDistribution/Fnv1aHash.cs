@@ -4,7 +4,7 @@ namespace DowelDistribution
     {
         internal static uint ComputeHash(string text)
         {
-            uint hash = default(uint);
+            uint hash = 0;
             if (text != null)
             {
                 // FNV-1a 32-bit offset basis and prime, applied per UTF-16 code unit. A null
@@ -12,7 +12,7 @@ namespace DowelDistribution
                 hash = 2166136261u;
                 for (int i = 0; i < text.Length; i++)
                 {
-                    hash = (((uint)text[i] ^ hash) * 16777619u);
+                    hash = (text[i] ^ hash) * 16777619u;
                 }
             }
             return hash;
