@@ -265,7 +265,7 @@ namespace SldLdGraphic
 
                 line = new Line();
                 line.X1 = points[2].X; line.Y1 = points[2].Y; line.X2 = points[3].X; line.Y2 = points[3].Y;
-                line.Stroke = Brushes.Black; line.StrokeThickness = thickn;
+                line.Stroke = Brushes.Black;
                 line.StrokeDashArray = new DoubleCollection() { 10, 2, 4, 2 }; line.StrokeThickness = thickn * 0.5;
                 elements.Add(line);
 

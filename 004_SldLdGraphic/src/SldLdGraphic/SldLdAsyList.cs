@@ -84,11 +84,7 @@ namespace SldLdGraphic
             List<double[]> asystaebeStanzen = new List<double[]>();
             List<double[]> asystaebeSpaltzug = new List<double[]>();
             LageAsy = new List<double[]>();
-            var type = Component.Type;
-            var height = Component.Height;
-            var layoverT = DornErg.LayOutTop;
-            var layoverV = DornErg.LayOutVert;
-            var layoverB = DornErg.LayOutBot;
+            var layOutVert = DornErg.LayOutVert;
             var co = Component.CoverTop;
             var cu = Component.CoverBottom;
             var cs = Component.CoverEnd;
@@ -117,7 +113,7 @@ namespace SldLdGraphic
                     asyamount = DornErg.ResultVRdctLe.NAsy;
                     // If check 2 is not relevant, a single bar with diameter DdAsSle replaces the
                     // computed bar set.
-                    if (!SldLdMain.IsRelevant(Component, Item, 2))
+                    if (!SldLdMain.IsRelevant(Component, Item, SldLdMain.RelevanceType.Stu1))
                     {
                         asyd1 = DornErg.DdAsSle;
                         asyamount = 1;
@@ -130,7 +126,7 @@ namespace SldLdGraphic
                     // Plattenbalken
                     asyd1 = 0;
                     asyamount = 0;
-                    if (SldLdMain.IsRelevant(Component, Item, 4))
+                    if (SldLdMain.IsRelevant(Component, Item, SldLdMain.RelevanceType.Stu3))
                     {
                         asyd1 = DornErg.DdAsSle;
                         asyamount = 1;
@@ -141,7 +137,7 @@ namespace SldLdGraphic
                     // Vollplatte
                     asyd1 = 0;
                     asyamount = 0;
-                    if (SldLdMain.IsRelevant(Component, Item, 4))
+                    if (SldLdMain.IsRelevant(Component, Item, SldLdMain.RelevanceType.Stu3))
                     {
                         asyd1 = DornErg.DdAsSle;
                         asyamount = 1;
@@ -151,7 +147,7 @@ namespace SldLdGraphic
                 // asx (vertikale Ringbügel Abstützung Spaltzugbereich)
                 if (DornErg.ResultVRdcLe != null && DornErg.ResultVRdcLe.NAsx > 0)
                     asxdia2 = DornErg.ResultVRdcLe.DAsx;
-                else if (SldLdMain.IsRelevant(Component, Item, 3))
+                else if (SldLdMain.IsRelevant(Component, Item, SldLdMain.RelevanceType.Stu2))
                     asxdia2 = DornErg.DAsxAle;
                 else
                     asxdia2 = 10;
@@ -166,7 +162,7 @@ namespace SldLdGraphic
                 if (Component.Type == 0)
                 {
                     // Decke
-                    if (SldLdMain.IsRelevant(Component, Item, 2))
+                    if (SldLdMain.IsRelevant(Component, Item, SldLdMain.RelevanceType.Stu1))
                     {
                         asyd1 = DornErg.ResultVRdctRi.DAsy;
                         asyamount = DornErg.ResultVRdctRi.NAsy;
@@ -182,7 +178,7 @@ namespace SldLdGraphic
                     // Plattenbalken
                     asyd1 = 0;
                     asyamount = 0;
-                    if (SldLdMain.IsRelevant(Component, Item, 4))
+                    if (SldLdMain.IsRelevant(Component, Item, SldLdMain.RelevanceType.Stu3))
                     {
                         asyd1 = DornErg.DdAsSri;
                         asyamount = 1;
@@ -193,7 +189,7 @@ namespace SldLdGraphic
                     // Vollplatte
                     asyd1 = 0;
                     asyamount = 0;
-                    if (SldLdMain.IsRelevant(Component, Item, 4))
+                    if (SldLdMain.IsRelevant(Component, Item, SldLdMain.RelevanceType.Stu3))
                     {
                         asyd1=DornErg.DdAsSri;
                         asyamount = 1;
@@ -202,7 +198,7 @@ namespace SldLdGraphic
 
                 if (DornErg.ResultVRdcRi != null && DornErg.ResultVRdcRi.NAsx > 0)
                     asxdia2 = DornErg.ResultVRdcRi.DAsx;
-                else if (SldLdMain.IsRelevant(Component, Item, 3))
+                else if (SldLdMain.IsRelevant(Component, Item, SldLdMain.RelevanceType.Stu2))
                     asxdia2 = DornErg.DAsxAri;
                 else
                     asxdia2 = 10;
@@ -217,8 +213,6 @@ namespace SldLdGraphic
             barheightU = DornErg.DowelUBarHeight;
             minheight = DornErg.MinHeight;
             towardsL =false;
-            barheightUmin = double.MaxValue;
-            barheightUplus = double.MaxValue;
             // Default vertical offset of the splitting bars from the dowel axis. For example,
             // MinHeight 200 gives 70.
             eccLz = DornErg.MinHeight / 2 - 30 ;
@@ -300,7 +294,7 @@ namespace SldLdGraphic
                 vpit2 = cs + asxdia2 + asyd1 / 2;
             double pos2;
 
-            #region StüTZstäBe
+            #region Stützstäbe
             // Vertical reference is the top edge distance of the first dowel layer. With a second
             // layer it is moved down by LayOutVert.
             pos2 = dtop;
@@ -397,7 +391,7 @@ namespace SldLdGraphic
                         l[3] = 5;
                         if (!Component.IsLeft) l[3] = 6;
                         asystaebeSpaltzug.Add(l);
-                        pos2 += layoverV;
+                        pos2 += layOutVert;
                         l = new double[4];
                         l[0] = asyd1;
                         l[1] = cs + asxdia2 + asyd1 / 2 ;
@@ -446,7 +440,7 @@ namespace SldLdGraphic
                         l[3] = 5;
                         if (!Component.IsLeft) l[3] = 6;
                         asystaebeSpaltzug.Add(l);
-                        pos2 += layoverV;
+                        pos2 += layOutVert;
                         l = new double[4];
                         l[0] = asyd1;
                         l[1] = cs + asxdia2 + asyd1 / 2;
@@ -497,7 +491,7 @@ namespace SldLdGraphic
                         l[3] = 5;
                         if (!Component.IsLeft) l[3] = 6;
                         asystaebeSpaltzug.Add(l);
-                        pos2 += layoverV;
+                        pos2 += layOutVert;
                         l = new double[4];
                         l[0] = asyd1;
                         l[1] = cs + asxdia2 + asyd1 / 2;
@@ -536,14 +530,14 @@ namespace SldLdGraphic
                         l = new double[4];
                         l[0] = asyd1;
                         l[1] = cs + asxdia2 + asyd1 / 2 ;
-                        l[2] = pos2 + layoverV - (eccLz);
+                        l[2] = pos2 + layOutVert - (eccLz);
                         l[3] = 5;
                         if (!Component.IsLeft) l[3] = 6;
                         asystaebeSpaltzug.Add(l);
                         l = new double[4];
                         l[0] = asyd1;
                         l[1] = cs + asxdia2 + asyd1 / 2 ;
-                        l[2] = pos2 + layoverV + (eccLz);
+                        l[2] = pos2 + layOutVert + (eccLz);
                         l[3] = 5;
                         if (!Component.IsLeft) l[3] = 6;
                         asystaebeSpaltzug.Add(l);
@@ -579,14 +573,14 @@ namespace SldLdGraphic
                     n = new double[4];
                     n[0] = dAsS;
                     n[1] = cs + asxdia2 + spaltzdistx * 0.75;
-                    n[2] = dtop + layoverV - eccLz;
+                    n[2] = dtop + layOutVert - eccLz;
                     n[3] = 5;
                     if (!Component.IsLeft) n[3] = 6;
                     asystaebeSpaltzug.Add(n);
                     n = new double[4];
                     n[0] = dAsS;
                     n[1] = cs + asxdia2 + spaltzdistx * 0.75;
-                    n[2] = dtop + layoverV + eccLz;
+                    n[2] = dtop + layOutVert + eccLz;
                     n[3] = 5;
                     if (!Component.IsLeft) n[3] = 6;
                     asystaebeSpaltzug.Add(n);
@@ -596,7 +590,7 @@ namespace SldLdGraphic
             #region Durchstanzstäbe
             // Punching bars exist only when check 2 is relevant. Otherwise only splitting bars are
             // reported and AnzStanz is 0.
-            if (SldLdMain.IsRelevant(Component, Item, 2))
+            if (SldLdMain.IsRelevant(Component, Item, SldLdMain.RelevanceType.Stu1))
             {
                 pos2 = vpit1;
                 for (var y = 0; y < asyamount; y++)
