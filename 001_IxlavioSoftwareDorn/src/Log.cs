@@ -46,9 +46,7 @@ namespace Ixlavio.Software.Dorn
                     arbeitsmappe.Workbook = new Workbook();
                 }
 
-                WorksheetPart worksheetPart = null;
-
-                worksheetPart = arbeitsmappe.AddNewPart<WorksheetPart>();
+                WorksheetPart worksheetPart = arbeitsmappe.AddNewPart<WorksheetPart>();
 
                 SheetData sheetData = new SheetData();
                 worksheetPart.Worksheet = new Worksheet(sheetData);
@@ -137,9 +135,7 @@ namespace Ixlavio.Software.Dorn
         void SchreibeNeueTabelle(SldLdMain calc, Type resType, string sheetName, string fieldName)
         {
             SheetData sheetData = new SheetData();
-            WorksheetPart worksheetPart = null;
-
-            worksheetPart = arbeitsmappe.AddNewPart<WorksheetPart>();
+            WorksheetPart worksheetPart = arbeitsmappe.AddNewPart<WorksheetPart>();
             worksheetPart.Worksheet = new Worksheet(sheetData);
 
             // Add Sheet to the Workbook.
@@ -242,9 +238,7 @@ namespace Ixlavio.Software.Dorn
                     arbeitsmappe.Workbook = new Workbook();
                 }
 
-                WorksheetPart worksheetPart = null;
-
-                worksheetPart = arbeitsmappe.AddNewPart<WorksheetPart>();
+                WorksheetPart worksheetPart = arbeitsmappe.AddNewPart<WorksheetPart>();
 
                 SheetData sheetData = new SheetData();
                 worksheetPart.Worksheet = new Worksheet(sheetData);
@@ -290,11 +284,11 @@ namespace Ixlavio.Software.Dorn
                 }
                 // The header is built in the same key order as the data rows, so the block labels
                 // and property names sit above their values.
-                foreach(var res in resProps.Keys)
+                foreach(var fieldName in resProps.Keys)
                 {
-                    var properties1 = resProps[res].GetProperties();
-                    object resu = new object();
-                    switch (res)
+                    var resProperties = resProps[fieldName].GetProperties();
+                    object res = new object();
+                    switch (fieldName)
                     {
                         case "ResultVRdcLe":
                             row.AppendChild(AddCellWithText("VRdc - links"));
@@ -309,7 +303,7 @@ namespace Ixlavio.Software.Dorn
                             row.AppendChild(AddCellWithText("VRdct - rechts"));
                             break;
                     }
-                    foreach (var prop in properties1)
+                    foreach (var prop in resProperties)
                     {
                         row.AppendChild(AddCellWithText(prop.Name));
                     }
@@ -327,7 +321,7 @@ namespace Ixlavio.Software.Dorn
                         {
                             // Only values that parse as an int become number cells. Decimal and
                             // other values stay text.
-                            if (int.TryParse(prop.GetValue(dowel).ToString(), out int dummy))
+                            if (int.TryParse(prop.GetValue(dowel).ToString(), out _))
                                 row.AppendChild(AddCellWithNumber(prop.GetValue(dowel).ToString()));
                             else
                                 row.AppendChild(AddCellWithText(prop.GetValue(dowel).ToString()));
@@ -336,37 +330,37 @@ namespace Ixlavio.Software.Dorn
                             row.AppendChild(AddCellWithText("null"));
                     }
 
-                    foreach (var res in resProps.Keys)
+                    foreach (var fieldName in resProps.Keys)
                     {
-                        var properties1 = resProps[res].GetProperties();
-                        object resu = new object();
-                        switch (res)
+                        var resProperties = resProps[fieldName].GetProperties();
+                        object res = new object();
+                        switch (fieldName)
                         {
                             case "ResultVRdcLe":
-                                resu = dowel.ResultVRdcLe;
+                                res = dowel.ResultVRdcLe;
                                 row.AppendChild(AddCellWithText("VRdc - links"));
                                 break;
                             case "ResultVRdcri":
-                                resu = dowel.ResultVRdcRi;
+                                res = dowel.ResultVRdcRi;
                                 row.AppendChild(AddCellWithText("VRdc - rechts"));
                                 break;
                             case "ResultVRdctLe":
-                                resu = dowel.ResultVRdctLe;
+                                res = dowel.ResultVRdctLe;
                                 row.AppendChild(AddCellWithText("VRdct - links"));
                                 break;
                             case "ResultVRdctRi":
-                                resu = dowel.ResultVRdctRi;
+                                res = dowel.ResultVRdctRi;
                                 row.AppendChild(AddCellWithText("VRdct - rechts"));
                                 break;
                         }
-                        foreach (var prop in properties1)
+                        foreach (var prop in resProperties)
                         {
-                            if (prop.GetValue(resu) != null)
+                            if (prop.GetValue(res) != null)
                             {
-                                if (int.TryParse(prop.GetValue(resu).ToString(), out int dummy))
-                                    row.AppendChild(AddCellWithNumber(prop.GetValue(resu).ToString()));
+                                if (int.TryParse(prop.GetValue(res).ToString(), out _))
+                                    row.AppendChild(AddCellWithNumber(prop.GetValue(res).ToString()));
                                 else
-                                    row.AppendChild(AddCellWithText(prop.GetValue(resu).ToString()));
+                                    row.AppendChild(AddCellWithText(prop.GetValue(res).ToString()));
                             }
                             else
                                 row.AppendChild(AddCellWithText("null"));
@@ -397,9 +391,7 @@ namespace Ixlavio.Software.Dorn
         void SchreibeEingaben(SldLdMain calc, string sheetName)
         {
             SheetData sheetData = new SheetData();
-            WorksheetPart worksheetPart = null;
-
-            worksheetPart = arbeitsmappe.AddNewPart<WorksheetPart>();
+            WorksheetPart worksheetPart = arbeitsmappe.AddNewPart<WorksheetPart>();
             worksheetPart.Worksheet = new Worksheet(sheetData);
 
             // Add Sheet to the Workbook.
@@ -418,51 +410,51 @@ namespace Ixlavio.Software.Dorn
             // The header order here must match the order of the cells appended for each dowel
             // below. The empty key pairs with the single blank cell, and the three
             // vertical-distance headers pair with the three blank cells.
-            Dictionary<string, int> properties = new Dictionary<string, int>();
+            Dictionary<string, int> headers = new Dictionary<string, int>();
 
-            properties["Genaue Bezeichnung des Produkts"] = 1;
-            properties["Hülse im rechten Bauteil = 1"] = 2;
-            properties["Die Länge der Fuge in m"] = 3;
-            properties["Die maximale Fugeböffnung in mm"] = 4;
-            properties["Die minimale Fugenöffnung in mm"] = 5;
-            properties["Ist das Lastnehmende Bauteil aufgelagert?, 1=ja 0=nein"] = 6;
-            properties["Sollen Q-Dorne verwendet werden?, 1=ja 0=nein"] = 7;
-            properties["Einen Höhenversatz des rechten Bauteils zum linken Bauteil imm (nach unten + nach oben -)"] = 8;
-            properties["Ist das Bauteil links lastgebend?, 1=ja 0=nein"] = 9;
-            properties["Hier erst mal nur 0 oder 1(gleichmäßige Verteilung)"] = 10;
-            properties["Abstand: Hier erst mal nur 0 ( nicht bei Stirnseiten und Stützen)"] = 11;
-            properties["Anzahl: Hier erst mal nur 0 ( nicht bei Stirnseiten und Stützen)"] = 12;
-            properties["Eine Einzellast in kN für den gesamten Anschluss ( nur bei Stirnseiten und Stützen)"] = 13;
-            properties["Eine Gleichstreckenlast in kN/m ( nicht bei Stirnseiten und Stützen)"] = 14;
-            properties["Anzahl der Dornreihen untereinander ( nicht bei Stirnseiten und Stützen) nur 1 oder 2"] = 15;
-            properties[""] = 16;
-            properties["Links: Typ, Platte=0, UZ seitlich=1, Wand seitlich=2, UZ stirn=3, Wand stirn=4, Stütze=5"] = 17;
-            properties["Links: Betongüte"] = 18;
-            properties["Links: Güte Betonstahl"] = 19;
-            properties["Links: Länge in mm"] = 20;
-            properties["Links: Höhe in mm"] = 21;
-            properties["Links: Tiefe in mm"] = 22;
-            properties["Links: Betondeckung unten in mm"] = 23;
-            properties["Links: Betondeckung oben in mm"] = 24;
-            properties["Links: Betondeckung seitlich in mm"] = 25;
-            properties["Der vertikale Randabstand unterster Dorn in mm"] = 26;
-            properties["Der vertikale, innere Abstand zw. den Dornen in mm"] = 27;
-            properties["Der vertikale Randabstand oberster Dorn in mm"] = 28;
-            properties["Rechts: Typ, Platte=0, UZ seitlich=1, Wand seitlich=2, UZ stirn=3, Wand stirn=4, Stütze=5"] = 29;
-            properties["Rechts: Betongüte"] = 30;
-            properties["Rechts: Güte Betonstahl"] = 31;
-            properties["Rechts: Länge in mm"] = 32;
-            properties["Rechts: Höhe in mm"] = 33;
-            properties["Rechts: Tiefe in mm"] = 34;
-            properties["Rechts: Betondeckung unten in mm"] = 35;
-            properties["Rechts: Betondeckung oben in mm"] = 36;
-            properties["Rechts: Betondeckung seitlich in mm"] = 37;
+            headers["Genaue Bezeichnung des Produkts"] = 1;
+            headers["Hülse im rechten Bauteil = 1"] = 2;
+            headers["Die Länge der Fuge in m"] = 3;
+            headers["Die maximale Fugeböffnung in mm"] = 4;
+            headers["Die minimale Fugenöffnung in mm"] = 5;
+            headers["Ist das Lastnehmende Bauteil aufgelagert?, 1=ja 0=nein"] = 6;
+            headers["Sollen Q-Dorne verwendet werden?, 1=ja 0=nein"] = 7;
+            headers["Einen Höhenversatz des rechten Bauteils zum linken Bauteil imm (nach unten + nach oben -)"] = 8;
+            headers["Ist das Bauteil links lastgebend?, 1=ja 0=nein"] = 9;
+            headers["Hier erst mal nur 0 oder 1(gleichmäßige Verteilung)"] = 10;
+            headers["Abstand: Hier erst mal nur 0 ( nicht bei Stirnseiten und Stützen)"] = 11;
+            headers["Anzahl: Hier erst mal nur 0 ( nicht bei Stirnseiten und Stützen)"] = 12;
+            headers["Eine Einzellast in kN für den gesamten Anschluss ( nur bei Stirnseiten und Stützen)"] = 13;
+            headers["Eine Gleichstreckenlast in kN/m ( nicht bei Stirnseiten und Stützen)"] = 14;
+            headers["Anzahl der Dornreihen untereinander ( nicht bei Stirnseiten und Stützen) nur 1 oder 2"] = 15;
+            headers[""] = 16;
+            headers["Links: Typ, Platte=0, UZ seitlich=1, Wand seitlich=2, UZ stirn=3, Wand stirn=4, Stütze=5"] = 17;
+            headers["Links: Betongüte"] = 18;
+            headers["Links: Güte Betonstahl"] = 19;
+            headers["Links: Länge in mm"] = 20;
+            headers["Links: Höhe in mm"] = 21;
+            headers["Links: Tiefe in mm"] = 22;
+            headers["Links: Betondeckung unten in mm"] = 23;
+            headers["Links: Betondeckung oben in mm"] = 24;
+            headers["Links: Betondeckung seitlich in mm"] = 25;
+            headers["Der vertikale Randabstand unterster Dorn in mm"] = 26;
+            headers["Der vertikale, innere Abstand zw. den Dornen in mm"] = 27;
+            headers["Der vertikale Randabstand oberster Dorn in mm"] = 28;
+            headers["Rechts: Typ, Platte=0, UZ seitlich=1, Wand seitlich=2, UZ stirn=3, Wand stirn=4, Stütze=5"] = 29;
+            headers["Rechts: Betongüte"] = 30;
+            headers["Rechts: Güte Betonstahl"] = 31;
+            headers["Rechts: Länge in mm"] = 32;
+            headers["Rechts: Höhe in mm"] = 33;
+            headers["Rechts: Tiefe in mm"] = 34;
+            headers["Rechts: Betondeckung unten in mm"] = 35;
+            headers["Rechts: Betondeckung oben in mm"] = 36;
+            headers["Rechts: Betondeckung seitlich in mm"] = 37;
 
             Row row = new Row();
             row.RowIndex = (uint)rowIndex;
 
 
-                foreach (var prop in properties.Keys)
+                foreach (var prop in headers.Keys)
                 {
                     row.AppendChild(AddCellWithText(prop));
                 }

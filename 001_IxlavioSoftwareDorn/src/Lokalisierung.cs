@@ -26,7 +26,7 @@ namespace Ixlavio.Software.Dorn
                 // Keeps the previous language so it can be restored if loading the new language
                 // file throws; the setter swallows the exception, so a failed switch leaves both
                 // the field and the loaded texts on the old language.
-                SprachCode sprache = _sprache;
+                SprachCode alteSprache = _sprache;
                 _sprache = value;
                 try
                 {
@@ -39,7 +39,7 @@ namespace Ixlavio.Software.Dorn
                     Console.WriteLine(ex);
                     // Rolls the field back only; any lines already written to MainWindow.SpList
                     // before the failure stay overwritten.
-                    _sprache = sprache;
+                    _sprache = alteSprache;
                 }
             }
         }
@@ -105,30 +105,30 @@ namespace Ixlavio.Software.Dorn
                 using var spreadsheetOpenXmlFile = Assembly.GetExecutingAssembly().GetManifestResourceStream(this.GetType().Namespace + ".res.lang." + filename);
 
                 // reads the Excel file
-                using var sSheet = SpreadsheetDocument.Open(spreadsheetOpenXmlFile, false);
+                using var spreadsheet = SpreadsheetDocument.Open(spreadsheetOpenXmlFile, false);
 
                 //Gets the workbookpart
-                var wDoc = sSheet.WorkbookPart;
+                var workbookPart = spreadsheet.WorkbookPart;
 
                 //Gets the first Worksheet
-                var firstSheet = sSheet.WorkbookPart.Workbook.Descendants<Sheet>().FirstOrDefault();
+                var firstSheet = spreadsheet.WorkbookPart.Workbook.Descendants<Sheet>().FirstOrDefault();
 
                 //Gets the worksheet
-                var ws = (wDoc.GetPartById(firstSheet.Id) as WorksheetPart).Worksheet;
+                var worksheet = (workbookPart.GetPartById(firstSheet.Id) as WorksheetPart).Worksheet;
 
                 //Gets the sheetdata
-                var sD = ws.GetFirstChild<SheetData>();
+                var sheetData = worksheet.GetFirstChild<SheetData>();
 
                 //Initializes a sharredStrings table
                 SharedStringTablePart shareStringPart;
                 // GetPartsOfType is evaluated twice; the second call picks the same first part.
-                if (wDoc.GetPartsOfType<SharedStringTablePart>().Count() > 0)
+                if (workbookPart.GetPartsOfType<SharedStringTablePart>().Count() > 0)
                 {
-                    shareStringPart = wDoc.GetPartsOfType<SharedStringTablePart>().FirstOrDefault();
+                    shareStringPart = workbookPart.GetPartsOfType<SharedStringTablePart>().FirstOrDefault();
                 }
                 else
                 {
-                    shareStringPart = wDoc.AddNewPart<SharedStringTablePart>();
+                    shareStringPart = workbookPart.AddNewPart<SharedStringTablePart>();
                 }
 
                 SharedStringTable ssTable = shareStringPart.SharedStringTable;
@@ -140,7 +140,7 @@ namespace Ixlavio.Software.Dorn
                 }
 
                 // get the first child from sheet data
-                Row firstRow = sD.GetFirstChild<Row>();
+                Row firstRow = sheetData.GetFirstChild<Row>();
 
                 //find out the location of informationen
                 Dictionary<string, int> location = new Dictionary<string, int>();
@@ -180,7 +180,7 @@ namespace Ixlavio.Software.Dorn
                 }
 
                 //find the right information
-                foreach (Row r in sD.Elements<Row>())
+                foreach (Row r in sheetData.Elements<Row>())
                 {                    
                     // The header row is scanned here too; its LCID text does not parse, lcid stays
                     // 0, and it only matches a culture with LCID 0. A missing "LCID" header throws
@@ -248,7 +248,7 @@ namespace Ixlavio.Software.Dorn
         {
             // Only the existence of each resource is checked; the file contents are not read or
             // validated here.
-            foreach (SprachCode s in Enum.GetValues(typeof(SprachCode)).Cast<SprachCode>())
+            foreach (SprachCode s in Enum.GetValues(typeof(SprachCode)))
             {
                 string strName = this.GetType().Namespace + ".res.lang." + s.ToString() + ".slang";
                 using var textStream = Assembly.GetExecutingAssembly().GetManifestResourceStream(strName);

@@ -29,8 +29,8 @@ namespace Ixlavio.Software.Dorn
             _sldLdCalc.Project.DateChange = Convert.ToDateTime(DataSetSldLd.Tables["Project"].Rows[0]["DateChange"]);
             // A stored norm id that does not parse as a LandesCode member falls back to Germany,
             // so an unknown id never aborts loading.
-            _sldLdCalc.Project.NormId = Enum.TryParse(DataSetSldLd.Tables["Project"].Rows[0]["NormId"].ToString(), out SLDLD_calculation.LandesCode dd)
-                ? dd
+            _sldLdCalc.Project.NormId = Enum.TryParse(DataSetSldLd.Tables["Project"].Rows[0]["NormId"].ToString(), out SLDLD_calculation.LandesCode normId)
+                ? normId
                 : SLDLD_calculation.LandesCode.de;
 
             // Runs after NormId is set and before the position fields are loaded, so it acts on
@@ -165,8 +165,8 @@ namespace Ixlavio.Software.Dorn
                     // overwritten. Answering No leaves the model and the form untouched.
                     if (_isGeaendert)
                     {
-                        MessageBoxResult isYes = MessageBox.Show(SpList[527], SpList[223], MessageBoxButton.YesNo);
-                        if (isYes == MessageBoxResult.Yes)
+                        MessageBoxResult answer = MessageBox.Show(SpList[527], SpList[223], MessageBoxButton.YesNo);
+                        if (answer == MessageBoxResult.Yes)
                         {
                             set_DS2ProjItem(i);
                             TabItemPosition.IsSelected = true;
@@ -196,8 +196,8 @@ namespace Ixlavio.Software.Dorn
             {
                 if (_tableItem.Rows[i]["Name"].ToString() == itemName && _tableItem.Rows.Count > 1)
                 {
-                    MessageBoxResult isYes = MessageBox.Show(SpList[528], SpList[223], MessageBoxButton.YesNo);
-                    if (isYes == MessageBoxResult.Yes)
+                    MessageBoxResult answer = MessageBox.Show(SpList[528], SpList[223], MessageBoxButton.YesNo);
+                    if (answer == MessageBoxResult.Yes)
                     {
                         try
                         {
@@ -242,7 +242,6 @@ namespace Ixlavio.Software.Dorn
                 LineLoadObj newLoad;
                 List<LineLoadObj> tempLoad = new List<LineLoadObj>();
 
-                double X0 = 0.0;
                 newLoad = new LineLoadObj();
 
                 // A segment whose length is within the threshold of zero is stored as all zeros,
@@ -261,9 +260,6 @@ namespace Ixlavio.Software.Dorn
                     newLoad.LoadRight = 0.0;
                 }
                 tempLoad.Add(newLoad);
-                // X1..X8 are the running end positions of the segments along the joint. For
-                // example, lengths 1.0, 2.5 and 0 give X1 = 1.0, X2 = 3.5 and X3 = 3.5.
-                double X1 = X0 + newLoad.LoadLength;
 
                 newLoad = new LineLoadObj();
                 if (Math.Abs(CleanDbl(TbLineLoadB2L.Text)) > Toleranz)
@@ -279,7 +275,6 @@ namespace Ixlavio.Software.Dorn
                     newLoad.LoadRight = 0.0;
                 }
                 tempLoad.Add(newLoad);
-                double X2 = X1 + newLoad.LoadLength;
 
                 newLoad = new LineLoadObj();
                 if (Math.Abs(CleanDbl(TbLineLoadB3L.Text)) > Toleranz)
@@ -295,7 +290,6 @@ namespace Ixlavio.Software.Dorn
                     newLoad.LoadRight = 0.0;
                 }
                 tempLoad.Add(newLoad);
-                double X3 = X2 + newLoad.LoadLength;
 
                 newLoad = new LineLoadObj();
                 if (Math.Abs(CleanDbl(TbLineLoadB4L.Text)) > 0.01)
@@ -311,7 +305,6 @@ namespace Ixlavio.Software.Dorn
                     newLoad.LoadRight = 0.0;
                 }
                 tempLoad.Add(newLoad);
-                double X4 = X3 + newLoad.LoadLength;
 
                 newLoad = new LineLoadObj();
                 if (Math.Abs(CleanDbl(TbLineLoadB5L.Text)) > Toleranz)
@@ -327,7 +320,6 @@ namespace Ixlavio.Software.Dorn
                     newLoad.LoadRight = 0.0;
                 }
                 tempLoad.Add(newLoad);
-                double X5 = X4 + newLoad.LoadLength;
 
                 newLoad = new LineLoadObj();
                 if (Math.Abs(CleanDbl(TbLineLoadB6L.Text)) > Toleranz)
@@ -343,7 +335,6 @@ namespace Ixlavio.Software.Dorn
                     newLoad.LoadRight = 0.0;
                 }
                 tempLoad.Add(newLoad);
-                double X6 = X5 + newLoad.LoadLength;
 
                 newLoad = new LineLoadObj();
                 if (Math.Abs(CleanDbl(TbLineLoadB7L.Text)) > Toleranz)
@@ -359,7 +350,6 @@ namespace Ixlavio.Software.Dorn
                     newLoad.LoadRight = 0.0;
                 }
                 tempLoad.Add(newLoad);
-                double X7 = X6 + newLoad.LoadLength;
 
                 newLoad = new LineLoadObj();
                 if (Math.Abs(CleanDbl(TbLineLoadB8L.Text)) > Toleranz)
@@ -375,7 +365,6 @@ namespace Ixlavio.Software.Dorn
                     newLoad.LoadRight = 0.0;
                 }
                 tempLoad.Add(newLoad);
-                double X8 = X7 + newLoad.LoadLength;
 
                 // The new list replaces LoadParts rather than filling it. The single load is set
                 // to zero so only one load kind is active.

@@ -116,7 +116,6 @@ namespace Ixlavio.Software.Dorn
             { LoadLength = 0, LoadLeft = 0, LoadRight = 0 });
             _sldLdCalc.Item.LoadParts.Insert(7, new LineLoadObj()
             { LoadLength = 0, LoadLeft = 0, LoadRight = 0 });
-            _sldLdCalc.Item.ReinfAuto = true;
 
             _sldLdCalc.ElementLeft.Type = 0;
             _sldLdCalc.ElementLeft.Height = 250;
@@ -129,12 +128,6 @@ namespace Ixlavio.Software.Dorn
             _sldLdCalc.ElementLeft.DiamRv = 6;
             _sldLdCalc.ElementLeft.ConcreteName = "C25/30";
             _sldLdCalc.ElementLeft.SteelName = "B500";
-            // These repeat the left reinforcement defaults set above. The values match, so the end
-            // state does not change.
-            _sldLdCalc.Item.DasxLe = 10;
-            _sldLdCalc.Item.NasxLe = 0;
-            _sldLdCalc.Item.DasyLe = 10;
-            _sldLdCalc.Item.NasyLe = 0;
             _sldLdCalc.ElementRight.Type = 0;
             _sldLdCalc.ElementRight.Height = 250;
             _sldLdCalc.ElementRight.Width = 4000;
@@ -146,11 +139,6 @@ namespace Ixlavio.Software.Dorn
             _sldLdCalc.ElementRight.DiamRv = 6;
             _sldLdCalc.ElementRight.ConcreteName = "C25/30";
             _sldLdCalc.ElementRight.SteelName = "B500";
-
-            _sldLdCalc.Item.DasxRi = 10;
-            _sldLdCalc.Item.NasxRi = 0;
-            _sldLdCalc.Item.DasyRi = 10;
-            _sldLdCalc.Item.NasyRi = 0;
         }
 
         /// <summary>
@@ -257,13 +245,13 @@ namespace Ixlavio.Software.Dorn
                     //aktuelle item selektieren
                     foreach (Object obj in TreeView.Items)
                     {
-                        TreeViewItem tvitemArm = obj as TreeViewItem;
+                        TreeViewItem tvItem = obj as TreeViewItem;
                         // The match is made by name only. If two positions share a name, both are
                         // highlighted.
-                        if (tvitemArm.Header.ToString() == TbPosName.Text)
+                        if (tvItem.Header.ToString() == TbPosName.Text)
                         {
-                            tvitemArm.Background = (Brush)converter.ConvertFrom("#FF006AB3");
-                            tvitemArm.Foreground = (Brush)converter.ConvertFrom("#FFF9B200");
+                            tvItem.Background = (Brush)converter.ConvertFrom("#FF006AB3");
+                            tvItem.Foreground = (Brush)converter.ConvertFrom("#FFF9B200");
                         }
                     }
                 }
@@ -324,7 +312,7 @@ namespace Ixlavio.Software.Dorn
         /// <summary>
         /// load_listview
         /// </summary>
-        private void load_listview(int tempindex)
+        private void load_listview(int selIndex)
         {
             ResultLView.Items.Clear();
 
@@ -332,19 +320,19 @@ namespace Ixlavio.Software.Dorn
             {
                 for (int j = 0; j < _sldLdCalc.ListDowelResultAll.Count; j++) //i = 0, 1, 2, 3, ...5
                 {
-                    int i = 0;
+                    int dowelCount = 0;
 
                     if (_sldLdCalc.ListDowelResultAll[j].ResultGrid != null)
                     {
                         // The grid count is Nx times Ny. For example, a 3 by 2 grid gives 6
                         // dowels.
-                        i = _sldLdCalc.ListDowelResultAll[j].ResultGrid.Nx * _sldLdCalc.ListDowelResultAll[j].ResultGrid.Ny;
+                        dowelCount = _sldLdCalc.ListDowelResultAll[j].ResultGrid.Nx * _sldLdCalc.ListDowelResultAll[j].ResultGrid.Ny;
                     }
                     // When a row result is present, it overrides the grid count. The count is rows
                     // times MinNumberY, so 4 rows with 2 dowels each gives 8.
                     if (_sldLdCalc.ListDowelResultAll[j].ResultLoadRow != null)
                     {
-                        i = _sldLdCalc.ListDowelResultAll[j].ResultLoadRow.Count * _sldLdCalc.ListDowelResultAll[j].MinNumberY;
+                        dowelCount = _sldLdCalc.ListDowelResultAll[j].ResultLoadRow.Count * _sldLdCalc.ListDowelResultAll[j].MinNumberY;
                     }
 
                     // Rang is 1-based and follows the list order, so the first result is shown as
@@ -352,8 +340,8 @@ namespace Ixlavio.Software.Dorn
                     ResultLView.Items.Insert(j, new Results()
                     {
                         Dorn = _sldLdCalc.ListDowelResultAll[j].DowelName,
-                        Gew = j == tempindex ? "x" : "", //"x";
-                        NumberDowel = i,
+                        Gew = j == selIndex ? "x" : "", //"x";
+                        NumberDowel = dowelCount,
                         Rang = j + 1
                     });
                 }
@@ -361,7 +349,7 @@ namespace Ixlavio.Software.Dorn
             // The selected index is set after the items are re-inserted, since an index set on
             // the empty list is reset to none. The "x" in the Gew column marks the chosen row
             // independently of this setting.
-            ResultLView.SelectedIndex = tempindex;
+            ResultLView.SelectedIndex = selIndex;
             make_richtextbox();
         }
 

@@ -241,7 +241,7 @@ namespace Ixlavio.Software.Dorn
 
                 // The Asx row appears only when at least one of checks 0, 2 or 3 is relevant for
                 // the left element. Even then it is skipped for element types 2 and 5.
-                if (SLDLD_calculation.SldLdMain.IsRelevant(this._sldLdCalc.ElementLeft, this._sldLdCalc.Item, 0) || SLDLD_calculation.SldLdMain.IsRelevant(this._sldLdCalc.ElementLeft, this._sldLdCalc.Item, 2) || SLDLD_calculation.SldLdMain.IsRelevant(this._sldLdCalc.ElementLeft, this._sldLdCalc.Item, 3))
+                if (SLDLD_calculation.SldLdMain.IsRelevant(this._sldLdCalc.ElementLeft, this._sldLdCalc.Item, SLDLD_calculation.SldLdMain.RelevanceType.Side) || SLDLD_calculation.SldLdMain.IsRelevant(this._sldLdCalc.ElementLeft, this._sldLdCalc.Item, SLDLD_calculation.SldLdMain.RelevanceType.Stu1) || SLDLD_calculation.SldLdMain.IsRelevant(this._sldLdCalc.ElementLeft, this._sldLdCalc.Item, SLDLD_calculation.SldLdMain.RelevanceType.Stu2))
                 {
                     if (this._sldLdCalc.ElementLeft.Type != 2 && this._sldLdCalc.ElementLeft.Type != 5)
                     {
@@ -279,7 +279,7 @@ namespace Ixlavio.Software.Dorn
 
                 // The Asy row needs element type 0 and a relevant check 2. Unlike Asx, it is not
                 // shown for any other type.
-                if (this._sldLdCalc.ElementLeft.Type == 0 && SLDLD_calculation.SldLdMain.IsRelevant(this._sldLdCalc.ElementLeft, this._sldLdCalc.Item, 2))
+                if (this._sldLdCalc.ElementLeft.Type == 0 && SLDLD_calculation.SldLdMain.IsRelevant(this._sldLdCalc.ElementLeft, this._sldLdCalc.Item, SLDLD_calculation.SldLdMain.RelevanceType.Stu1))
                 {
                     Run runAsyLe = new Run("sy");
                     runAsyLe.BaselineAlignment = BaselineAlignment.Subscript;
@@ -315,7 +315,7 @@ namespace Ixlavio.Software.Dorn
                 // one dowel row exists vertically (ExistNumberV > 1), or if _asyAnz5 is positive.
                 // It has no ExistNumberH guard, so it is filled even when the other fields show
                 // "-/-".
-                if (SLDLD_calculation.SldLdMain.IsRelevant(this._sldLdCalc.ElementLeft, this._sldLdCalc.Item, 4) || this._sldLdCalc.ListDowelResultAll[this.ResultLView.SelectedIndex].ExistNumberV > 1 || this._asyAnz5 > 0)
+                if (SLDLD_calculation.SldLdMain.IsRelevant(this._sldLdCalc.ElementLeft, this._sldLdCalc.Item, SLDLD_calculation.SldLdMain.RelevanceType.Stu3) || this._sldLdCalc.ListDowelResultAll[this.ResultLView.SelectedIndex].ExistNumberV > 1 || this._asyAnz5 > 0)
                 {
                     Run runSpaltzLe = new Run("sy");
                     runSpaltzLe.BaselineAlignment = BaselineAlignment.Subscript;
@@ -422,7 +422,7 @@ namespace Ixlavio.Software.Dorn
                 }
 
                 // Same relevance and type rule as the left Asx row, evaluated for ElementRight.
-                if (SLDLD_calculation.SldLdMain.IsRelevant(this._sldLdCalc.ElementRight, this._sldLdCalc.Item, 0) || SLDLD_calculation.SldLdMain.IsRelevant(this._sldLdCalc.ElementRight, this._sldLdCalc.Item, 2) || SLDLD_calculation.SldLdMain.IsRelevant(this._sldLdCalc.ElementRight, this._sldLdCalc.Item, 3))
+                if (SLDLD_calculation.SldLdMain.IsRelevant(this._sldLdCalc.ElementRight, this._sldLdCalc.Item, SLDLD_calculation.SldLdMain.RelevanceType.Side) || SLDLD_calculation.SldLdMain.IsRelevant(this._sldLdCalc.ElementRight, this._sldLdCalc.Item, SLDLD_calculation.SldLdMain.RelevanceType.Stu1) || SLDLD_calculation.SldLdMain.IsRelevant(this._sldLdCalc.ElementRight, this._sldLdCalc.Item, SLDLD_calculation.SldLdMain.RelevanceType.Stu2))
                 {
                     if (this._sldLdCalc.ElementRight.Type != 2 && this._sldLdCalc.ElementRight.Type != 5)
                     {
@@ -455,7 +455,7 @@ namespace Ixlavio.Software.Dorn
                 }
 
                 // Same type 0 and check 2 rule as the left Asy row.
-                if (this._sldLdCalc.ElementRight.Type == 0 && SLDLD_calculation.SldLdMain.IsRelevant(this._sldLdCalc.ElementRight, this._sldLdCalc.Item, 2))
+                if (this._sldLdCalc.ElementRight.Type == 0 && SLDLD_calculation.SldLdMain.IsRelevant(this._sldLdCalc.ElementRight, this._sldLdCalc.Item, SLDLD_calculation.SldLdMain.RelevanceType.Stu1))
                 {
 
                     Run runAsyRi = new Run("sy");
@@ -488,7 +488,7 @@ namespace Ixlavio.Software.Dorn
                 }
 
                 // Same three triggers as row (5), using _asyAnz6 for the right side.
-                if (SLDLD_calculation.SldLdMain.IsRelevant(this._sldLdCalc.ElementRight, this._sldLdCalc.Item, 4) || this._sldLdCalc.ListDowelResultAll[this.ResultLView.SelectedIndex].ExistNumberV > 1 || this._asyAnz6 > 0)
+                if (SLDLD_calculation.SldLdMain.IsRelevant(this._sldLdCalc.ElementRight, this._sldLdCalc.Item, SLDLD_calculation.SldLdMain.RelevanceType.Stu3) || this._sldLdCalc.ListDowelResultAll[this.ResultLView.SelectedIndex].ExistNumberV > 1 || this._asyAnz6 > 0)
                 {
                     Run runSpaltzRi = new Run("sy");
                     runSpaltzRi.BaselineAlignment = BaselineAlignment.Subscript;

@@ -655,12 +655,12 @@ namespace Ixlavio.Software.Dorn
         /// Type of supports in RibbonTab Item
         /// </summary>
         /// <param name="links"></param>
-        /// <param name="t1"></param>
-        /// <param name="t2"></param>
-        /// <param name="t3"></param>
-        /// <param name="t4"></param>
-        /// <param name="t5"></param>
-        private void SetTyp2(bool links, bool t1, bool t2, bool t3, bool t4, bool t5)
+        /// <param name="uz"></param>
+        /// <param name="wand"></param>
+        /// <param name="uzStirn"></param>
+        /// <param name="wandStirn"></param>
+        /// <param name="stuetze"></param>
+        private void SetTypEnabled(bool links, bool uz, bool wand, bool uzStirn, bool wandStirn, bool stuetze)
         {
             if (links)
             {
@@ -676,11 +676,11 @@ namespace Ixlavio.Software.Dorn
                 StützeLi.IsEnabled = false;
                 StützeLi.Visibility = Visibility.Hidden;
 
-                UzLi.IsEnabled = t1;
-                WandLi.IsEnabled = t2;
-                UzStirnLi.IsEnabled = t3;
-                WandStirnLi.IsEnabled = t4;
-                StützeLi.IsEnabled = t5;
+                UzLi.IsEnabled = uz;
+                WandLi.IsEnabled = wand;
+                UzStirnLi.IsEnabled = uzStirn;
+                WandStirnLi.IsEnabled = wandStirn;
+                StützeLi.IsEnabled = stuetze;
             }
 
             else
@@ -695,11 +695,11 @@ namespace Ixlavio.Software.Dorn
                 StützeRe.IsEnabled = false;
                 StützeRe.Visibility = Visibility.Hidden;
 
-                UzRe.IsEnabled = t1;
-                WandRe.IsEnabled = t2;
-                UzStirnRe.IsEnabled = t3;
-                WandStirnRe.IsEnabled = t4;
-                StützeRe.IsEnabled = t5;
+                UzRe.IsEnabled = uz;
+                WandRe.IsEnabled = wand;
+                UzStirnRe.IsEnabled = uzStirn;
+                WandStirnRe.IsEnabled = wandStirn;
+                StützeRe.IsEnabled = stuetze;
             }
 
         }

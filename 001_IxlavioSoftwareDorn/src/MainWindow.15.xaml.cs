@@ -689,9 +689,9 @@ namespace Ixlavio.Software.Dorn
             text = SpList[66] + " " + SpList[79] + ": " + str;
             textList.Add(text);
 
-            if ((SldLdMain.IsRelevant(_sldLdCalc.ElementLeft, _sldLdCalc.Item, 0) ||
-                 SldLdMain.IsRelevant(_sldLdCalc.ElementLeft, _sldLdCalc.Item, 2) ||
-                 SldLdMain.IsRelevant(_sldLdCalc.ElementLeft, _sldLdCalc.Item, 3)))
+            if ((SldLdMain.IsRelevant(_sldLdCalc.ElementLeft, _sldLdCalc.Item, SldLdMain.RelevanceType.Side) ||
+                 SldLdMain.IsRelevant(_sldLdCalc.ElementLeft, _sldLdCalc.Item, SldLdMain.RelevanceType.Stu1) ||
+                 SldLdMain.IsRelevant(_sldLdCalc.ElementLeft, _sldLdCalc.Item, SldLdMain.RelevanceType.Stu2)))
             {
                 if (_sldLdCalc.Item.ReinfAuto)
                 {
@@ -710,7 +710,7 @@ namespace Ixlavio.Software.Dorn
             }
 
             // The Asy 2 line is written only for element type 0, and only when check 2 applies.
-            if (_sldLdCalc.ElementLeft.Type == 0 && (SldLdMain.IsRelevant(_sldLdCalc.ElementLeft, _sldLdCalc.Item, 2)))
+            if (_sldLdCalc.ElementLeft.Type == 0 && (SldLdMain.IsRelevant(_sldLdCalc.ElementLeft, _sldLdCalc.Item, SldLdMain.RelevanceType.Stu1)))
             {
                 text = " Asy " + SpList[254] + "2 = 2 x " + _sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].ResultVRdctLe.NAsy.ToString() + " " + SpList[62] + " Ø " + _sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].ResultVRdctLe.DAsy.ToString();
                 textList.Add(text);
@@ -718,7 +718,7 @@ namespace Ixlavio.Software.Dorn
 
             // The Asy 5 line also appears when more than one dowel exists vertically or when any
             // bars were counted, even if check 4 does not apply.
-            if (SldLdMain.IsRelevant(_sldLdCalc.ElementLeft, _sldLdCalc.Item, 4)||
+            if (SldLdMain.IsRelevant(_sldLdCalc.ElementLeft, _sldLdCalc.Item, SldLdMain.RelevanceType.Stu3)||
                 _sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].ExistNumberV > 1 ||
                 _asyAnz5 > 0)
             {
@@ -768,9 +768,9 @@ namespace Ixlavio.Software.Dorn
 
             textList.Add(text);
 
-            if ((SldLdMain.IsRelevant(_sldLdCalc.ElementRight, _sldLdCalc.Item, 0) ||
-                 SldLdMain.IsRelevant(_sldLdCalc.ElementRight, _sldLdCalc.Item, 2) ||
-                 SldLdMain.IsRelevant(_sldLdCalc.ElementRight, _sldLdCalc.Item, 3)))
+            if ((SldLdMain.IsRelevant(_sldLdCalc.ElementRight, _sldLdCalc.Item, SldLdMain.RelevanceType.Side) ||
+                 SldLdMain.IsRelevant(_sldLdCalc.ElementRight, _sldLdCalc.Item, SldLdMain.RelevanceType.Stu1) ||
+                 SldLdMain.IsRelevant(_sldLdCalc.ElementRight, _sldLdCalc.Item, SldLdMain.RelevanceType.Stu2)))
             {
                 if (_sldLdCalc.Item.ReinfAuto)
                 {
@@ -786,13 +786,13 @@ namespace Ixlavio.Software.Dorn
                 }
             }
 
-            if (_sldLdCalc.ElementRight.Type == 0 && (SldLdMain.IsRelevant(_sldLdCalc.ElementRight, _sldLdCalc.Item, 2)))
+            if (_sldLdCalc.ElementRight.Type == 0 && (SldLdMain.IsRelevant(_sldLdCalc.ElementRight, _sldLdCalc.Item, SldLdMain.RelevanceType.Stu1)))
             {
                 text = " Asy " + SpList[254] + "4 = 2 x " + _sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].ResultVRdctRi.NAsy.ToString() + " " + SpList[62] + " Ø " + _sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].ResultVRdctRi.DAsy.ToString();
                 textList.Add(text);
             }
 
-            if (SldLdMain.IsRelevant(_sldLdCalc.ElementRight, _sldLdCalc.Item, 4) ||
+            if (SldLdMain.IsRelevant(_sldLdCalc.ElementRight, _sldLdCalc.Item, SldLdMain.RelevanceType.Stu3) ||
                 _sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].ExistNumberV > 1 ||
                 _asyAnz6 > 0)
             {

@@ -682,13 +682,13 @@ namespace Ixlavio.Software.Dorn
             // Enter applies the connector spacing immediately, and losing focus does the same.
             if (e.Key == Key.Return)
             {
-                preDistCgange();
+                preDistChange();
             }
         }
 
         private void TbArrTrueDist_LostFocus(object sender, RoutedEventArgs e)
         {
-            preDistCgange();
+            preDistChange();
         }
 
         private void TbArrTrueEdge_LostFocus(object sender, RoutedEventArgs e)

@@ -585,19 +585,19 @@ namespace Ixlavio.Software.Dorn
 			if (_sldLdCalc.ElementLeft.Type == 0)
 			// Beton <=> GK Holz Platte
 			{
-				SetTyp2(false, true, true, false, false, false);
+				SetTypEnabled(false, true, true, false, false, false);
 			}
 
 			if (_sldLdCalc.ElementLeft.Type == 1)
 			// Beton u. Stahl Platte
 			{
-				SetTyp2(false, false, false, false, false, false);
+				SetTypEnabled(false, false, false, false, false, false);
 			}
 
 			if (_sldLdCalc.ElementLeft.Type == 2)
 			// GK Holz <=> GK Holz Platte
 			{
-				SetTyp2(false, false, false, false, false, false);
+				SetTypEnabled(false, false, false, false, false, false);
 			}
 
 			if (RbElementDirektLi == null || RbElementDirektRe == null || RbElementIndirektLi == null || RbElementIndirektRe == null)
@@ -771,19 +771,19 @@ namespace Ixlavio.Software.Dorn
 			if (_sldLdCalc.ElementRight.Type == 0)
 				// Beton <=> GK Holz Platte
 			{
-				SetTyp2(true, true, true, false, false, false);
+				SetTypEnabled(true, true, true, false, false, false);
 			}
 
 			if (_sldLdCalc.ElementRight.Type == 1)
 				// Beton u. Stahl Platte
 			{
-				SetTyp2(true, false, false, false, false, false);
+				SetTypEnabled(true, false, false, false, false, false);
 			}
 
 			if (_sldLdCalc.ElementRight.Type == 2)
 			// GK Holz <=> GK Holz Platte
 			{
-				SetTyp2(true, false, false, false, false, false);
+				SetTypEnabled(true, false, false, false, false, false);
 			}
 
 			if (RbElementDirektLi == null || RbElementDirektRe == null || RbElementIndirektLi == null || RbElementIndirektRe == null)

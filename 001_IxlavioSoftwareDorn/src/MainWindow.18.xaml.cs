@@ -215,7 +215,7 @@ namespace Ixlavio.Software.Dorn
             if (Checkb2DTrue.IsChecked != null)
                 _sldLdCalc.Item.IsMultiVert = (bool) Checkb2DTrue.IsChecked;
 
-            Ghanged2DTrue();
+            Changed2DTrue();
             _isGeaendert = true;
             EinAusErg(_isGeaendert);
         }
@@ -223,7 +223,7 @@ namespace Ixlavio.Software.Dorn
         /// <summary>
         /// Sets the checkbox from IsMultiVert: false first, then true only when the flag is set.
         /// </summary>
-        private void Ghanged2DTrue()
+        private void Changed2DTrue()
         {
             Checkb2DTrue.IsChecked = false;
 

@@ -704,8 +704,8 @@ private void DrawSideFace(System.Windows.Controls.Canvas canvas, double zielX, d
                 // Full reinforcement with a bar diameter from the result is drawn only when
                 // IsRelevant holds for case 0 or 3; otherwise a generic bar of diameter 10 is
                 // shown below.
-                if ((SLDLD_calculation.SldLdMain.IsRelevant(_sldLdCalc.ElementLeft, _sldLdCalc.Item, 0))
-                    || (SLDLD_calculation.SldLdMain.IsRelevant(_sldLdCalc.ElementLeft, _sldLdCalc.Item, 3)))
+                if ((SLDLD_calculation.SldLdMain.IsRelevant(_sldLdCalc.ElementLeft, _sldLdCalc.Item, SLDLD_calculation.SldLdMain.RelevanceType.Side))
+                    || (SLDLD_calculation.SldLdMain.IsRelevant(_sldLdCalc.ElementLeft, _sldLdCalc.Item, SLDLD_calculation.SldLdMain.RelevanceType.Stu2)))
                 {
                     // The bend width is four bar diameters, or seven from a diameter of 20 upward,
                     // so 16 gives 64 and 20 gives 140.
@@ -858,8 +858,8 @@ private void DrawSideFace(System.Windows.Controls.Canvas canvas, double zielX, d
                 #region'Right
                 // Same steps as for the left side, mirrored: x grows away from the right joint
                 // face, and the bar label is "3".
-                if ((SLDLD_calculation.SldLdMain.IsRelevant(_sldLdCalc.ElementRight, _sldLdCalc.Item, 0))
-                  || (SLDLD_calculation.SldLdMain.IsRelevant(_sldLdCalc.ElementRight, _sldLdCalc.Item, 3)))
+                if ((SLDLD_calculation.SldLdMain.IsRelevant(_sldLdCalc.ElementRight, _sldLdCalc.Item, SLDLD_calculation.SldLdMain.RelevanceType.Side))
+                  || (SLDLD_calculation.SldLdMain.IsRelevant(_sldLdCalc.ElementRight, _sldLdCalc.Item, SLDLD_calculation.SldLdMain.RelevanceType.Stu2)))
                 {
                     _brdAsxRi = _sldLdCalc.ListDowelResultAll[idx].ResultVRdcRi.DAsx * 4;
                     if (_sldLdCalc.ListDowelResultAll[idx].ResultVRdcRi.DAsx >= 20)

@@ -279,17 +279,17 @@ namespace Ixlavio.Software.Dorn
 			// The dm values come from the VRdct results and are printed only for the sides that
 			// IsRelevant accepts with argument 2. With no such side the value stays empty.
 			text1 = "";
-			if (SldLdMain.IsRelevant(_sldLdCalc.ElementLeft, _sldLdCalc.Item, 2) && SldLdMain.IsRelevant(_sldLdCalc.ElementRight, _sldLdCalc.Item, 2))
+			if (SldLdMain.IsRelevant(_sldLdCalc.ElementLeft, _sldLdCalc.Item, SldLdMain.RelevanceType.Stu1) && SldLdMain.IsRelevant(_sldLdCalc.ElementRight, _sldLdCalc.Item, SldLdMain.RelevanceType.Stu1))
 			{
 				text1 = SpList[429] + ": dm  = " + _sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].ResultVRdctLe.Dm.ToString("F0") + " mm, " + SpList[430] + ": dm = " + _sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].ResultVRdctRi.Dm.ToString("F0") + " mm";
 			}
 
-			if (SldLdMain.IsRelevant(_sldLdCalc.ElementLeft, _sldLdCalc.Item, 2) && !SldLdMain.IsRelevant(_sldLdCalc.ElementRight, _sldLdCalc.Item, 2))
+			if (SldLdMain.IsRelevant(_sldLdCalc.ElementLeft, _sldLdCalc.Item, SldLdMain.RelevanceType.Stu1) && !SldLdMain.IsRelevant(_sldLdCalc.ElementRight, _sldLdCalc.Item, SldLdMain.RelevanceType.Stu1))
 			{
 				text1 = SpList[429] + ": dm  = " + _sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].ResultVRdctLe.Dm.ToString("F0") + " mm";
 			}
 
-			if (!SldLdMain.IsRelevant(_sldLdCalc.ElementLeft, _sldLdCalc.Item, 2) && SldLdMain.IsRelevant(_sldLdCalc.ElementRight, _sldLdCalc.Item, 2))
+			if (!SldLdMain.IsRelevant(_sldLdCalc.ElementLeft, _sldLdCalc.Item, SldLdMain.RelevanceType.Stu1) && SldLdMain.IsRelevant(_sldLdCalc.ElementRight, _sldLdCalc.Item, SldLdMain.RelevanceType.Stu1))
 			{
 				text1 = SpList[430] + ": dm  = " + _sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].ResultVRdctRi.Dm.ToString("F0") + " mm";
 			}

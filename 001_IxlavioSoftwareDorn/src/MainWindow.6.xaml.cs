@@ -113,62 +113,62 @@ namespace Ixlavio.Software.Dorn
 				// The DXF export is unscaled, so the file keeps drawing units.
 				_scFak = 1;
 			}
-			int i = 0, l = 0, n = 0, p = 0;
+			int asxDimLeX = 0, asxDimLeY = 0, asxDimRiX = 0, asxDimRiY = 0;
 			
-			Point s, v = new Point();
+			Point inP, enP = new Point();
 
-			var ag = new SldLdGraphic.Dimensioning();
-			var c = new SolidColorBrush();
+			var diKu = new SldLdGraphic.Dimensioning();
+			var myColorBr = new SolidColorBrush();
 
 
-			c.Color = Colors.Black;
-			// i/l and n/p anchor the Asx dimension chains 40 units inside the outer edge of each
+			myColorBr.Color = Colors.Black;
+			// asxDimLeX/Y and asxDimRiX/Y anchor the Asx dimension chains 40 units inside the outer edge of each
 			// side. Type 1 or 2 sides use their element depth instead of _maxWidthPrint. Pairs not
 			// listed here leave all four at 0.
 			if (btTypeLe == 0 && btTypeRi == 0)
 			{
 				_myListSumUse.AddRange(_drTop.GetElementsBt(_liCx, _liCy, true, _scFak, _maxWidthPrint, asxMax, 0, 1.2));
-				i =	_liCx - _maxWidthPrint +  40;
-				l = _liCy;
+				asxDimLeX =	_liCx - _maxWidthPrint +  40;
+				asxDimLeY = _liCy;
 				_myListSumUse.AddRange(_drTop.GetElementsBt(_reCx, _reCy, false, _scFak, _maxWidthPrint, asxMax, 0, 1.2));
-				n = _reCx + _maxWidthPrint -  40;
-				p = _reCy;
+				asxDimRiX = _reCx + _maxWidthPrint -  40;
+				asxDimRiY = _reCy;
 			}
 			if (btTypeLe == 0 && btTypeRi == 1)
 			{
 				_myListSumUse.AddRange(_drTop.GetElementsBt(_liCx, _liCy, true, _scFak, _maxWidthPrint, asxMax, 0, 1.2));
-				i =	_liCx - _maxWidthPrint +  40;
-				l = _liCy;
+				asxDimLeX =	_liCx - _maxWidthPrint +  40;
+				asxDimLeY = _liCy;
 				_myListSumUse.AddRange(_drTop.GetElementsBt(_reCx, _reCy, false, _scFak, Math.Max(_sldLdCalc.ElementRight.Depth, _maxWidthPrint), asxMax, 2, 1.2));
-				n = _reCx + _sldLdCalc.ElementRight.Depth -  40;
-				p = _reCy;
+				asxDimRiX = _reCx + _sldLdCalc.ElementRight.Depth -  40;
+				asxDimRiY = _reCy;
 			}
 			if (btTypeLe == 1 && btTypeRi == 0)
 			{
 				_myListSumUse.AddRange(_drTop.GetElementsBt(_liCx, _liCy, true, _scFak, Math.Max(_sldLdCalc.ElementLeft.Depth, _maxWidthPrint), asxMax, 2, 1.2));
-				i =	_liCx - _sldLdCalc.ElementLeft.Depth +  40;
-				l = _liCy;
+				asxDimLeX =	_liCx - _sldLdCalc.ElementLeft.Depth +  40;
+				asxDimLeY = _liCy;
 				_myListSumUse.AddRange(_drTop.GetElementsBt(_reCx, _reCy, false, _scFak, _maxWidthPrint, asxMax, 0, 1.2));
-				n = _reCx + _maxWidthPrint -  40;
-				p = _reCy;
+				asxDimRiX = _reCx + _maxWidthPrint -  40;
+				asxDimRiY = _reCy;
 			}
 			if (btTypeLe == 0 && btTypeRi == 2)
 			{
 				_myListSumUse.AddRange(_drTop.GetElementsBt(_liCx, _liCy, true, _scFak, _maxWidthPrint, asxMax, 0, 1.2));
-				i =	_liCx - _maxWidthPrint +  40;
-				l = _liCy;
+				asxDimLeX =	_liCx - _maxWidthPrint +  40;
+				asxDimLeY = _liCy;
 				_myListSumUse.AddRange(_drTop.GetElementsBt(_reCx, _reCy, false, _scFak, Math.Max(_sldLdCalc.ElementRight.Depth, _maxWidthPrint), asxMax, 2, 1.2));
-				n = _reCx + _sldLdCalc.ElementRight.Depth -  40;
-				p = _reCy;
+				asxDimRiX = _reCx + _sldLdCalc.ElementRight.Depth -  40;
+				asxDimRiY = _reCy;
 			}
 			if (btTypeLe == 2 && btTypeRi == 0)
 			{
 				_myListSumUse.AddRange(_drTop.GetElementsBt(_liCx, _liCy, true, _scFak, Math.Max(_sldLdCalc.ElementLeft.Depth, _maxWidthPrint), asxMax, 2, 1.2));
-				i =	_liCx - _sldLdCalc.ElementLeft.Depth +  40;
-				l = _liCy;
+				asxDimLeX =	_liCx - _sldLdCalc.ElementLeft.Depth +  40;
+				asxDimLeY = _liCy;
 				_myListSumUse.AddRange(_drTop.GetElementsBt(_reCx, _reCy, false, _scFak, _maxWidthPrint, asxMax, 0, 1.2));
-				n = _reCx + _maxWidthPrint -  40;
-				p = _reCy;
+				asxDimRiX = _reCx + _maxWidthPrint -  40;
+				asxDimRiY = _reCy;
 			}
 			// This is the origin of the text block: the left centre x, at the lower edge of the
 			// bar band.
@@ -192,9 +192,8 @@ namespace Ixlavio.Software.Dorn
 						_sldLdCalc.ListDowelResultAll[idx].SoBuegelD, _sldLdCalc.ListDowelResultAll[idx].SoBuegelE1, _sldLdCalc.ListDowelResultAll[idx].SoBuegelH, _sldLdCalc.ListDowelResultAll[idx].SoBuegelB));
 
 					//Dxf-Datei Rechts ---
-					_dxfDateiLi = _appPath + "\\CAD\\" + _drGeneral.GetDxfName(_sldLdCalc.ListDowelResultAll[idx].DowelName, _sldLdCalc.Item.IsRightSleeve, false, SldLdGraphic.DrawGeneral.ParaView.Top); 
-					// _dxfDateiLi now holds the right-hand file name.
-					_myListSumUse.AddRange(_drGeneral.GetElementsFromDxf(_dxfDateiLi, _reCx, _reCy, false, _scFak, 0.5));
+					_dxfDateiRe = _appPath + "\\CAD\\" + _drGeneral.GetDxfName(_sldLdCalc.ListDowelResultAll[idx].DowelName, _sldLdCalc.Item.IsRightSleeve, false, SldLdGraphic.DrawGeneral.ParaView.Top); 
+					_myListSumUse.AddRange(_drGeneral.GetElementsFromDxf(_dxfDateiRe, _reCx, _reCy, false, _scFak, 0.5));
 
 					//SoBuegel ----
 					if (_sldLdCalc.ListDowelResultAll[idx].DowelType == "SLD" || _sldLdCalc.ListDowelResultAll[idx].DowelType == "SLD-Q")
@@ -228,7 +227,7 @@ namespace Ixlavio.Software.Dorn
 						}
 					}
 
-					if (SldLdMain.IsRelevant(_sldLdCalc.ElementLeft, _sldLdCalc.Item, 0) || SldLdMain.IsRelevant(_sldLdCalc.ElementLeft, _sldLdCalc.Item, 3))
+					if (SldLdMain.IsRelevant(_sldLdCalc.ElementLeft, _sldLdCalc.Item, SldLdMain.RelevanceType.Side) || SldLdMain.IsRelevant(_sldLdCalc.ElementLeft, _sldLdCalc.Item, SldLdMain.RelevanceType.Stu2))
 					{
 						// Half the bar count is passed because each position is drawn and
 						// dimensioned on both sides of the centre line.
@@ -266,49 +265,49 @@ namespace Ixlavio.Software.Dorn
 						// each side.
 						for (var j = 0; j < _asxPosLe.Count; j++)
 						{
-							ag = new SldLdGraphic.Dimensioning();
+							diKu = new SldLdGraphic.Dimensioning();
 							if (j == 0)
 							{
-								s = new Point(i, l);
+								inP = new Point(asxDimLeX, asxDimLeY);
 							}
 							else
 							{
-								s = new Point(i, l + _asxPosLe[j - 1][1]);
+								inP = new Point(asxDimLeX, asxDimLeY + _asxPosLe[j - 1][1]);
 							}
 
-							v = new Point(i, l + _asxPosLe[j][1]);
-							ag = ag.GetDimChildren(s, v, 100, 10, c, _scFak, "", SldLdGraphic.Dimensioning.ParaDirction.Right, _fSside, 0);
-							_myListSumUse.Add(ag.Mhl1);
-							_myListSumUse.Add(ag.Mhl2);
-							_myListSumUse.Add(ag.Ml);
-							_myListSumUse.Add(ag.Ms0);
-							_myListSumUse.Add(ag.Ms2);
+							enP = new Point(asxDimLeX, asxDimLeY + _asxPosLe[j][1]);
+							diKu = diKu.GetDimChildren(inP, enP, 100, 10, myColorBr, _scFak, "", SldLdGraphic.Dimensioning.ParaDirction.Right, _fSside, 0);
+							_myListSumUse.Add(diKu.Mhl1);
+							_myListSumUse.Add(diKu.Mhl2);
+							_myListSumUse.Add(diKu.Ml);
+							_myListSumUse.Add(diKu.Ms0);
+							_myListSumUse.Add(diKu.Ms2);
 							// Places the label to the left of its point, 1.2 text widths away and
 							// centred vertically.
-							ag.Tb.RenderTransform = new TranslateTransform { X = ag.Tp.X - ag.TbWidth * 1.2, Y = ag.Tp.Y - ag.TbHeight / 2 };
-							_myListSumUse.Add(ag.Tb);
-							ag = new SldLdGraphic.Dimensioning();
+							diKu.Tb.RenderTransform = new TranslateTransform { X = diKu.Tp.X - diKu.TbWidth * 1.2, Y = diKu.Tp.Y - diKu.TbHeight / 2 };
+							_myListSumUse.Add(diKu.Tb);
+							diKu = new SldLdGraphic.Dimensioning();
 							if (j == 0)
 							{
-								s = new Point(i, l);
+								inP = new Point(asxDimLeX, asxDimLeY);
 							}
 							else
 							{
-								s = new Point(i, l - _asxPosLe[j - 1][1]);
+								inP = new Point(asxDimLeX, asxDimLeY - _asxPosLe[j - 1][1]);
 							}
-							v = new Point(i, l - _asxPosLe[j][1]);
-							ag = ag.GetDimChildren(s, v, 100, 10, c, _scFak, "", SldLdGraphic.Dimensioning.ParaDirction.Right, _fSside, 0);
-							_myListSumUse.Add(ag.Mhl1);
-							_myListSumUse.Add(ag.Mhl2);
-							_myListSumUse.Add(ag.Ml);
-							_myListSumUse.Add(ag.Ms0);
-							_myListSumUse.Add(ag.Ms2);
-							ag.Tb.RenderTransform = new TranslateTransform { X = ag.Tp.X - ag.TbWidth * 1.2, Y = ag.Tp.Y - ag.TbHeight / 2 };
-							_myListSumUse.Add(ag.Tb);
+							enP = new Point(asxDimLeX, asxDimLeY - _asxPosLe[j][1]);
+							diKu = diKu.GetDimChildren(inP, enP, 100, 10, myColorBr, _scFak, "", SldLdGraphic.Dimensioning.ParaDirction.Right, _fSside, 0);
+							_myListSumUse.Add(diKu.Mhl1);
+							_myListSumUse.Add(diKu.Mhl2);
+							_myListSumUse.Add(diKu.Ml);
+							_myListSumUse.Add(diKu.Ms0);
+							_myListSumUse.Add(diKu.Ms2);
+							diKu.Tb.RenderTransform = new TranslateTransform { X = diKu.Tp.X - diKu.TbWidth * 1.2, Y = diKu.Tp.Y - diKu.TbHeight / 2 };
+							_myListSumUse.Add(diKu.Tb);
 						}
-						// Here v is the last point of the lower chain, so the label sits at its
-						// end. With an empty list, v keeps its earlier value.
-						_myListSumUse.AddRange(_drGeneral.GetItemText(v.X, v.Y, 75, SldLdGraphic.DrawGeneral.ParaPosition.Above, 20, "1", _scFak, 0.75));
+						// Here enP is the last point of the lower chain, so the label sits at its
+						// end. With an empty list, enP keeps its earlier value.
+						_myListSumUse.AddRange(_drGeneral.GetItemText(enP.X, enP.Y, 75, SldLdGraphic.DrawGeneral.ParaPosition.Above, 20, "1", _scFak, 0.75));
 					}
 
 					//Asy-Stäbe rechts ------
@@ -334,7 +333,7 @@ namespace Ixlavio.Software.Dorn
 					}
 
 					// Same as the left side, with the dimension chains facing left.
-					if (SldLdMain.IsRelevant(_sldLdCalc.ElementRight, _sldLdCalc.Item, 0) || SldLdMain.IsRelevant(_sldLdCalc.ElementRight, _sldLdCalc.Item, 3))
+					if (SldLdMain.IsRelevant(_sldLdCalc.ElementRight, _sldLdCalc.Item, SldLdMain.RelevanceType.Side) || SldLdMain.IsRelevant(_sldLdCalc.ElementRight, _sldLdCalc.Item, SldLdMain.RelevanceType.Stu2))
 					{
                         
                         if(_sldLdCalc.Item.ReinfAuto)
@@ -366,45 +365,45 @@ namespace Ixlavio.Software.Dorn
 
 						for (var j = 0; j < _asxPosRi.Count; j++)
 						{
-							ag = new SldLdGraphic.Dimensioning();
+							diKu = new SldLdGraphic.Dimensioning();
 							if (j == 0)
 							{
-								s = new Point(n, p);
+								inP = new Point(asxDimRiX, asxDimRiY);
 							}
 							else
 							{
-								s = new Point(n, p + _asxPosRi[j - 1][1]);
+								inP = new Point(asxDimRiX, asxDimRiY + _asxPosRi[j - 1][1]);
 							}
-							v = new Point(n, p + _asxPosRi[j][1]);
-							ag = ag.GetDimChildren(s, v, 100, 10, c, _scFak, "", SldLdGraphic.Dimensioning.ParaDirction.Left, _fStop, 0);
-							_myListSumUse.Add(ag.Mhl1);
-							_myListSumUse.Add(ag.Mhl2);
-							_myListSumUse.Add(ag.Ml);
-							_myListSumUse.Add(ag.Ms0);
-							_myListSumUse.Add(ag.Ms2);
-							ag.Tb.RenderTransform = new TranslateTransform { X = ag.Tp.X - ag.TbWidth * 1.2, Y = ag.Tp.Y - ag.TbHeight / 2 };
-							_myListSumUse.Add(ag.Tb);
-							ag = new SldLdGraphic.Dimensioning();
+							enP = new Point(asxDimRiX, asxDimRiY + _asxPosRi[j][1]);
+							diKu = diKu.GetDimChildren(inP, enP, 100, 10, myColorBr, _scFak, "", SldLdGraphic.Dimensioning.ParaDirction.Left, _fStop, 0);
+							_myListSumUse.Add(diKu.Mhl1);
+							_myListSumUse.Add(diKu.Mhl2);
+							_myListSumUse.Add(diKu.Ml);
+							_myListSumUse.Add(diKu.Ms0);
+							_myListSumUse.Add(diKu.Ms2);
+							diKu.Tb.RenderTransform = new TranslateTransform { X = diKu.Tp.X - diKu.TbWidth * 1.2, Y = diKu.Tp.Y - diKu.TbHeight / 2 };
+							_myListSumUse.Add(diKu.Tb);
+							diKu = new SldLdGraphic.Dimensioning();
 							if (j == 0)
 							{
-								s = new Point(n, p);
+								inP = new Point(asxDimRiX, asxDimRiY);
 							}
 							else
 							{
-								s = new Point(n, p - _asxPosRi[j - 1][1]);
+								inP = new Point(asxDimRiX, asxDimRiY - _asxPosRi[j - 1][1]);
 							}
-							v = new Point(n, p - _asxPosRi[j][1]);
-							ag = ag.GetDimChildren(s, v, 100, 10, c, _scFak, "", SldLdGraphic.Dimensioning.ParaDirction.Left, _fStop, 0);
-							_myListSumUse.Add(ag.Mhl1);
-							_myListSumUse.Add(ag.Mhl2);
-							_myListSumUse.Add(ag.Ml);
-							_myListSumUse.Add(ag.Ms0);
-							_myListSumUse.Add(ag.Ms2);
-							ag.Tb.RenderTransform = new TranslateTransform { X = ag.Tp.X - ag.TbWidth * 1.2, Y = ag.Tp.Y - ag.TbHeight / 2 };
-							_myListSumUse.Add(ag.Tb);
+							enP = new Point(asxDimRiX, asxDimRiY - _asxPosRi[j][1]);
+							diKu = diKu.GetDimChildren(inP, enP, 100, 10, myColorBr, _scFak, "", SldLdGraphic.Dimensioning.ParaDirction.Left, _fStop, 0);
+							_myListSumUse.Add(diKu.Mhl1);
+							_myListSumUse.Add(diKu.Mhl2);
+							_myListSumUse.Add(diKu.Ml);
+							_myListSumUse.Add(diKu.Ms0);
+							_myListSumUse.Add(diKu.Ms2);
+							diKu.Tb.RenderTransform = new TranslateTransform { X = diKu.Tp.X - diKu.TbWidth * 1.2, Y = diKu.Tp.Y - diKu.TbHeight / 2 };
+							_myListSumUse.Add(diKu.Tb);
 						}
 						// "3" marks the right-hand bars at the end of the last lower chain.
-						_myListSumUse.AddRange(_drGeneral.GetItemText(v.X, v.Y, 75, SldLdGraphic.DrawGeneral.ParaPosition.Above, 20, "3", _scFak, 0.75));
+						_myListSumUse.AddRange(_drGeneral.GetItemText(enP.X, enP.Y, 75, SldLdGraphic.DrawGeneral.ParaPosition.Above, 20, "3", _scFak, 0.75));
 					}
 
 					//Text -------
@@ -426,9 +425,9 @@ namespace Ixlavio.Software.Dorn
 			// the canvas stays empty.
 			if (withFac)
 			{
-				foreach (var u in _myListSumUse)
+				foreach (var element in _myListSumUse)
 				{
-					canvas.Children.Add(u);
+					canvas.Children.Add(element);
 				}
 			}
 			else

@@ -165,12 +165,12 @@ namespace Ixlavio.Software.Dorn
 
 		private void NormAktion(LandesCode tempNormID)
 		{
-			DowelNormData mydownData = new DowelNormData();
+			DowelNormData normData = new DowelNormData();
 
 			// Both sides of the joint share one list instance for concrete and one for steel, so
 			// the left and right combos always offer the same grades.
 			betonKlassenCombobox.Clear();
-			foreach (Beton item in mydownData.Betonfestigkeiten[tempNormID])
+			foreach (Beton item in normData.Betonfestigkeiten[tempNormID])
 			{
 				betonKlassenCombobox.Add((string)TypeDescriptor.GetConverter(item.Bezeichnung).ConvertTo(item.Bezeichnung, typeof(string)));
 			}
@@ -178,7 +178,7 @@ namespace Ixlavio.Software.Dorn
 			CbElementConcreteRi.ItemsSource = betonKlassenCombobox;
 
 			stahlKlassenCombobox.Clear();
-			foreach (Betonstahl item in mydownData.Stahlfestigkeiten[tempNormID])
+			foreach (Betonstahl item in normData.Stahlfestigkeiten[tempNormID])
 			{
 				stahlKlassenCombobox.Add((string)TypeDescriptor.GetConverter(item.Bezeichnung).ConvertTo(item.Bezeichnung, typeof(string)));
 			}
@@ -198,7 +198,7 @@ namespace Ixlavio.Software.Dorn
 			Region.Norm = tempNormID;
 
 			set_ini();
-			mydownData.NormCountry = tempNormID;
+			normData.NormCountry = tempNormID;
 
 			// Diameter 18 stays disabled unless some row of RangeDAsxN has 18 in its first column.
 			// The same rule applies to diameter 14 below.
@@ -206,9 +206,9 @@ namespace Ixlavio.Software.Dorn
 			ReinfDiamSxR18.IsEnabled = false;
 			ReinfDiamSyL18.IsEnabled = false;
 			ReinfDiamSyR18.IsEnabled = false;
-			for (int i = 0; i < mydownData.Material.RangeDAsxN.GetLength(0); i++)
+			for (int i = 0; i < normData.Material.RangeDAsxN.GetLength(0); i++)
 			{
-				if (mydownData.Material.RangeDAsxN[i, 0] == 18)
+				if (normData.Material.RangeDAsxN[i, 0] == 18)
 				{
 					ReinfDiamSxL18.IsEnabled = true;
 					ReinfDiamSxR18.IsEnabled = true;
@@ -221,9 +221,9 @@ namespace Ixlavio.Software.Dorn
 			ReinfDiamSxR14.IsEnabled = false;
 			ReinfDiamSyL14.IsEnabled = false;
 			ReinfDiamSyR14.IsEnabled = false;
-			for (int i = 0; i < mydownData.Material.RangeDAsxN.GetLength(0); i++)
+			for (int i = 0; i < normData.Material.RangeDAsxN.GetLength(0); i++)
 			{
-				if (mydownData.Material.RangeDAsxN[i, 0] == 14)
+				if (normData.Material.RangeDAsxN[i, 0] == 14)
 				{
 					ReinfDiamSxL14.IsEnabled = true;
 					ReinfDiamSxR14.IsEnabled = true;
@@ -262,7 +262,7 @@ namespace Ixlavio.Software.Dorn
 			}
 		}
 
-		private void preDistCgange()
+		private void preDistChange()
 		{
 			// As in preNoChange, a non-numeric entry is rolled back to _pufferStr.
 			if (!IsNumeric(TbArrTrueDist.Text))
@@ -408,17 +408,17 @@ namespace Ixlavio.Software.Dorn
 		{
 			// Slot 0 is always the placeholder "#", and only slots 1 to 7 are read from the file.
 			// ReadLine returns null past the end of the file, so a short file leaves null entries.
-			string[] taR = new string[8];
+			string[] fileList = new string[8];
 			if (File.Exists(_iniPath + "\\" + "SldLd_file.list"))
 			{
 				try
 				{
 					using (StreamReader stRead = new StreamReader(_iniPath + "\\" + "SldLd_file.list"))
 					{
-						taR[0] = "#";
+						fileList[0] = "#";
 						for (int i = 1; i < 8; i++)
 						{
-							taR[i] = stRead.ReadLine();
+							fileList[i] = stRead.ReadLine();
 						}
 						stRead.Close();
 					}
@@ -429,7 +429,7 @@ namespace Ixlavio.Software.Dorn
 					// make_file_list checks slot 0 for "-/-".
 					for (int i = 0; i < 8; i++)
 					{
-						taR[i] = "-/-";
+						fileList[i] = "-/-";
 					}
 				}
 			}
@@ -437,10 +437,10 @@ namespace Ixlavio.Software.Dorn
 			{
 				for (int i = 0; i < 8; i++)
 				{
-					taR[i] = "-/-";
+					fileList[i] = "-/-";
 				}
 			}
-			return (taR);
+			return (fileList);
 		}
 
 		/// <summary>
@@ -639,28 +639,28 @@ namespace Ixlavio.Software.Dorn
 			// This returns startName if it is free, otherwise the first free "startName (i)" for i
 			// from 1 to 99. If all of those are taken, it returns "startName (100)" without
 			// checking whether that name is already used.
-			bool vlBool = false;
+			bool nameTaken = false;
 			for (int j = 0; j < tblItems.Rows.Count; j++)
 			{
 				if (tblItems.Rows[j][colName].ToString() == startName)
 				{
-					vlBool = true;
+					nameTaken = true;
 				}
 			}
 
-			if (!vlBool) return startName;
+			if (!nameTaken) return startName;
 			for (int i = 1; i < 100; i++)
 			{
-				vlBool = false;
+				nameTaken = false;
 				for (int j = 0; j < tblItems.Rows.Count; j++)
 				{
 					if (tblItems.Rows[j][colName].ToString() == startName + " (" + i + ")")
 					{
-						vlBool = true;
+						nameTaken = true;
 					}
 				}
 
-				if (!vlBool) return startName + " (" + i + ")";
+				if (!nameTaken) return startName + " (" + i + ")";
 			}
 
 			return startName + " (100)";

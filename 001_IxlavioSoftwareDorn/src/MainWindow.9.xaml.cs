@@ -45,7 +45,7 @@ namespace Ixlavio.Software.Dorn
             this.CbPosBSK.SelectedIndex = this._sldLdCalc.Item.Bsk;
 
             ChangedArrTrue();
-            Ghanged2DTrue();
+            Changed2DTrue();
 
             this.ChangedElementSleeve();
             this.ChangedPosMatLd();
@@ -227,7 +227,7 @@ namespace Ixlavio.Software.Dorn
         /* ====================================================== */
         private void set_ProjItem2DS(String itemName)
         {
-            bool isAviable = false;
+            bool isAvailable = false;
             // With no data set loaded, nothing is written: neither the project nor the item.
             if (DataSetSldLd != null)
             {
@@ -293,31 +293,31 @@ namespace Ixlavio.Software.Dorn
 
                             _tableItem.Rows[i]["SingleLoad"] = _sldLdCalc.Item.SingleLoad;
 
-                            int ii = 1;
+                            int loadNo = 1;
                             // Line-load columns 1 to 8 are filled from LoadParts only when there
                             // is no single load. A single load writes zeros into all 24 load
                             // columns, so a saved row never holds both kinds of load. The loop
                             // reads eight entries, so LoadParts must hold at least eight parts
-                            // here. The column suffix ii runs from 1 to 8 while j runs from 0 to
+                            // here. The column suffix loadNo runs from 1 to 8 while j runs from 0 to
                             // 7.
                             if (Math.Abs(_sldLdCalc.Item.SingleLoad) < Toleranz)
                             {
                                 for (int j = 0; j < 8; j++)
                                 {
-                                    _tableItem.Rows[i]["LoadLength" + ii.ToString()] = _sldLdCalc.Item.LoadParts[j].LoadLength;
-                                    _tableItem.Rows[i]["LoadLeft" + ii.ToString()] = _sldLdCalc.Item.LoadParts[j].LoadLeft;
-                                    _tableItem.Rows[i]["LoadRight" + ii.ToString()] = _sldLdCalc.Item.LoadParts[j].LoadRight;
-                                    ii += 1;
+                                    _tableItem.Rows[i]["LoadLength" + loadNo.ToString()] = _sldLdCalc.Item.LoadParts[j].LoadLength;
+                                    _tableItem.Rows[i]["LoadLeft" + loadNo.ToString()] = _sldLdCalc.Item.LoadParts[j].LoadLeft;
+                                    _tableItem.Rows[i]["LoadRight" + loadNo.ToString()] = _sldLdCalc.Item.LoadParts[j].LoadRight;
+                                    loadNo += 1;
                                 }
                             }
                             else
                             {
                                 for (int j = 0; j < 8; j++)
                                 {
-                                    _tableItem.Rows[i]["LoadLength" + ii.ToString()] = 0.0;
-                                    _tableItem.Rows[i]["LoadLeft" + ii.ToString()] = 0.0;
-                                    _tableItem.Rows[i]["LoadRight" + ii.ToString()] = 0.0;
-                                    ii += 1;
+                                    _tableItem.Rows[i]["LoadLength" + loadNo.ToString()] = 0.0;
+                                    _tableItem.Rows[i]["LoadLeft" + loadNo.ToString()] = 0.0;
+                                    _tableItem.Rows[i]["LoadRight" + loadNo.ToString()] = 0.0;
+                                    loadNo += 1;
                                 }
                             }
 
@@ -390,7 +390,7 @@ namespace Ixlavio.Software.Dorn
                                 _tableItem.Rows[i]["SelectDowel"] = "";
                             }
 
-                            isAviable = true;
+                            isAvailable = true;
                             break;
                         }
                     }
@@ -399,7 +399,7 @@ namespace Ixlavio.Software.Dorn
                 // No row carried the given name, or the table was empty, so the current position
                 // is appended as a new row. Calling this again with a name that still matches no
                 // row appends another row.
-                if (!isAviable)
+                if (!isAvailable)
                 {
                     // _row is a field, so it keeps referring to the last row added after this
                     // method returns.
@@ -441,7 +441,7 @@ namespace Ixlavio.Software.Dorn
 
                     _row["SingleLoad"] = _sldLdCalc.Item.SingleLoad;
 
-                    int ii = 1;
+                    int loadNo = 1;
                     // This is the same rule as for an existing row: with a single load, the
                     // line-load columns are stored as zeros. Without one, eight load parts are
                     // copied into LoadLength1 to LoadRight8.
@@ -449,20 +449,20 @@ namespace Ixlavio.Software.Dorn
                     {
                         for (int i = 0; i < 8; i++)
                         {
-                            _row["LoadLength" + ii.ToString()] = _sldLdCalc.Item.LoadParts[i].LoadLength;
-                            _row["LoadLeft" + ii.ToString()] = _sldLdCalc.Item.LoadParts[i].LoadLeft;
-                            _row["LoadRight" + ii.ToString()] = _sldLdCalc.Item.LoadParts[i].LoadRight;
-                            ii += 1;
+                            _row["LoadLength" + loadNo.ToString()] = _sldLdCalc.Item.LoadParts[i].LoadLength;
+                            _row["LoadLeft" + loadNo.ToString()] = _sldLdCalc.Item.LoadParts[i].LoadLeft;
+                            _row["LoadRight" + loadNo.ToString()] = _sldLdCalc.Item.LoadParts[i].LoadRight;
+                            loadNo += 1;
                         }
                     }
                     else
                     {
                         for (int i = 0; i < 8; i++)
                         {
-                            _row["LoadLength" + ii.ToString()] = 0.0;
-                            _row["LoadLeft" + ii.ToString()] = 0.0;
-                            _row["LoadRight" + ii.ToString()] = 0.0;
-                            ii += 1;
+                            _row["LoadLength" + loadNo.ToString()] = 0.0;
+                            _row["LoadLeft" + loadNo.ToString()] = 0.0;
+                            _row["LoadRight" + loadNo.ToString()] = 0.0;
+                            loadNo += 1;
                         }
                     }
 
