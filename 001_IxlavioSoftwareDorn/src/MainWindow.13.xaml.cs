@@ -61,7 +61,7 @@ namespace Ixlavio.Software.Dorn
                 {
                     // One string is reused for every status cell. Each cell sets its own font,
                     // colour and text before the string is added.
-                    string String = "";
+                    string symbol = "";
                     //Detailnachweis initialisieren
                     RtbSt0000.Inlines.Clear();
                     RtbSt0000.Inlines.Add(SpList[437] + " ");
@@ -101,11 +101,11 @@ namespace Ixlavio.Software.Dorn
                     // The index is a separate Run in subscript at size 10, so the symbol reads as
                     // V with a small "Rd,s" after it. The same pattern is repeated for the other
                     // symbols below.
-                    Run EinAus = new Run("Rd,s");
-                    EinAus.BaselineAlignment = BaselineAlignment.Subscript;
-                    EinAus.FontSize = 10;
+                    Run subscript = new Run("Rd,s");
+                    subscript.BaselineAlignment = BaselineAlignment.Subscript;
+                    subscript.FontSize = 10;
                     RtbSt0300.Inlines.Add(SpList[439] + " V");
-                    RtbSt0300.Inlines.Add(EinAus);
+                    RtbSt0300.Inlines.Add(subscript);
                     RtbSt0302.Inlines.Clear();
                     // If the arrangement check fails, the capacity cell shows a black "X" whatever
                     // StatusVRds holds.
@@ -117,31 +117,31 @@ namespace Ixlavio.Software.Dorn
                         RtbSt0302.FontFamily = new FontFamily("Wingdings 2");
                         if (_sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].StatusVRds == true)
                         {
-                            String = "R";
+                            symbol = "R";
                             RtbSt0302.Foreground = new SolidColorBrush(Colors.Green);
                         }
                         else
                         {
-                            String = "Q";
+                            symbol = "Q";
                             RtbSt0302.Foreground = new SolidColorBrush(Colors.Red);
                         }
                     }
                     else
                     {
                         RtbSt0302.FontFamily = new FontFamily("Wingdings 2");
-                        String = "X";
+                        symbol = "X";
                         RtbSt0302.Foreground = new SolidColorBrush(Colors.Black);
                     }
                     RtbSt0302.FontWeight = FontWeights.Bold;
-                    RtbSt0302.Inlines.Add(String);
+                    RtbSt0302.Inlines.Add(symbol);
 
                     //Betonausbruch - Rand
                     RtbSt0400.Inlines.Clear();
-                    EinAus = new Run("Rd,ce");
-                    EinAus.BaselineAlignment = BaselineAlignment.Subscript;
-                    EinAus.FontSize = 10;
+                    subscript = new Run("Rd,ce");
+                    subscript.BaselineAlignment = BaselineAlignment.Subscript;
+                    subscript.FontSize = 10;
                     RtbSt0400.Inlines.Add(SpList[440] + " V");
-                    RtbSt0400.Inlines.Add(EinAus);
+                    RtbSt0400.Inlines.Add(subscript);
 
                     //links
                     RtbSt0402.Inlines.Clear();
@@ -155,30 +155,30 @@ namespace Ixlavio.Software.Dorn
                             // The dash uses Arial because in Wingdings 2 it would be drawn as a
                             // symbol.
                             RtbSt0402.FontFamily = new FontFamily("Arial");
-                            String = "-";
+                            symbol = "-";
                             RtbSt0402.Foreground = new SolidColorBrush(Colors.Black);
                         }
                         if (_sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].ResultVRdcLe.VRdcStatus == 1)
                         {
                             RtbSt0402.FontFamily = new FontFamily("Wingdings 2");
-                            String = "R";
+                            symbol = "R";
                             RtbSt0402.Foreground = new SolidColorBrush(Colors.Green);
                         }
                         if (_sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].ResultVRdcLe.VRdcStatus == 2)
                         {
                             RtbSt0402.FontFamily = new FontFamily("Wingdings 2");
-                            String = "Q";
+                            symbol = "Q";
                             RtbSt0402.Foreground = new SolidColorBrush(Colors.Red);
                         }
                     }
                     else
                     {
                         RtbSt0402.FontFamily = new FontFamily("Wingdings 2");
-                        String = "X";
+                        symbol = "X";
                         RtbSt0402.Foreground = new SolidColorBrush(Colors.Black);
                     }
                     RtbSt0402.FontWeight = FontWeights.Bold;
-                    RtbSt0402.Inlines.Add(String);
+                    RtbSt0402.Inlines.Add(symbol);
 
                     //rechts
                     RtbSt0403.Inlines.Clear();
@@ -189,38 +189,38 @@ namespace Ixlavio.Software.Dorn
                         if (_sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].ResultVRdcRi.VRdcStatus == 0)
                         {
                             RtbSt0403.FontFamily = new FontFamily("Arial");
-                            String = "-";
+                            symbol = "-";
                             RtbSt0403.Foreground = new SolidColorBrush(Colors.Black);
                         }
                         if (_sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].ResultVRdcRi.VRdcStatus == 1)
                         {
                             RtbSt0403.FontFamily = new FontFamily("Wingdings 2");
-                            String = "R";
+                            symbol = "R";
                             RtbSt0403.Foreground = new SolidColorBrush(Colors.Green);
                         }
                         if (_sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].ResultVRdcRi.VRdcStatus == 2)
                         {
                             RtbSt0403.FontFamily = new FontFamily("Wingdings 2");
-                            String = "Q";
+                            symbol = "Q";
                             RtbSt0403.Foreground = new SolidColorBrush(Colors.Red);
                         }
                     }
                     else
                     {
                         RtbSt0403.FontFamily = new FontFamily("Wingdings 2");
-                        String = "X";
+                        symbol = "X";
                         RtbSt0403.Foreground = new SolidColorBrush(Colors.Black);
                     }
                     RtbSt0403.FontWeight = FontWeights.Bold;
-                    RtbSt0403.Inlines.Add(String);
+                    RtbSt0403.Inlines.Add(symbol);
 
                     //Betonausbruch - Mitte
                     RtbSt0500.Inlines.Clear();
-                    EinAus = new Run("Rd,ct");
-                    EinAus.BaselineAlignment = BaselineAlignment.Subscript;
-                    EinAus.FontSize = 10;
+                    subscript = new Run("Rd,ct");
+                    subscript.BaselineAlignment = BaselineAlignment.Subscript;
+                    subscript.FontSize = 10;
                     RtbSt0500.Inlines.Add(SpList[308] + " V");
-                    RtbSt0500.Inlines.Add(EinAus);
+                    RtbSt0500.Inlines.Add(subscript);
                     RtbSt0502.Inlines.Clear();
 
                     // links
@@ -230,30 +230,30 @@ namespace Ixlavio.Software.Dorn
                         if (_sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].ResultVRdctLe.VRdctStatus == 0)
                         {
                             RtbSt0502.FontFamily = new FontFamily("Arial");
-                            String = "-";
+                            symbol = "-";
                             RtbSt0502.Foreground = new SolidColorBrush(Colors.Black);
                         }
                         if (_sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].ResultVRdctLe.VRdctStatus == 1)
                         {
                             RtbSt0502.FontFamily = new FontFamily("Wingdings 2");
-                            String = "R";
+                            symbol = "R";
                             RtbSt0502.Foreground = new SolidColorBrush(Colors.Green);
                         }
                         if (_sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].ResultVRdctLe.VRdctStatus == 2)
                         {
                             RtbSt0502.FontFamily = new FontFamily("Wingdings 2");
-                            String = "Q";
+                            symbol = "Q";
                             RtbSt0502.Foreground = new SolidColorBrush(Colors.Red);
                         }
                     }
                     else
                     {
                         RtbSt0502.FontFamily = new FontFamily("Wingdings 2");
-                        String = "X";
+                        symbol = "X";
                         RtbSt0502.Foreground = new SolidColorBrush(Colors.Black);
                     }
                     RtbSt0502.FontWeight = FontWeights.Bold;
-                    RtbSt0502.Inlines.Add(String);
+                    RtbSt0502.Inlines.Add(symbol);
 
                     //rechts
                     RtbSt0503.Inlines.Clear();
@@ -264,30 +264,30 @@ namespace Ixlavio.Software.Dorn
                         if (_sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].ResultVRdctRi.VRdctStatus == 0)
                         {
                             RtbSt0503.FontFamily = new FontFamily("Arial");
-                            String = "-";
+                            symbol = "-";
                             RtbSt0503.Foreground = new SolidColorBrush(Colors.Black);
                         }
                         if (_sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].ResultVRdctRi.VRdctStatus == 1)
                         {
                             RtbSt0503.FontFamily = new FontFamily("Wingdings 2");
-                            String = "R";
+                            symbol = "R";
                             RtbSt0503.Foreground = new SolidColorBrush(Colors.Green);
                         }
                         if (_sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].ResultVRdctRi.VRdctStatus == 2)
                         {
                             RtbSt0503.FontFamily = new FontFamily("Wingdings 2");
-                            String = "Q";
+                            symbol = "Q";
                             RtbSt0503.Foreground = new SolidColorBrush(Colors.Red);
                         }
                     }
                     else
                     {
                         RtbSt0503.FontFamily = new FontFamily("Wingdings 2");
-                        String = "X";
+                        symbol = "X";
                         RtbSt0503.Foreground = new SolidColorBrush(Colors.Black);
                     }
                     RtbSt0503.FontWeight = FontWeights.Bold;
-                    RtbSt0503.Inlines.Add(String);
+                    RtbSt0503.Inlines.Add(symbol);
 
                     //Spaltzugbruch
                     RtbSt0600.Inlines.Clear();
@@ -300,32 +300,32 @@ namespace Ixlavio.Software.Dorn
                     RtbSt0602.FontFamily = new FontFamily("Wingdings 2");
                     if (_sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].StatusSpaltzLe == true)
                     {
-                        String = "R";
+                        symbol = "R";
                         RtbSt0602.Foreground = new SolidColorBrush(Colors.Green);
                     }
                     else
                     {
-                        String = "Q";
+                        symbol = "Q";
                         RtbSt0602.Foreground = new SolidColorBrush(Colors.Red);
                     }
                     RtbSt0602.FontWeight = FontWeights.Bold;
-                    RtbSt0602.Inlines.Add(String);
+                    RtbSt0602.Inlines.Add(symbol);
 
                     //rechts
                     RtbSt0603.Inlines.Clear();
                     RtbSt0603.FontFamily = new FontFamily("Wingdings 2");
                     if (_sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].StatusSpaltzRi == true)
                     {
-                        String = "R";
+                        symbol = "R";
                         RtbSt0603.Foreground = new SolidColorBrush(Colors.Green);
                     }
                     else
                     {
-                        String = "Q";
+                        symbol = "Q";
                         RtbSt0603.Foreground = new SolidColorBrush(Colors.Red);
                     }
                     RtbSt0603.FontWeight = FontWeights.Bold;
-                    RtbSt0603.Inlines.Add(String);
+                    RtbSt0603.Inlines.Add(symbol);
 
                     //----------------------------------------------------------------------------
 
@@ -351,11 +351,11 @@ namespace Ixlavio.Software.Dorn
 
                     //Breite
                     RtbSt1000.Inlines.Clear();
-                    EinAus = new Run("min");
-                    EinAus.BaselineAlignment = BaselineAlignment.Subscript;
-                    EinAus.FontSize = 10;
+                    subscript = new Run("min");
+                    subscript.BaselineAlignment = BaselineAlignment.Subscript;
+                    subscript.FontSize = 10;
                     RtbSt1000.Inlines.Add("L");
-                    RtbSt1000.Inlines.Add(EinAus);
+                    RtbSt1000.Inlines.Add(subscript);
 
                     // Minimum width, height and depth each have a left and a right cell, driven by
                     // separate Le and Ri flags.
@@ -363,107 +363,107 @@ namespace Ixlavio.Software.Dorn
                     RtbSt1002.FontFamily = new FontFamily("Wingdings 2");
                     if (_sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].StatusMinWidthLe == true)
                     {
-                        String = "R";
+                        symbol = "R";
                         RtbSt1002.Foreground = new SolidColorBrush(Colors.Green);
                     }
                     else
                     {
-                        String = "Q";
+                        symbol = "Q";
                         RtbSt1002.Foreground = new SolidColorBrush(Colors.Red);
                     }
                     RtbSt1002.FontWeight = FontWeights.Bold;
-                    RtbSt1002.Inlines.Add(String);
+                    RtbSt1002.Inlines.Add(symbol);
                     //Breite rechts
                     RtbSt1003.Inlines.Clear();
                     RtbSt1003.FontFamily = new FontFamily("Wingdings 2");
                     if (_sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].StatusMinWidthRi == true)
                     {
-                        String = "R";
+                        symbol = "R";
                         RtbSt1003.Foreground = new SolidColorBrush(Colors.Green);
                     }
                     else
                     {
-                        String = "Q";
+                        symbol = "Q";
                         RtbSt1003.Foreground = new SolidColorBrush(Colors.Red);
                     }
                     RtbSt1003.FontWeight = FontWeights.Bold;
-                    RtbSt1003.Inlines.Add(String);
+                    RtbSt1003.Inlines.Add(symbol);
 
                     //Höhe
                     RtbSt1100.Inlines.Clear();
-                    EinAus = new Run("min");
-                    EinAus.BaselineAlignment = BaselineAlignment.Subscript;
-                    EinAus.FontSize = 10;
+                    subscript = new Run("min");
+                    subscript.BaselineAlignment = BaselineAlignment.Subscript;
+                    subscript.FontSize = 10;
                     RtbSt1100.Inlines.Add("h");
-                    RtbSt1100.Inlines.Add(EinAus);
+                    RtbSt1100.Inlines.Add(subscript);
 
                     RtbSt1102.Inlines.Clear();
                     RtbSt1102.FontFamily = new FontFamily("Wingdings 2");
                     if (_sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].StatusMinHeightLe == true)
                     {
-                        String = "R";
+                        symbol = "R";
                         RtbSt1102.Foreground = new SolidColorBrush(Colors.Green);
                     }
                     else
                     {
-                        String = "Q";
+                        symbol = "Q";
                         RtbSt1102.Foreground = new SolidColorBrush(Colors.Red);
                     }
                     RtbSt1102.FontWeight = FontWeights.Bold;
-                    RtbSt1102.Inlines.Add(String);
+                    RtbSt1102.Inlines.Add(symbol);
                     //Höhe rechts
                     RtbSt1103.Inlines.Clear();
                     RtbSt1103.FontFamily = new FontFamily("Wingdings 2");
                     if (_sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].StatusMinHeightRi == true)
                     {
-                        String = "R";
+                        symbol = "R";
                         RtbSt1103.Foreground = new SolidColorBrush(Colors.Green);
                     }
                     else
                     {
-                        String = "Q";
+                        symbol = "Q";
                         RtbSt1103.Foreground = new SolidColorBrush(Colors.Red);
                     }
                     RtbSt1103.FontWeight = FontWeights.Bold;
-                    RtbSt1103.Inlines.Add(String);
+                    RtbSt1103.Inlines.Add(symbol);
 
                     //Tiefe
                     RtbSt1200.Inlines.Clear();
-                    EinAus = new Run("min");
-                    EinAus.BaselineAlignment = BaselineAlignment.Subscript;
-                    EinAus.FontSize = 10;
+                    subscript = new Run("min");
+                    subscript.BaselineAlignment = BaselineAlignment.Subscript;
+                    subscript.FontSize = 10;
                     RtbSt1200.Inlines.Add("t");
-                    RtbSt1200.Inlines.Add(EinAus);
+                    RtbSt1200.Inlines.Add(subscript);
 
                     RtbSt1202.Inlines.Clear();
                     RtbSt1202.FontFamily = new FontFamily("Wingdings 2");
                     if (_sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].StatusMinDepthLe == true)
                     {
-                        String = "R";
+                        symbol = "R";
                         RtbSt1202.Foreground = new SolidColorBrush(Colors.Green);
                     }
                     else
                     {
-                        String = "Q";
+                        symbol = "Q";
                         RtbSt1202.Foreground = new SolidColorBrush(Colors.Red);
                     }
                     RtbSt1202.FontWeight = FontWeights.Bold;
-                    RtbSt1202.Inlines.Add(String);
+                    RtbSt1202.Inlines.Add(symbol);
                     //Tiefe rechts
                     RtbSt1203.Inlines.Clear();
                     RtbSt1203.FontFamily = new FontFamily("Wingdings 2");
                     if (_sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].StatusMinDepthRi == true)
                     {
-                        String = "R";
+                        symbol = "R";
                         RtbSt1203.Foreground = new SolidColorBrush(Colors.Green);
                     }
                     else
                     {
-                        String = "Q";
+                        symbol = "Q";
                         RtbSt1203.Foreground = new SolidColorBrush(Colors.Red);
                     }
                     RtbSt1203.FontWeight = FontWeights.Bold;
-                    RtbSt1203.Inlines.Add(String);
+                    RtbSt1203.Inlines.Add(symbol);
 
                     //Unterstützungsbreite
                     RtbSt1300.Inlines.Clear();
@@ -475,16 +475,16 @@ namespace Ixlavio.Software.Dorn
                     RtbSt1302.FontFamily = new FontFamily("Wingdings 2");
                     if (_sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].StatusUfWidth == true)
                     {
-                        String = "R";
+                        symbol = "R";
                         RtbSt1302.Foreground = new SolidColorBrush(Colors.Green);
                     }
                     else
                     {
-                        String = "Q";
+                        symbol = "Q";
                         RtbSt1302.Foreground = new SolidColorBrush(Colors.Red);
                     }
                     RtbSt1302.FontWeight = FontWeights.Bold;
-                    RtbSt1302.Inlines.Add(String);
+                    RtbSt1302.Inlines.Add(symbol);
 
                     //Unterstützungshöhe
                     RtbSt1400.Inlines.Clear();
@@ -493,16 +493,16 @@ namespace Ixlavio.Software.Dorn
                     RtbSt1402.FontFamily = new FontFamily("Wingdings 2");
                     if (_sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].StatusUfHeight == true)
                     {
-                        String = "R";
+                        symbol = "R";
                         RtbSt1402.Foreground = new SolidColorBrush(Colors.Green);
                     }
                     else
                     {
-                        String = "Q";
+                        symbol = "Q";
                         RtbSt1402.Foreground = new SolidColorBrush(Colors.Red);
                     }
                     RtbSt1402.FontWeight = FontWeights.Bold;
-                    RtbSt1402.Inlines.Add(String);
+                    RtbSt1402.Inlines.Add(symbol);
 
                     //----------------------------------------------------------------------------
 
@@ -515,16 +515,16 @@ namespace Ixlavio.Software.Dorn
                     // decides above whether the breakout and capacity cells show results or "X".
                     if (_sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].StatusArrangement == true)
                     {
-                        String = "R";
+                        symbol = "R";
                         RtbSt1502.Foreground = new SolidColorBrush(Colors.Green);
                     }
                     else
                     {
-                        String = "Q";
+                        symbol = "Q";
                         RtbSt1502.Foreground = new SolidColorBrush(Colors.Red);
                     }
                     RtbSt1502.FontWeight = FontWeights.Bold;
-                    RtbSt1502.Inlines.Add(String);
+                    RtbSt1502.Inlines.Add(symbol);
 
                     //Gewindeüberstand
                     RtbSt1700.Inlines.Clear();
@@ -533,40 +533,40 @@ namespace Ixlavio.Software.Dorn
                     // is selected: red Q, green R, dash and black X.
                     RtbSt1800.Inlines.Clear();
                     RtbSt1800.FontFamily = new FontFamily("Wingdings 2");
-                    String = "Q";
+                    symbol = "Q";
                     RtbSt1800.Foreground = new SolidColorBrush(Colors.Red);
                     RtbSt1800.FontWeight = FontWeights.Bold;
-                    RtbSt1800.Inlines.Add(String);
+                    RtbSt1800.Inlines.Add(symbol);
                     RtbSt1801.Inlines.Clear();
                     RtbSt1801.Inlines.Add(SpList[569]);
 
                     //Gewinde im Scherbereich
                     RtbSt1900.Inlines.Clear();
                     RtbSt1900.FontFamily = new FontFamily("Wingdings 2");
-                    String = "R";
+                    symbol = "R";
                     RtbSt1900.Foreground = new SolidColorBrush(Colors.Green);
                     RtbSt1900.FontWeight = FontWeights.Bold;
-                    RtbSt1900.Inlines.Add(String);
+                    RtbSt1900.Inlines.Add(symbol);
                     RtbSt1901.Inlines.Clear();
                     RtbSt1901.Inlines.Add(SpList[570]);
 
                     //Gewinde im Bereich des Ankerkulators
                     RtbSt2000.Inlines.Clear();
                     RtbSt2000.FontFamily = new FontFamily("Arial");
-                    String = "-";
+                    symbol = "-";
                     RtbSt2000.Foreground = new SolidColorBrush(Colors.Black);
                     RtbSt2000.FontWeight = FontWeights.Bold;
-                    RtbSt2000.Inlines.Add(String);
+                    RtbSt2000.Inlines.Add(symbol);
                     RtbSt2001.Inlines.Clear();
                     RtbSt2001.Inlines.Add(SpList[571]);
 
                     //Kerndurchmesser ist gleich oder größer dem Schaftdurchmesser
                     RtbSt2100.Inlines.Clear();
                     RtbSt2100.FontFamily = new FontFamily("Wingdings 2");
-                    String = "X";
+                    symbol = "X";
                     RtbSt2100.Foreground = new SolidColorBrush(Colors.Black);
                     RtbSt2100.FontWeight = FontWeights.Bold;
-                    RtbSt2100.Inlines.Add(String);
+                    RtbSt2100.Inlines.Add(symbol);
                     RtbSt2101.Inlines.Clear();
                     RtbSt2101.Inlines.Add(SpList[572]);
 

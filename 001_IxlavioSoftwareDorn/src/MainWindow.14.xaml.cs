@@ -329,27 +329,26 @@ namespace Ixlavio.Software.Dorn
         private void CheckCbReinfDiamSy(bool links)
         {
             //CbReinfDiamSyR/L
-            int i = 0;
+            int minSyIdx = 0;
             bool d18 = false;
             bool d14 = false;
 
 
-            DowelNormData _sldLdDowelNormData = new DowelNormData();
+            DowelNormData normData = new DowelNormData();
             // The norm data is created new for the project's current norm, so the diameter table
             // is always looked up for that norm.
-            _sldLdDowelNormData.NormCountry = _sldLdCalc.Project.NormId;
+            normData.NormCountry = _sldLdCalc.Project.NormId;
 
             ReinfDiamSxL18.IsEnabled = false;
             ReinfDiamSxR18.IsEnabled = false;
             ReinfDiamSyL18.IsEnabled = false;
             ReinfDiamSyR18.IsEnabled = false;
 
-            d18 = false;
             // Column 0 of RangeDAsxN holds the diameters. If 18 appears in any row, size 18 is
             // enabled for all four Sx/Sy lists.
-            for (int m = 0; m < _sldLdDowelNormData.Material.RangeDAsxN.GetLength(0); m++)
+            for (int m = 0; m < normData.Material.RangeDAsxN.GetLength(0); m++)
             {
-                if (_sldLdDowelNormData.Material.RangeDAsxN[m, 0] == 18)
+                if (normData.Material.RangeDAsxN[m, 0] == 18)
                 {
                     ReinfDiamSxL18.IsEnabled = true;
                     ReinfDiamSxR18.IsEnabled = true;
@@ -364,11 +363,10 @@ namespace Ixlavio.Software.Dorn
             ReinfDiamSyL14.IsEnabled = false;
             ReinfDiamSyR14.IsEnabled = false;
 
-            d14 = false;
-            for (int n = 0; n < _sldLdDowelNormData.Material.RangeDAsxN.GetLength(0); n++)
+            for (int n = 0; n < normData.Material.RangeDAsxN.GetLength(0); n++)
                 
             {
-                if (_sldLdDowelNormData.Material.RangeDAsxN[n, 0] == 14)
+                if (normData.Material.RangeDAsxN[n, 0] == 14)
                 {
                     ReinfDiamSxL14.IsEnabled = true;
                     ReinfDiamSxR14.IsEnabled = true;
@@ -378,10 +376,10 @@ namespace Ixlavio.Software.Dorn
                 }
             }
             short sxDiam = 0;
-            int syAnz = 0;
+            int syIdx = 0;
             if (links)
             {
-                syAnz = CbReinfDiamSyL.SelectedIndex;
+                syIdx = CbReinfDiamSyL.SelectedIndex;
                 // Convert.ToInt16 throws if the Sx text is not a whole number.
                 sxDiam = Convert.ToInt16(CbReinfDiamSxL.Text);
                 ReinfDiamSyL06.IsEnabled = false;
@@ -393,34 +391,34 @@ namespace Ixlavio.Software.Dorn
                 ReinfDiamSyL18.IsEnabled = false;
                 ReinfDiamSyL20.IsEnabled = false;
                 ReinfDiamSyL25.IsEnabled = false;
-                // These checks run from largest to smallest, so i ends as the index of the
-                // smallest enabled size that is at least sxDiam. For example, sxDiam 12 gives i =
-                // 3. A diameter above 25 leaves i = 0 and everything disabled.
+                // These checks run from largest to smallest, so minSyIdx ends as the index of the
+                // smallest enabled size that is at least sxDiam. For example, sxDiam 12 gives minSyIdx =
+                // 3. A diameter above 25 leaves minSyIdx = 0 and everything disabled.
                 if (sxDiam <= 25)
                 {
                     ReinfDiamSyL25.IsEnabled = true;
-                    i = 8;
+                    minSyIdx = 8;
                 }
                 if (sxDiam <= 20)
                 {
                     ReinfDiamSyL20.IsEnabled = true;
-                    i = 7;
+                    minSyIdx = 7;
                 }
                 if (sxDiam <= 18)
                 {
-                    // Size 18 is left out of the list when the standard lacks it, but i still
+                    // Size 18 is left out of the list when the standard lacks it, but minSyIdx still
                     // moves to 6. If 18 is missing, index 6 may therefore point to a disabled
                     // entry.
                     if (d18)
                     {
                         ReinfDiamSyL18.IsEnabled = true;
                     }
-                    i = 6;
+                    minSyIdx = 6;
                 }
                 if (sxDiam <= 16)
                 {
                     ReinfDiamSyL16.IsEnabled = true;
-                    i = 5;
+                    minSyIdx = 5;
                 }
                 if (sxDiam <= 14)
                 {
@@ -428,33 +426,33 @@ namespace Ixlavio.Software.Dorn
                     {
                         ReinfDiamSyL14.IsEnabled = true;
                     }
-                    i = 4;
+                    minSyIdx = 4;
                 }
                 if (sxDiam <= 12)
                 {
                     ReinfDiamSyL12.IsEnabled = true;
-                    i = 3;
+                    minSyIdx = 3;
                 }
                 if (sxDiam <= 10)
                 {
                     ReinfDiamSyL10.IsEnabled = true;
-                    i = 2;
+                    minSyIdx = 2;
                 }
                 if (sxDiam <= 8)
                 {
                     ReinfDiamSyL08.IsEnabled = true;
-                    i = 1;
+                    minSyIdx = 1;
                 }
                 if (sxDiam <= 6)
                 {
                     ReinfDiamSyL06.IsEnabled = true;
-                    i = 0;
+                    minSyIdx = 0;
                 }
-                // Only a selection whose index is lower than i is raised to i. Larger selections
+                // Only a selection whose index is lower than minSyIdx is raised to minSyIdx. Larger selections
                 // are kept even if the Sx diameter is now smaller.
-                if (syAnz < i)
+                if (syIdx < minSyIdx)
                 {
-                    CbReinfDiamSyL.SelectedIndex = i;
+                    CbReinfDiamSyL.SelectedIndex = minSyIdx;
                 }
                 // The norm loops above enabled sizes 18 and 14 on the right too, so they are held
                 // to the right Sx diameter again.
@@ -466,7 +464,7 @@ namespace Ixlavio.Software.Dorn
             }
             else
             {
-                syAnz = CbReinfDiamSyR.SelectedIndex;
+                syIdx = CbReinfDiamSyR.SelectedIndex;
                 sxDiam = Convert.ToInt16(CbReinfDiamSxR.Text);
                 ReinfDiamSyR06.IsEnabled = false;
                 ReinfDiamSyR08.IsEnabled = false;
@@ -480,12 +478,12 @@ namespace Ixlavio.Software.Dorn
                 if (sxDiam <= 25)
                 {
                     ReinfDiamSyR25.IsEnabled = true;
-                    i = 8;
+                    minSyIdx = 8;
                 }
                 if (sxDiam <= 20)
                 {
                     ReinfDiamSyR20.IsEnabled = true;
-                    i = 7;
+                    minSyIdx = 7;
                 }
                 if (sxDiam <= 18)
                 {
@@ -494,12 +492,12 @@ namespace Ixlavio.Software.Dorn
                     {
                         ReinfDiamSyR18.IsEnabled = true;
                     }
-                    i = 6;
+                    minSyIdx = 6;
                 }
                 if (sxDiam <= 16)
                 {
                     ReinfDiamSyR16.IsEnabled = true;
-                    i = 5;
+                    minSyIdx = 5;
                 }
                 if (sxDiam <= 14)
                 {
@@ -507,31 +505,31 @@ namespace Ixlavio.Software.Dorn
                     {
                         ReinfDiamSyR14.IsEnabled = true;
                     }
-                    i = 4;
+                    minSyIdx = 4;
                 }
                 if (sxDiam <= 12)
                 {
                     ReinfDiamSyR12.IsEnabled = true;
-                    i = 3;
+                    minSyIdx = 3;
                 }
                 if (sxDiam <= 10)
                 {
                     ReinfDiamSyR10.IsEnabled = true;
-                    i = 2;
+                    minSyIdx = 2;
                 }
                 if (sxDiam <= 8)
                 {
                     ReinfDiamSyR08.IsEnabled = true;
-                    i = 1;
+                    minSyIdx = 1;
                 }
                 if (sxDiam <= 6)
                 {
                     ReinfDiamSyR06.IsEnabled = true;
-                    i = 0;
+                    minSyIdx = 0;
                 }
-                if (syAnz < i)
+                if (syIdx < minSyIdx)
                 {
-                    CbReinfDiamSyR.SelectedIndex = i;
+                    CbReinfDiamSyR.SelectedIndex = minSyIdx;
                 }
                 if (IsInt(CbReinfDiamSxL.Text))
                 {

@@ -34,15 +34,15 @@ namespace Ixlavio.Software.Dorn
                 // The gap is in metres. For example, with a 5000 mm element and segments of 2.00 +
                 // 1.50, the gap is 5.00 - 3.50 = 1.50. A negative value means the segments
                 // overshoot the element.
-                double test = Math.Min(CleanDbl(TbElementLengthLe.Text), CleanDbl(TbElementLengthRi.Text)) / 1000 - (CleanDbl(TbLineLoadB1L.Text) + CleanDbl(TbLineLoadB2L.Text) + CleanDbl(TbLineLoadB3L.Text) + CleanDbl(TbLineLoadB4L.Text) + CleanDbl(TbLineLoadB5L.Text) + CleanDbl(TbLineLoadB6L.Text) + CleanDbl(TbLineLoadB7L.Text) + CleanDbl(TbLineLoadB8L.Text));
+                double gap = Math.Min(CleanDbl(TbElementLengthLe.Text), CleanDbl(TbElementLengthRi.Text)) / 1000 - (CleanDbl(TbLineLoadB1L.Text) + CleanDbl(TbLineLoadB2L.Text) + CleanDbl(TbLineLoadB3L.Text) + CleanDbl(TbLineLoadB4L.Text) + CleanDbl(TbLineLoadB5L.Text) + CleanDbl(TbLineLoadB6L.Text) + CleanDbl(TbLineLoadB7L.Text) + CleanDbl(TbLineLoadB8L.Text));
 
                 if (CleanDbl(TbLineLoadB2L.Text) <= 0)
                 {
                     // On overshoot, the preceding segment is shortened by the excess, and this
                     // empty slot keeps zero values.
-                    if (test < 0)
+                    if (gap < 0)
                     {
-                        TbLineLoadB1L.Text = (CleanDbl(TbLineLoadB1L.Text) + test).ToString("F2");
+                        TbLineLoadB1L.Text = (CleanDbl(TbLineLoadB1L.Text) + gap).ToString("F2");
                         TbLineLoadB2Vl.Text = 0.ToString("F2");
                         TbLineLoadB2Vr.Text = 0.ToString("F2");
                     }
@@ -50,7 +50,7 @@ namespace Ixlavio.Software.Dorn
                     {
                         // The gap fills this empty slot. Both of its end values take the right
                         // value of the segment before it, so the load continues without a step.
-                        TbLineLoadB2L.Text = test.ToString("F2");
+                        TbLineLoadB2L.Text = gap.ToString("F2");
                         TbLineLoadB2Vl.Text = TbLineLoadB1Vr.Text;
                         TbLineLoadB2Vr.Text = TbLineLoadB1Vr.Text;
                     }
@@ -62,15 +62,15 @@ namespace Ixlavio.Software.Dorn
                 // one uses the segment just before it.
                 if (CleanDbl(TbLineLoadB3L.Text) <= 0 && allocate == false)
                 {
-                    if (test < 0)
+                    if (gap < 0)
                     {
-                        TbLineLoadB2L.Text = (CleanDbl(TbLineLoadB2L.Text) + test).ToString("F2");
+                        TbLineLoadB2L.Text = (CleanDbl(TbLineLoadB2L.Text) + gap).ToString("F2");
                         TbLineLoadB3Vl.Text = 0.ToString("F2");
                         TbLineLoadB3Vr.Text = 0.ToString("F2");
                     }
                     else
                     {
-                        TbLineLoadB3L.Text = test.ToString("F2");
+                        TbLineLoadB3L.Text = gap.ToString("F2");
                         TbLineLoadB3Vl.Text = TbLineLoadB2Vr.Text;
                         TbLineLoadB3Vr.Text = TbLineLoadB2Vr.Text;
                     }
@@ -80,15 +80,15 @@ namespace Ixlavio.Software.Dorn
 
                 if (CleanDbl(TbLineLoadB4L.Text) <= 0 && allocate == false)
                 {
-                    if (test < 0)
+                    if (gap < 0)
                     {
-                        TbLineLoadB3L.Text = (CleanDbl(TbLineLoadB3L.Text) + test).ToString("F2");
+                        TbLineLoadB3L.Text = (CleanDbl(TbLineLoadB3L.Text) + gap).ToString("F2");
                         TbLineLoadB4Vl.Text = 0.ToString("F2");
                         TbLineLoadB4Vr.Text = 0.ToString("F2");
                     }
                     else
                     {
-                        TbLineLoadB4L.Text = test.ToString("F2");
+                        TbLineLoadB4L.Text = gap.ToString("F2");
                         TbLineLoadB4Vl.Text = TbLineLoadB3Vr.Text;
                         TbLineLoadB4Vr.Text = TbLineLoadB3Vr.Text;
                     }
@@ -98,15 +98,15 @@ namespace Ixlavio.Software.Dorn
 
                 if (CleanDbl(TbLineLoadB5L.Text) <= 0 && allocate == false)
                 {
-                    if (test < 0)
+                    if (gap < 0)
                     {
-                        TbLineLoadB4L.Text = (CleanDbl(TbLineLoadB4L.Text) + test).ToString("F2");
+                        TbLineLoadB4L.Text = (CleanDbl(TbLineLoadB4L.Text) + gap).ToString("F2");
                         TbLineLoadB5Vl.Text = 0.ToString("F2");
                         TbLineLoadB5Vr.Text = 0.ToString("F2");
                     }
                     else
                     {
-                        TbLineLoadB5L.Text = test.ToString("F2");
+                        TbLineLoadB5L.Text = gap.ToString("F2");
                         TbLineLoadB5Vl.Text = TbLineLoadB4Vr.Text;
                         TbLineLoadB5Vr.Text = TbLineLoadB4Vr.Text;
                     }
@@ -116,15 +116,15 @@ namespace Ixlavio.Software.Dorn
 
                 if (CleanDbl(TbLineLoadB6L.Text) <= 0 && allocate == false)
                 {
-                    if (test < 0)
+                    if (gap < 0)
                     {
-                        TbLineLoadB5L.Text = (CleanDbl(TbLineLoadB5L.Text) + test).ToString("F2");
+                        TbLineLoadB5L.Text = (CleanDbl(TbLineLoadB5L.Text) + gap).ToString("F2");
                         TbLineLoadB6Vl.Text = 0.ToString("F2");
                         TbLineLoadB6Vr.Text = 0.ToString("F2");
                     }
                     else
                     {
-                        TbLineLoadB6L.Text = test.ToString("F2");
+                        TbLineLoadB6L.Text = gap.ToString("F2");
                         TbLineLoadB6Vl.Text = TbLineLoadB5Vr.Text;
                         TbLineLoadB6Vr.Text = TbLineLoadB5Vr.Text;
                     }
@@ -134,15 +134,15 @@ namespace Ixlavio.Software.Dorn
 
                 if (CleanDbl(TbLineLoadB7L.Text) <= 0 && allocate == false)
                 {
-                    if (test < 0)
+                    if (gap < 0)
                     {
-                        TbLineLoadB6L.Text = (CleanDbl(TbLineLoadB6L.Text) + test).ToString("F2");
+                        TbLineLoadB6L.Text = (CleanDbl(TbLineLoadB6L.Text) + gap).ToString("F2");
                         TbLineLoadB7Vl.Text = 0.ToString("F2");
                         TbLineLoadB7Vr.Text = 0.ToString("F2");
                     }
                     else
                     {
-                        TbLineLoadB7L.Text = test.ToString("F2");
+                        TbLineLoadB7L.Text = gap.ToString("F2");
                         TbLineLoadB7Vl.Text = TbLineLoadB6Vr.Text;
                         TbLineLoadB7Vr.Text = TbLineLoadB6Vr.Text;
                     }
@@ -152,15 +152,15 @@ namespace Ixlavio.Software.Dorn
 
                 if (CleanDbl(TbLineLoadB8L.Text) <= 0 && allocate == false)
                 {
-                    if (test < 0)
+                    if (gap < 0)
                     {
-                        TbLineLoadB7L.Text = (CleanDbl(TbLineLoadB7L.Text) + test).ToString("F2");
+                        TbLineLoadB7L.Text = (CleanDbl(TbLineLoadB7L.Text) + gap).ToString("F2");
                         TbLineLoadB8Vl.Text = 0.ToString("F2");
                         TbLineLoadB8Vr.Text = 0.ToString("F2");
                     }
                     else
                     {
-                        TbLineLoadB8L.Text = test.ToString("F2");
+                        TbLineLoadB8L.Text = gap.ToString("F2");
                         TbLineLoadB8Vl.Text = TbLineLoadB7Vr.Text;
                         TbLineLoadB8Vr.Text = TbLineLoadB7Vr.Text;
                     }
@@ -592,21 +592,21 @@ namespace Ixlavio.Software.Dorn
                     return string.CompareOrdinal(s[0], t[0]);
                 });
 
-                int p = 0;
+                int lastIdx = 0;
                 finalList.Add(new string[] { toSortList[0][0], toSortList[0][1] });
 
                 for (int p0 = 1; p0 < toSortList.Count; p0++)
                 {
                     if (toSortList[p0][0] == toSortList[p0 - 1][0])
                     {
-                        finalList[p][1] = (Convert.ToInt32(finalList[p][1]) + Convert.ToInt32(toSortList[p0][1])).ToString();
+                        finalList[lastIdx][1] = (Convert.ToInt32(finalList[lastIdx][1]) + Convert.ToInt32(toSortList[p0][1])).ToString();
                     }
                     else
                     {
                         // The array from the sorted list is reused as-is, so later merges add into
                         // that same array.
                         finalList.Add(toSortList[p0]);
-                        p++;
+                        lastIdx++;
                     }
                 }
             }
@@ -641,7 +641,7 @@ namespace Ixlavio.Software.Dorn
         /// </summary>
         private List<string> DxfTextList()
         {
-            string str = "";
+            string elementTypeText = "";
             // This call must run first, because it sets _asyAnz5 and _asyAnz6, which are read
             // below.
             make_AsyList(ResultLView.SelectedIndex);
@@ -654,39 +654,39 @@ namespace Ixlavio.Software.Dorn
             text = " ";
             textList.Add(text);
 
-            // Element types 0 to 5 map to the labels in SpList[80..85]. Any other type leaves str
+            // Element types 0 to 5 map to the labels in SpList[80..85]. Any other type leaves elementTypeText
             // as it was.
             if (_sldLdCalc.ElementLeft.Type == 0)
             {
-                str = SpList[80];
+                elementTypeText = SpList[80];
             }
 
             if (_sldLdCalc.ElementLeft.Type == 1)
             {
-                str = SpList[81];
+                elementTypeText = SpList[81];
             }
 
             if (_sldLdCalc.ElementLeft.Type == 2)
             {
-                str = SpList[82];
+                elementTypeText = SpList[82];
             }
 
             if (_sldLdCalc.ElementLeft.Type == 3)
             {
-                str = SpList[83];
+                elementTypeText = SpList[83];
             }
 
             if (_sldLdCalc.ElementLeft.Type == 4)
             {
-                str = SpList[84];
+                elementTypeText = SpList[84];
             }
 
             if (_sldLdCalc.ElementLeft.Type == 5)
             {
-                str = SpList[85];
+                elementTypeText = SpList[85];
             }
 
-            text = SpList[66] + " " + SpList[79] + ": " + str;
+            text = SpList[66] + " " + SpList[79] + ": " + elementTypeText;
             textList.Add(text);
 
             if ((SldLdMain.IsRelevant(_sldLdCalc.ElementLeft, _sldLdCalc.Item, SldLdMain.RelevanceType.Side) ||
@@ -736,35 +736,35 @@ namespace Ixlavio.Software.Dorn
 
             if (_sldLdCalc.ElementRight.Type == 0)
             {
-                str = SpList[80];
+                elementTypeText = SpList[80];
             }
 
             if (_sldLdCalc.ElementRight.Type == 1)
             {
-                str = SpList[81];
+                elementTypeText = SpList[81];
             }
 
             if (_sldLdCalc.ElementRight.Type == 2)
             {
-                str = SpList[82];
+                elementTypeText = SpList[82];
             }
 
             if (_sldLdCalc.ElementRight.Type == 3)
             {
-                str = SpList[83];
+                elementTypeText = SpList[83];
             }
 
             if (_sldLdCalc.ElementRight.Type == 4)
             {
-                str = SpList[84];
+                elementTypeText = SpList[84];
             }
 
             if (_sldLdCalc.ElementRight.Type == 5)
             {
-                str = SpList[85];
+                elementTypeText = SpList[85];
             }
 
-            text = SpList[66] + " " + SpList[86] + ": " + str;
+            text = SpList[66] + " " + SpList[86] + ": " + elementTypeText;
 
             textList.Add(text);
 

@@ -154,7 +154,7 @@ namespace Ixlavio.Software.Dorn
 
 			if (isRaised)
 			{
-				MessageBox.Show(SpList[(int)EnumStringList.DorReleaseBscFuge], SpList[(int)EnumStringList.TipTitle], MessageBoxButton.OK, MessageBoxImage.Asterisk);
+				MessageBox.Show(SpList[EnumStringList.DorReleaseBscFuge], SpList[EnumStringList.TipTitle], MessageBoxButton.OK, MessageBoxImage.Asterisk);
 			}
 		}
 
@@ -197,7 +197,7 @@ namespace Ixlavio.Software.Dorn
 			if (int.Parse(CbPosJointMin.SelectedItem.ToString()) < minFuge)
 			{
 				CbPosJointMin.SelectedItem = minFugenAbstandCombobox.First(f => f == minFuge);
-				MessageBox.Show(SpList[(int)EnumStringList.DorReleaseBscFuge], SpList[(int)EnumStringList.TipTitle], MessageBoxButton.OK, MessageBoxImage.Asterisk);
+				MessageBox.Show(SpList[EnumStringList.DorReleaseBscFuge], SpList[EnumStringList.TipTitle], MessageBoxButton.OK, MessageBoxImage.Asterisk);
 			}
 		}
 
@@ -239,7 +239,7 @@ namespace Ixlavio.Software.Dorn
 			if (int.Parse(CbPosJointMax.SelectedItem.ToString()) > maxFuge)
 			{
 				CbPosJointMax.SelectedItem = minFugenAbstandCombobox.First(f => f == maxFuge);
-				MessageBox.Show(SpList[(int)EnumStringList.DorReleaseBscFuge], SpList[(int)EnumStringList.TipTitle], MessageBoxButton.OK, MessageBoxImage.Asterisk);
+				MessageBox.Show(SpList[EnumStringList.DorReleaseBscFuge], SpList[EnumStringList.TipTitle], MessageBoxButton.OK, MessageBoxImage.Asterisk);
 			}
 		}
 
@@ -559,7 +559,7 @@ namespace Ixlavio.Software.Dorn
 				{
 					// Only type index 2 shows the correction-factor tooltip. Every other type
 					// clears it.
-					CbElementTypLi.ToolTip = SpList[(int)EnumStringList.DorFBCorrectionFactorTooltip];
+					CbElementTypLi.ToolTip = SpList[EnumStringList.DorFBCorrectionFactorTooltip];
 				}
 				else
 				{
@@ -744,7 +744,7 @@ namespace Ixlavio.Software.Dorn
 
 				if (CbElementTypRe.SelectedIndex == 2)
 				{
-					CbElementTypRe.ToolTip = SpList[(int)EnumStringList.DorFBCorrectionFactorTooltip];
+					CbElementTypRe.ToolTip = SpList[EnumStringList.DorFBCorrectionFactorTooltip];
 				}
 				else
 				{

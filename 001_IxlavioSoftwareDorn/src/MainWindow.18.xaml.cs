@@ -460,9 +460,9 @@ namespace Ixlavio.Software.Dorn
 
         private void butFuge_Click(object sender, RoutedEventArgs e)
         {
-            var _part = new info1();
-            _part.Owner = this;
-            _part.ShowDialog();
+            var fugeInfo = new info1();
+            fugeInfo.Owner = this;
+            fugeInfo.ShowDialog();
         }
 
         private void grid00_PreviewKeyDown(object sender, KeyEventArgs e)
