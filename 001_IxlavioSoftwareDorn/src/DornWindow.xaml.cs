@@ -600,16 +600,16 @@ namespace Ixlavio.Software.Dorn
             // step back gives 1.1 again.
             if (e.Delta >= 0)
             {
-                // The zoom factor _sctest is shared by all three views, so zooming carries over
+                // The zoom factor _zoomFactor is shared by all three views, so zooming carries over
                 // between them until the mouse leaves one.
-                _sctest *= 1.1;
+                _zoomFactor *= 1.1;
             }
             else
             {
-                _sctest /= 1.1;
+                _zoomFactor /= 1.1;
             }
 
-            var st = new System.Windows.Media.ScaleTransform(_sctest, _sctest, point.X, point.Y);
+            var st = new System.Windows.Media.ScaleTransform(_zoomFactor, _zoomFactor, point.X, point.Y);
             if (canvas1 != null) canvas1.RenderTransform = st;
 
         }
@@ -617,9 +617,9 @@ namespace Ixlavio.Software.Dorn
         void canvas1_MouseLeave(object sender, MouseEventArgs e)
         {
             // Leaving the view resets zoom to 1.0 without a centre point.
-            _sctest = 1.0;
+            _zoomFactor = 1.0;
             var canvas1 = sender as Canvas;
-            var st = new System.Windows.Media.ScaleTransform(_sctest, _sctest);
+            var st = new System.Windows.Media.ScaleTransform(_zoomFactor, _zoomFactor);
             if (canvas1 != null) canvas1.RenderTransform = st;
         }
 
@@ -653,23 +653,23 @@ namespace Ixlavio.Software.Dorn
             var point = e.GetPosition(canvas2);
             if (e.Delta >= 0)
             {
-                _sctest *= 1.1;
+                _zoomFactor *= 1.1;
             }
             else
             {
-                _sctest /= 1.1;
+                _zoomFactor /= 1.1;
             }
 
-            var st = new System.Windows.Media.ScaleTransform(_sctest, _sctest, point.X, point.Y);
+            var st = new System.Windows.Media.ScaleTransform(_zoomFactor, _zoomFactor, point.X, point.Y);
             if (canvas2 != null) canvas2.RenderTransform = st;
         }
         //--------------Seitenansicht beim verlassen vom Mausrad wird wieder kleiner gemacht
         void canvas2_MouseLeave(object sender, MouseEventArgs e)
         {
-            _sctest = 1.0;
+            _zoomFactor = 1.0;
             
             var canvas2 = sender as Canvas;
-            var st = new System.Windows.Media.ScaleTransform(_sctest, _sctest);
+            var st = new System.Windows.Media.ScaleTransform(_zoomFactor, _zoomFactor);
             if (canvas2 != null) canvas2.RenderTransform = st;
         }
 
@@ -695,23 +695,23 @@ namespace Ixlavio.Software.Dorn
             var point = e.GetPosition(canvas3);
             if (e.Delta >= 0)
             {
-                _sctest *= 1.1;
+                _zoomFactor *= 1.1;
             }
             else
             {
-                _sctest /= 1.1;
+                _zoomFactor /= 1.1;
             }
 
-            var st = new System.Windows.Media.ScaleTransform(_sctest, _sctest, point.X, point.Y);
+            var st = new System.Windows.Media.ScaleTransform(_zoomFactor, _zoomFactor, point.X, point.Y);
             if (canvas3 != null) canvas3.RenderTransform = st;
         }
         //--------------Draufsicht beim verlassen vom Mausrad wird wieder kleiner gemacht
         void canvas3_MouseLeave(object sender, MouseEventArgs e)
         {
-            _sctest = 1.0;
+            _zoomFactor = 1.0;
             
             var canvas3 = sender as Canvas;
-            var st = new System.Windows.Media.ScaleTransform(_sctest, _sctest);
+            var st = new System.Windows.Media.ScaleTransform(_zoomFactor, _zoomFactor);
             if (canvas3 != null) canvas3.RenderTransform = st;
         }
        

@@ -299,7 +299,7 @@ namespace Ixlavio.Software.Dorn
         }
 
         /// <summary>
-        /// Overwrites sldld.ini with five lines in a fixed order: norm, language, _l3, _oc1, _oc2.
+        /// Overwrites sldld.ini with five lines in a fixed order: norm, language, _l3, _footerTxt1, _footerTxt2.
         /// The reader must use the same order. If the write throws, the writer is not closed.
         /// </summary>
         private void set_ini() //Informationen in ini-Datei schreiben
@@ -308,7 +308,7 @@ namespace Ixlavio.Software.Dorn
             string[] settinginfo = {
             Region.Norm.ToString(),
             Region.Sprache.ToString(),
-            _l3,_oc1,_oc2
+            _l3,_footerTxt1,_footerTxt2
             };
             StreamWriter writetext = new StreamWriter(_iniPath + "\\sldld.ini", false);
             // The count 5 is tied to the length of settinginfo. Adding a setting means changing

@@ -584,7 +584,7 @@ private void DrawSideFace(System.Windows.Controls.Canvas canvas, double zielX, d
             // wanted and the result's PriceId is below 100000.
             if ((!btOnly) && (_sldLdCalc.ListDowelResultAll[idx].PriceId < 100000))
             {
-                double sp2;
+                double distTop;
                 int xStart = 0;
                 // xStart is the outer left edge of the drawing: the print width for types 0, 3 and
                 // 4, the real depth for types 1, 2 and 5. Any other type leaves it at 0, so the
@@ -616,7 +616,7 @@ private void DrawSideFace(System.Windows.Controls.Canvas canvas, double zielX, d
                 {
                     inP = new System.Windows.Point(xStart, _liOy);
                     enP = new System.Windows.Point(xStart, _liOy + _sldLdCalc.ElementLeft.Height);
-                    sp2 = _sldLdCalc.ListDowelResultAll[idx].DistTopLe;
+                    distTop = _sldLdCalc.ListDowelResultAll[idx].DistTopLe;
                 }
                 else
                 {
@@ -624,13 +624,13 @@ private void DrawSideFace(System.Windows.Controls.Canvas canvas, double zielX, d
                     {
                         inP = new System.Windows.Point(xStart, _liOy);
                         enP = new System.Windows.Point(xStart, _liOy + _sldLdCalc.ElementLeft.Height);
-                        sp2 = _sldLdCalc.ListDowelResultAll[idx].DistTopLe;
+                        distTop = _sldLdCalc.ListDowelResultAll[idx].DistTopLe;
                     }
                     else
                     {
                         inP = new System.Windows.Point(xStart, _reOy);
                         enP = new System.Windows.Point(xStart, _reOy + _sldLdCalc.ElementRight.Height);
-                        sp2 = _sldLdCalc.ListDowelResultAll[idx].DistTopRi;
+                        distTop = _sldLdCalc.ListDowelResultAll[idx].DistTopRi;
                     }
                 }
 
@@ -639,7 +639,7 @@ private void DrawSideFace(System.Windows.Controls.Canvas canvas, double zielX, d
                 _dxfDateiLi = _appPath + "\\CAD\\" + _drGeneral.GetDxfName(_sldLdCalc.ListDowelResultAll[idx].DowelName, _sldLdCalc.Item.IsRightSleeve, true, SldLdGraphic.DrawGeneral.ParaView.Side);
                 _dxfDateiRe = _appPath + "\\CAD\\" + _drGeneral.GetDxfName(_sldLdCalc.ListDowelResultAll[idx].DowelName, _sldLdCalc.Item.IsRightSleeve, false, SldLdGraphic.DrawGeneral.ParaView.Side);
 
-                double pY = inP.Y + sp2;
+                double pY = inP.Y + distTop;
                 System.Windows.Point AnfangsPunkt = inP;
                 System.Windows.Point EndPunkt = enP;
                 // Each pass draws one dowel row at pY and closes a chain dimension from the
@@ -998,14 +998,14 @@ private void DrawSideFace(System.Windows.Controls.Canvas canvas, double zielX, d
                     // Text lines start two and a half text heights below the bottom dimension and
                     // step down by two text heights each, so with _fSside = 10 the first line sits
                     // 25 below StartTextSeitePrint and the next ones at 45, 65 and so on.
-                    double yans = _fSside * 2.5;
+                    double textOffsetY = _fSside * 2.5;
                     // The loop bound calls DxfTextList() again on every pass while the text comes
                     // from the list fetched once above, so both calls must return lists of the
                     // same length or texte[i] can run past its end.
                     for (int i = 0; i < DxfTextList().Count; i++)
                     {
-                        _myListSumUse.Add(_drGeneral.GetSomeText(StartTextSeitePrint.X, StartTextSeitePrint.Y + yans, texte[i], _fSside, 1));
-                        yans = yans + _fSside * 2;
+                        _myListSumUse.Add(_drGeneral.GetSomeText(StartTextSeitePrint.X, StartTextSeitePrint.Y + textOffsetY, texte[i], _fSside, 1));
+                        textOffsetY = textOffsetY + _fSside * 2;
                     }
                 }
 
@@ -1031,7 +1031,7 @@ private void DrawSideFace(System.Windows.Controls.Canvas canvas, double zielX, d
                 // shown and nothing is written.
                 if (dxfFileName.Length > 4)
                 {
-                    List<string> texte = DxfTextList();
+                    DxfTextList();
                     _drGeneral.MakeDxfFromElements(dxfFileName, _myListSumUse);
                 }
                 else System.Windows.MessageBox.Show("DXF-Name !?");

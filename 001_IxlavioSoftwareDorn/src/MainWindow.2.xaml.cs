@@ -44,9 +44,9 @@ namespace Ixlavio.Software.Dorn
         /// </summary>
         private string[] _lastFileList = new string[8];
         /// <summary>
-        /// Tests
+        /// Zoomfaktor der Grafik (Mausrad)
         /// </summary>
-        private double _sctest = 1.0;
+        private double _zoomFactor = 1.0;
         /// <summary>
         /// Liste der zuladenden Druck-Einstellungen
         /// </summary>
@@ -58,11 +58,11 @@ namespace Ixlavio.Software.Dorn
         /// <summary>
         /// Komment zum Projekt ein
         /// </summary>
-        private string _oc1 = "-/-";
+        private string _footerTxt1 = "-/-";
         /// <summary>
         /// Komment zum Projekt aus
         /// </summary>
-        private string _oc2 = "-/-";
+        private string _footerTxt2 = "-/-";
         /// <summary>
         /// Akuell gestzte Datei-Zugriffspfad
         /// </summary>
@@ -149,8 +149,8 @@ namespace Ixlavio.Software.Dorn
         {
             // Yes saves before starting new and No discards. Cancel, or closing the box, keeps the
             // current document.
-            MessageBoxResult m = MessageBox.Show(SpList[433], SpList[223], MessageBoxButton.YesNoCancel);
-            if (m == MessageBoxResult.Yes)
+            MessageBoxResult answer = MessageBox.Show(SpList[433], SpList[223], MessageBoxButton.YesNoCancel);
+            if (answer == MessageBoxResult.Yes)
             {
                 // If the Save As dialog is cancelled, nothing is saved and the current document
                 // is kept.
@@ -158,7 +158,7 @@ namespace Ixlavio.Software.Dorn
                 SaveDocument(_filename);
                 NewDocument();
             }
-            if (m == MessageBoxResult.No)
+            if (answer == MessageBoxResult.No)
             {
                 NewDocument();
             }
@@ -442,8 +442,8 @@ namespace Ixlavio.Software.Dorn
         /// </summary>
         private void RibButSoft_Click(object sender, RoutedEventArgs e)
         { 
-            info win2 = new info {Owner = this};
-            win2.ShowDialog();
+            info win = new info {Owner = this};
+            win.ShowDialog();
         }
         /// <summary>
         /// Update
@@ -461,9 +461,9 @@ namespace Ixlavio.Software.Dorn
         {
             // As in the menu version, Cancel, closing the box or cancelling the Save As dialog
             // keeps the current document.
-            MessageBoxResult m = MessageBox.Show(SpList[433], SpList[223], MessageBoxButton.YesNoCancel);
-            if (m == MessageBoxResult.Cancel) { return; }
-            if (m == MessageBoxResult.Yes)
+            MessageBoxResult answer = MessageBox.Show(SpList[433], SpList[223], MessageBoxButton.YesNoCancel);
+            if (answer == MessageBoxResult.Cancel) { return; }
+            if (answer == MessageBoxResult.Yes)
             {
                 if (_filename == "" && !DialogSaveAs()) { return; }
                 SaveDocument(_filename);
@@ -521,19 +521,19 @@ namespace Ixlavio.Software.Dorn
         /// <summary>
         /// Document speichern
         /// </summary>
-        private void SaveDocument(string filenameTmp)
+        private void SaveDocument(string fileName)
         {
             // The current item has to be copied into the data set and the tree refreshed before
             // writing, otherwise the latest edits would be missing from the file.
             set_ProjItem2DS(_sldLdCalc.Item.Name);
                     load_treeview();
-                    save_DS(filenameTmp);
+                    save_DS(fileName);
                     // Clearing the change flag after saving updates the result display through
                     // EinAusErg.
                     _isGeaendert = false;
                     EinAusErg(_isGeaendert);
-                    make_file_list(filenameTmp);
-                    DornWindow.Title = SpList[2] + " - " + filenameTmp;
+                    make_file_list(fileName);
+                    DornWindow.Title = SpList[2] + " - " + fileName;
         }
         /// <summary>
         /// Dokument neu
@@ -766,8 +766,8 @@ namespace Ixlavio.Software.Dorn
             // A null IsChecked (three-state checkbox) counts as checked and gives "01". Only an
             // explicit false gives "00".
             if (CheckbOfficeSw.IsChecked != null && (bool) !CheckbOfficeSw.IsChecked) { _l3 = "00"; } else { _l3 = "01"; }
-            _oc1 = TbOfficeTxt1.Text;
-            _oc2 = TbOfficeTxt2.Text;
+            _footerTxt1 = TbOfficeTxt1.Text;
+            _footerTxt2 = TbOfficeTxt2.Text;
             set_ini();
             setTabControl(false, false, true, true, false, true, false, false, false,false);
             TabItemPosition.IsSelected = true;
@@ -797,21 +797,21 @@ namespace Ixlavio.Software.Dorn
                 // changing the writer in set_ini the same way.
                 using (StreamReader sr = new StreamReader(_iniPath + "\\\\sldld.ini"))
                 {
-                    LandesCode dom;
-                    // TryParse leaves the default enum value in dom when the line is missing or
+                    LandesCode norm;
+                    // TryParse leaves the default enum value in norm when the line is missing or
                     // not a valid name, so a damaged first line does not throw and silently
                     // selects the default norm.
-                    Enum.TryParse(sr.ReadLine(), out dom);
+                    Enum.TryParse(sr.ReadLine(), out norm);
                     SprachCode lang;
                     Enum.TryParse(sr.ReadLine(), out lang);
-                    Region.Norm = dom;
+                    Region.Norm = norm;
                     Region.Sprache = lang;
-                    // ReadLine returns null at end of file, so a short file can leave _l3, _oc1 or
-                    // _oc2 null. The empty checks below do not catch null, which is why
+                    // ReadLine returns null at end of file, so a short file can leave _l3, _footerTxt1 or
+                    // _footerTxt2 null. The empty checks below do not catch null, which is why
                     // CheckbOfficeSw then keeps its previous state.
                     _l3 = sr.ReadLine();
-                    _oc1 = sr.ReadLine();
-                    _oc2 = sr.ReadLine();
+                    _footerTxt1 = sr.ReadLine();
+                    _footerTxt2 = sr.ReadLine();
                 }
             }
             catch
@@ -819,8 +819,8 @@ namespace Ixlavio.Software.Dorn
                 //unbruachbare Erwartung hier vorhanden (sldld.ini)
                 Region.SetzeSpracheNorm();
                 _l3 = "01";
-                _oc1 = "-/-";
-                _oc2 = "-/-";
+                _footerTxt1 = "-/-";
+                _footerTxt2 = "-/-";
                 // Marks a first start so later startup code can react to the missing settings
                 // file.
                 _firstStart = true; //Erststart
@@ -828,8 +828,8 @@ namespace Ixlavio.Software.Dorn
             // Empty or single-space lines are treated as missing and fall back to the defaults, so
             // "-/-" stands for no comment.
             if (_l3 == "" || _l3 == " ") _l3 = "01";
-            if (_oc1 == "" || _oc1 == " ") _oc1 = "-/-";
-            if (_oc2 == "" || _oc2 == " ") _oc2 = "-/-";
+            if (_footerTxt1 == "" || _footerTxt1 == " ") _footerTxt1 = "-/-";
+            if (_footerTxt2 == "" || _footerTxt2 == " ") _footerTxt2 = "-/-";
             // The project takes the norm read from the settings, so a new or freshly opened
             // document starts with the last chosen norm.
             _sldLdCalc.Project.NormId = Region.Norm;
@@ -876,8 +876,8 @@ namespace Ixlavio.Software.Dorn
                 case SprachCode.tr_TR:
                     break;
             }
-            TbOfficeTxt1.Text = _oc1;
-            TbOfficeTxt2.Text = _oc2;
+            TbOfficeTxt1.Text = _footerTxt1;
+            TbOfficeTxt2.Text = _footerTxt2;
             // Only "01" and "00" are recognised. Any other value leaves the checkbox as it was.
             if (_l3 == "01") { CheckbOfficeSw.IsChecked = true; }
             if (_l3 == "00") { CheckbOfficeSw.IsChecked = false; }

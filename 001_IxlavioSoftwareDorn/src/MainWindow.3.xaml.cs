@@ -478,8 +478,8 @@ namespace Ixlavio.Software.Dorn {
             rahmen.Children.Add(format_Txt2Page(SpList[155] + " " + Ver, "2", 614, oben + 91));
 
             // Footer
-            rahmen.Children.Add(format_Txt2Page(_oc1, "6", links + 17, 1084 - unten));
-            rahmen.Children.Add(format_Txt2Page(_oc2, "6", links + 17, 1103 - unten));
+            rahmen.Children.Add(format_Txt2Page(_footerTxt1, "6", links + 17, 1084 - unten));
+            rahmen.Children.Add(format_Txt2Page(_footerTxt2, "6", links + 17, 1103 - unten));
 
             return rahmen;
         }

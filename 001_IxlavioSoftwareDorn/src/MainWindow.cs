@@ -25,13 +25,7 @@ namespace Ixlavio.Software.Dorn
 
         void DrawGenerally(Canvas canvas, double zielX, double zielY, int idx, bool withLoads)
         {
-            double le, he, ri, hi, hv;
-
-            le = _sldLdCalc.ElementLeft.Width;
-            he = _sldLdCalc.ElementLeft.Height;
-            ri = _sldLdCalc.ElementRight.Width;
-            hi = _sldLdCalc.ElementRight.Height;
-            hv = _sldLdCalc.Item.ShiftBt;
+            double hv = _sldLdCalc.Item.ShiftBt;
 
             // When either element is of type 2 or 5, the shift hv is dropped and the view is drawn
             // without it.
@@ -52,26 +46,26 @@ namespace Ixlavio.Software.Dorn
             // The helpers are created anew on each call, so no state carries over from an earlier
             // view.
             _drGeneral = new DrawGeneral();
-            _drawSldLd1 = new DrawSldLdView();
+            _drView = new DrawSldLdView();
             _dimensioning = new Dimensioning();
 
-            _drawSldLd1.Lle = le;
-            _drawSldLd1.Hle = he;
-            _drawSldLd1.Lri = ri;
-            _drawSldLd1.Hri = hi;
-            _drawSldLd1.Hv = hv;
-            _drawSldLd1.CutVert = cutVert;
-            _drawSldLd1.CutHor = cutHor;
-            _drawSldLd1.DrawSldLdGeneralView(); // calculates the points collection
+            _drView.Lle = _sldLdCalc.ElementLeft.Width;
+            _drView.Hle = _sldLdCalc.ElementLeft.Height;
+            _drView.Lri = _sldLdCalc.ElementRight.Width;
+            _drView.Hri = _sldLdCalc.ElementRight.Height;
+            _drView.Hv = hv;
+            _drView.CutVert = cutVert;
+            _drView.CutHor = cutHor;
+            _drView.DrawSldLdGeneralView(); // calculates the points collection
 
             // DrawSldLdGeneralView must run before this, because MaxX, MaxY and every PointColl
             // read below are only filled by it. The width is held at 5550 or more so short
             // elements are not drawn oversized. Example: MaxX 3000 gives 3000 + 350 + 100 = 3450,
             // which is raised to 5550.
-            double maxX = System.Math.Max(_drawSldLd1.MaxX + offSetHor * 1.0 + cutHor, 5550);
+            double maxX = System.Math.Max(_drView.MaxX + offSetHor + cutHor, 5550);
             // The extra 400 below the drawing leaves room for the dimension chains placed under
             // the joint.
-            double maxY = _drawSldLd1.MaxY + offSetVert * 1.0 + cutVert + 400.0;
+            double maxY = _drView.MaxY + offSetVert + cutVert + 400.0;
 
             // this scale is needed for loads row
             double scX = _drGeneral.GetScale(zielX, zielY, maxX, maxY, 1);
@@ -84,10 +78,10 @@ namespace Ixlavio.Software.Dorn
             }
 
             // brushes:
-            SolidColorBrush brLS = new SolidColorBrush();
-            brLS.Color = Colors.LightGray;
-            SolidColorBrush brLl = new SolidColorBrush();
-            brLl.Color = Colors.WhiteSmoke;
+            SolidColorBrush brLightGray = new SolidColorBrush();
+            brLightGray.Color = Colors.LightGray;
+            SolidColorBrush brWhiteSmoke = new SolidColorBrush();
+            brWhiteSmoke.Color = Colors.WhiteSmoke;
             SolidColorBrush brBL = new SolidColorBrush();
             brBL.Color = Colors.Black;
 
@@ -117,38 +111,38 @@ namespace Ixlavio.Software.Dorn
             System.Windows.Shapes.Polygon plg = new System.Windows.Shapes.Polygon();
             // The polygon points are in drawing units. ConvPointColl shifts them by the offsets
             // and scales them to the canvas.
-            plg.Points = _drGeneral.ConvPointColl(_drawSldLd1.PointCollLe, offSetHor, offSetVert - offsetLe, scX, scY);
+            plg.Points = _drGeneral.ConvPointColl(_drView.PointCollLe, offSetHor, offSetVert - offsetLe, scX, scY);
             plg.StrokeThickness = 1F;
             plg.Stroke = brBL;
-            plg.Fill = brLl;
+            plg.Fill = brWhiteSmoke;
             canvas.Children.Add(plg);
 
             //-------- draw element right ------------
             plg = new System.Windows.Shapes.Polygon();
-            plg.Points = _drGeneral.ConvPointColl(_drawSldLd1.PointCollRi, offSetHor, offSetVert - offsetRi, scX, scY);
+            plg.Points = _drGeneral.ConvPointColl(_drView.PointCollRi, offSetHor, offSetVert - offsetRi, scX, scY);
             plg.StrokeThickness = 1F;
             plg.Stroke = brBL;
-            plg.Fill = brLl;
+            plg.Fill = brWhiteSmoke;
             canvas.Children.Add(plg);
 
             //-------- draw Dämmung (material) -------
             plg = new System.Windows.Shapes.Polygon();
             // The insulation is drawn after both elements, so its thicker outline lies on top of
             // their edges.
-            plg.Points = _drGeneral.ConvPointColl(_drawSldLd1.PointCollRel, offSetHor, offSetVert, scX, scY);
+            plg.Points = _drGeneral.ConvPointColl(_drView.PointCollRel, offSetHor, offSetVert, scX, scY);
             plg.StrokeThickness = 2F;
             plg.Stroke = brBL;
-            plg.Fill = brLS;
+            plg.Fill = brLightGray;
             canvas.Children.Add(plg);
 
             //------dimensions -------------
 
             Point dimStart = new Point(
-                _drawSldLd1.PointCollRel[0].X + offSetHor,
-                _drawSldLd1.PointCollRel[2].Y + offSetVert + cutVert);
+                _drView.PointCollRel[0].X + offSetHor,
+                _drView.PointCollRel[2].Y + offSetVert + cutVert);
             Point dimEnd = new Point(
-                _drawSldLd1.PointCollRel[1].X + offSetHor,
-                _drawSldLd1.PointCollRel[3].Y + offSetVert + cutVert);
+                _drView.PointCollRel[1].X + offSetHor,
+                _drView.PointCollRel[3].Y + offSetVert + cutVert);
 
             // Each GetDimChildren call reassigns _dimensioning. Its shapes are therefore added to
             // the canvas before the next call.
@@ -158,12 +152,11 @@ namespace Ixlavio.Software.Dorn
             canvas.Children.Add(_dimensioning.Ml);
             canvas.Children.Add(_dimensioning.Ms0);
             canvas.Children.Add(_dimensioning.Ms2);
-            TextBlock tb1 = _dimensioning.Tb;
             TranslateTransform trafoRel = new TranslateTransform();
             // Half the text width is subtracted so the label is centred on the dimension line.
             trafoRel.X = _dimensioning.Tp.X - _dimensioning.TbWidth / 2.0;
             trafoRel.Y = _dimensioning.Tp.Y;
-            tb1.RenderTransform = trafoRel; // verschieben
+            _dimensioning.Tb.RenderTransform = trafoRel; // verschieben
             canvas.Children.Add(_dimensioning.Tb);
 
             //------------loads ------------
@@ -174,11 +167,11 @@ namespace Ixlavio.Software.Dorn
                 // wide as the scaled joint. It is moved right to the joint's start, so the loads
                 // line up with the dowel positions.
                 cnvLoadRow.Height = offSetVert * scY;
-                cnvLoadRow.Width = (_drawSldLd1.PointCollRel[1].X * scX) - _drawSldLd1.PointCollRel[0].X * scX;
+                cnvLoadRow.Width = (_drView.PointCollRel[1].X * scX) - _drView.PointCollRel[0].X * scX;
 
                 DrawLoadRow(cnvLoadRow, cnvLoadRow.Width, cnvLoadRow.Height, 0, 35);
 
-                cnvLoadRow.RenderTransform = new TranslateTransform((_drawSldLd1.PointCollRel[0].X + offSetHor) * scX, 0);
+                cnvLoadRow.RenderTransform = new TranslateTransform((_drView.PointCollRel[0].X + offSetHor) * scX, 0);
                 canvas.Children.Add(cnvLoadRow);
             }
 
@@ -189,13 +182,13 @@ namespace Ixlavio.Software.Dorn
                 //------------dowels ------------
                 Ellipse ellDow;
 
-                int diaIdx = 0;
+                int dowelDiam = 0;
 
-                // Without dowel results, diaIdx stays 0 and no dowels or spacing dimensions are
+                // Without dowel results, dowelDiam stays 0 and no dowels or spacing dimensions are
                 // drawn.
                 if (_sldLdCalc.ListDowelResultAll != null)
                 {
-                    diaIdx = _sldLdCalc.ListDowelResultAll[idx].DowelDiam;
+                    dowelDiam = _sldLdCalc.ListDowelResultAll[idx].DowelDiam;
                     // The dowels follow the load row only when there is no single load (within
                     // Toleranz) and the row has results. In every other case the grid layout below
                     // is used.
@@ -212,18 +205,18 @@ namespace Ixlavio.Software.Dorn
                                 ellDow = new Ellipse();
                                 ellDow.StrokeThickness = 1;  // im Zentrum des dorns
                                 ellDow.Stroke = brBL;
-                                ellDow.Fill = brLl;
+                                ellDow.Fill = brWhiteSmoke;
                                 // The diameter is scaled with scY on both axes so the dowel stays
                                 // a circle even where scX and scY differ. Its position, however,
                                 // uses scX horizontally.
-                                ellDow.Width = diaIdx * scY;
+                                ellDow.Width = dowelDiam * scY;
                                 ellDow.Height = ellDow.Width;
                                 // XDowel is multiplied by 1000 to bring it into the drawing units
                                 // of PointCollRel. TranslateTransform moves the ellipse's top-left
                                 // corner, so half the diameter is subtracted to centre it. A
                                 // single dowel sits at half the joint height.
-                                ellDow.RenderTransform = new TranslateTransform((_drawSldLd1.PointCollRel[0].X + _sldLdCalc.ListDowelResultAll[idx].ResultLoadRow[i].XDowel * 1000 - diaIdx * 0.5 + offSetHor)
-                                        * scX, (_drawSldLd1.PointCollRel[0].Y + (_drawSldLd1.PointCollRel[3].Y - _drawSldLd1.PointCollRel[0].Y) * 0.5 - diaIdx * 0.5 + offSetVert) * scY);
+                                ellDow.RenderTransform = new TranslateTransform((_drView.PointCollRel[0].X + _sldLdCalc.ListDowelResultAll[idx].ResultLoadRow[i].XDowel * 1000 - dowelDiam * 0.5 + offSetHor)
+                                        * scX, (_drView.PointCollRel[0].Y + (_drView.PointCollRel[3].Y - _drView.PointCollRel[0].Y) * 0.5 - dowelDiam * 0.5 + offSetVert) * scY);
                                 canvas.Children.Add(ellDow);
                             }
                             if ((_sldLdCalc.ListDowelResultAll[idx].MinNumberY == 2) && (i < _sldLdCalc.ListDowelResultAll[idx].ResultLoadRow.Count))
@@ -231,36 +224,36 @@ namespace Ixlavio.Software.Dorn
                                 ellDow = new Ellipse();
                                 ellDow.StrokeThickness = 1;
                                 ellDow.Stroke = brBL;
-                                ellDow.Fill = brLl;
-                                ellDow.Width = diaIdx * scY;
+                                ellDow.Fill = brWhiteSmoke;
+                                ellDow.Width = dowelDiam * scY;
                                 ellDow.Height = ellDow.Width;
                                 // With two dowels per position they sit at a quarter and three
                                 // quarters of the joint height. The dimensions drawn after the
                                 // loop use the same fractions.
-                                ellDow.RenderTransform = new TranslateTransform((_drawSldLd1.PointCollRel[0].X + _sldLdCalc.ListDowelResultAll[idx].ResultLoadRow[i].XDowel * 1000 - diaIdx * 0.5 + offSetHor)
-                                        * scX, (_drawSldLd1.PointCollRel[0].Y + (_drawSldLd1.PointCollRel[3].Y - _drawSldLd1.PointCollRel[0].Y) * 0.25 - diaIdx * 0.5 + offSetVert) * scY);
+                                ellDow.RenderTransform = new TranslateTransform((_drView.PointCollRel[0].X + _sldLdCalc.ListDowelResultAll[idx].ResultLoadRow[i].XDowel * 1000 - dowelDiam * 0.5 + offSetHor)
+                                        * scX, (_drView.PointCollRel[0].Y + (_drView.PointCollRel[3].Y - _drView.PointCollRel[0].Y) * 0.25 - dowelDiam * 0.5 + offSetVert) * scY);
                                 canvas.Children.Add(ellDow);
                                 ellDow = new Ellipse();
                                 ellDow.StrokeThickness = 1;
                                 ellDow.Stroke = brBL;
-                                ellDow.Fill = brLl;
-                                ellDow.Width = diaIdx * scY;
+                                ellDow.Fill = brWhiteSmoke;
+                                ellDow.Width = dowelDiam * scY;
                                 ellDow.Height = ellDow.Width;
-                                ellDow.RenderTransform = new TranslateTransform((_drawSldLd1.PointCollRel[0].X + _sldLdCalc.ListDowelResultAll[idx].ResultLoadRow[i].XDowel * 1000 - diaIdx * 0.5 + offSetHor)
-                                        * scX, (_drawSldLd1.PointCollRel[0].Y + (_drawSldLd1.PointCollRel[3].Y - _drawSldLd1.PointCollRel[0].Y) * 3 / 4 - diaIdx * 0.5 + offSetVert) * scY);
+                                ellDow.RenderTransform = new TranslateTransform((_drView.PointCollRel[0].X + _sldLdCalc.ListDowelResultAll[idx].ResultLoadRow[i].XDowel * 1000 - dowelDiam * 0.5 + offSetHor)
+                                        * scX, (_drView.PointCollRel[0].Y + (_drView.PointCollRel[3].Y - _drView.PointCollRel[0].Y) * 3 / 4 - dowelDiam * 0.5 + offSetVert) * scY);
                                 canvas.Children.Add(ellDow);
                             }
                             if (i < _sldLdCalc.ListDowelResultAll[idx].ResultLoadRow.Count)
                             {
                                 // Up to 25000 the load text keeps its normal font and one decimal.
-                                if (Math.Max(_drawSldLd1.Lle, _drawSldLd1.Lri) < 25000)
+                                if (Math.Max(_drView.Lle, _drView.Lri) < 25000)
                                 {
                                     canvas.Children.Add(_drGeneral.GetSomeText(
                                         (
-                                        _drawSldLd1.PointCollRel[0].X + _sldLdCalc.ListDowelResultAll[idx].ResultLoadRow[i].XDowel * 1000 -
-                                        diaIdx * 0.5 + offSetHor + 25
+                                        _drView.PointCollRel[0].X + _sldLdCalc.ListDowelResultAll[idx].ResultLoadRow[i].XDowel * 1000 -
+                                        dowelDiam * 0.5 + offSetHor + 25
                                         ) * scX,
-                                        (_drawSldLd1.PointCollRel[0].Y + (_drawSldLd1.PointCollRel[3].Y - _drawSldLd1.PointCollRel[0].Y) * 0.5 - diaIdx * 0.5 + offSetVert + 25) * scY,
+                                        (_drView.PointCollRel[0].Y + (_drView.PointCollRel[3].Y - _drView.PointCollRel[0].Y) * 0.5 - dowelDiam * 0.5 + offSetVert + 25) * scY,
                                         Math.Round(_sldLdCalc.ListDowelResultAll[idx].ResultLoadRow[i].VDowel, 1).ToString("F1") + "kN",
                                         _fkN, 1
                                     ));
@@ -269,13 +262,13 @@ namespace Ixlavio.Software.Dorn
                                 {
                                     canvas.Children.Add(_drGeneral.GetSomeText(
                                         (
-                                         _drawSldLd1.PointCollRel[0].X + _sldLdCalc.ListDowelResultAll[idx].ResultLoadRow[i].XDowel * 1000 -
-                                         diaIdx * 0.5 + offSetHor + 25
+                                         _drView.PointCollRel[0].X + _sldLdCalc.ListDowelResultAll[idx].ResultLoadRow[i].XDowel * 1000 -
+                                         dowelDiam * 0.5 + offSetHor + 25
                                          ) * scX,
-                                         (_drawSldLd1.PointCollRel[0].Y + (_drawSldLd1.PointCollRel[3].Y - _drawSldLd1.PointCollRel[0].Y) * 0.5 -
-                                         diaIdx * 0.5 + offSetVert + 25) * scY,
+                                         (_drView.PointCollRel[0].Y + (_drView.PointCollRel[3].Y - _drView.PointCollRel[0].Y) * 0.5 -
+                                         dowelDiam * 0.5 + offSetVert + 25) * scY,
                                          Math.Round(_sldLdCalc.ListDowelResultAll[idx].ResultLoadRow[i].VDowel, 1).ToString("F0") + "kN",
-                                         (_fkN * 25000 / Math.Max(_drawSldLd1.Lle, _drawSldLd1.Lri)), 1
+                                         (_fkN * 25000 / Math.Max(_drView.Lle, _drView.Lri)), 1
                                      ));
 
                                 }
@@ -286,38 +279,38 @@ namespace Ixlavio.Software.Dorn
                             if (i == 0)
                             {
                                 dimStart = new Point(
-                                        _drawSldLd1.PointCollRel[3].X + _sldLdCalc.ListDowelResultAll[idx].ResultLoadRow[i].XStart * 1000 +
-                                        offSetHor, _drawSldLd1.PointCollRel[3].Y + offSetVert + cutVert);
+                                        _drView.PointCollRel[3].X + _sldLdCalc.ListDowelResultAll[idx].ResultLoadRow[i].XStart * 1000 +
+                                        offSetHor, _drView.PointCollRel[3].Y + offSetVert + cutVert);
                             }
                             else
                             {
                                 dimStart = new Point(
-                                        _drawSldLd1.PointCollRel[3].X + _sldLdCalc.ListDowelResultAll[idx].ResultLoadRow[i - 1].XDowel * 1000 +
-                                        offSetHor, _drawSldLd1.PointCollRel[3].Y + offSetVert + cutVert);
+                                        _drView.PointCollRel[3].X + _sldLdCalc.ListDowelResultAll[idx].ResultLoadRow[i - 1].XDowel * 1000 +
+                                        offSetHor, _drView.PointCollRel[3].Y + offSetVert + cutVert);
                             }
                             // On the extra last pass, i equals Count, so i - 1 is the last dowel.
                             // The dimension then ends at that dowel's XEnd.
                             if (i == _sldLdCalc.ListDowelResultAll[idx].ResultLoadRow.Count)
                             {
                                 dimEnd = new Point(
-                                        _drawSldLd1.PointCollRel[3].X + _sldLdCalc.ListDowelResultAll[idx].ResultLoadRow[i - 1].XEnd * 1000 +
-                                        offSetHor, _drawSldLd1.PointCollRel[3].Y + offSetVert + cutVert);
+                                        _drView.PointCollRel[3].X + _sldLdCalc.ListDowelResultAll[idx].ResultLoadRow[i - 1].XEnd * 1000 +
+                                        offSetHor, _drView.PointCollRel[3].Y + offSetVert + cutVert);
                             }
                             else
                             {
                                 dimEnd = new Point(
-                                        _drawSldLd1.PointCollRel[3].X + _sldLdCalc.ListDowelResultAll[idx].ResultLoadRow[i].XDowel * 1000 +
-                                        offSetHor, _drawSldLd1.PointCollRel[3].Y + offSetVert + cutVert);
+                                        _drView.PointCollRel[3].X + _sldLdCalc.ListDowelResultAll[idx].ResultLoadRow[i].XDowel * 1000 +
+                                        offSetHor, _drView.PointCollRel[3].Y + offSetVert + cutVert);
                             }
                             // Dimension text gets the same length-based font reduction as the load
                             // labels above.
-                            if (Math.Max(_drawSldLd1.Lle, _drawSldLd1.Lri) < 25000)
+                            if (Math.Max(_drView.Lle, _drView.Lri) < 25000)
                             {
                                 _dimensioning = _dimensioning.GetDimChildren(dimStart, dimEnd, 100.0, 0, brBL, scX, "", SldLdGraphic.Dimensioning.ParaDirction.Vertical, _fSgeneral, scY);
                             }
                             else
                             {
-                                _dimensioning = _dimensioning.GetDimChildren(dimStart, dimEnd, 100.0, 0, brBL, scX, "", SldLdGraphic.Dimensioning.ParaDirction.Vertical, (_fSgeneral * 25000 / Math.Max(_drawSldLd1.Lle, _drawSldLd1.Lri)), scY);
+                                _dimensioning = _dimensioning.GetDimChildren(dimStart, dimEnd, 100.0, 0, brBL, scX, "", SldLdGraphic.Dimensioning.ParaDirction.Vertical, (_fSgeneral * 25000 / Math.Max(_drView.Lle, _drView.Lri)), scY);
                             }
 
                             canvas.Children.Add(_dimensioning.Mhl1);
@@ -325,11 +318,10 @@ namespace Ixlavio.Software.Dorn
                             canvas.Children.Add(_dimensioning.Ml);
                             canvas.Children.Add(_dimensioning.Ms0);
                             canvas.Children.Add(_dimensioning.Ms2);
-                            TextBlock tb2 = _dimensioning.Tb;
                             TranslateTransform trafo = new TranslateTransform();
                             trafo.X = _dimensioning.Tp.X - _dimensioning.TbWidth / 2.0;
                             trafo.Y = _dimensioning.Tp.Y;
-                            tb2.RenderTransform = trafo; // verschieben
+                            _dimensioning.Tb.RenderTransform = trafo; // verschieben
                             canvas.Children.Add(_dimensioning.Tb);
                         }
                         // For one dowel row, the side dimension runs from the top edge of the
@@ -337,12 +329,12 @@ namespace Ixlavio.Software.Dorn
                         if (_sldLdCalc.ListDowelResultAll[idx].MinNumberY == 1)
                         {
                             dimStart = new Point(
-                                offSetHor - cutHor + _drawSldLd1.PointCollRel[0].X,
-                                offSetVert + _drawSldLd1.PointCollRel[0].Y
+                                offSetHor - cutHor + _drView.PointCollRel[0].X,
+                                offSetVert + _drView.PointCollRel[0].Y
                             );
                             dimEnd = new Point(
-                                offSetHor - cutHor + _drawSldLd1.PointCollRel[0].X,
-                                offSetVert + (_drawSldLd1.PointCollRel[3].Y + _drawSldLd1.PointCollRel[0].Y) / 2
+                                offSetHor - cutHor + _drView.PointCollRel[0].X,
+                                offSetVert + (_drView.PointCollRel[3].Y + _drView.PointCollRel[0].Y) / 2
                             );
                             _dimensioning = _dimensioning.GetDimChildren(dimStart, dimEnd, 50.0, 0, brBL, scY, "", SldLdGraphic.Dimensioning.ParaDirction.Horizontal, _fSgeneral, scY);
                             canvas.Children.Add(_dimensioning.Mhl1);
@@ -350,13 +342,12 @@ namespace Ixlavio.Software.Dorn
                             canvas.Children.Add(_dimensioning.Ml);
                             canvas.Children.Add(_dimensioning.Ms0);
                             canvas.Children.Add(_dimensioning.Ms2);
-                            TextBlock tb3 = _dimensioning.Tb;
                             TranslateTransform trafo = new TranslateTransform();
                             // This offset of the text uses TbWidth times scY / scX. The two-row
                             // case below uses a fixed 1.2 times TbWidth instead.
                             trafo.X = _dimensioning.Tp.X - _dimensioning.TbWidth * scY / scX;
                             trafo.Y = _dimensioning.Tp.Y - _dimensioning.TbHeight / 2.0;
-                            tb3.RenderTransform = trafo; // verschieben
+                            _dimensioning.Tb.RenderTransform = trafo; // verschieben
                             canvas.Children.Add(_dimensioning.Tb);
                         }
                         // For two dowel rows there are two side dimensions: top edge to the first
@@ -365,12 +356,12 @@ namespace Ixlavio.Software.Dorn
                         if (_sldLdCalc.ListDowelResultAll[idx].MinNumberY == 2)
                         {
                             dimStart = new Point(
-                                offSetHor - cutHor + _drawSldLd1.PointCollRel[0].X,
-                                offSetVert + _drawSldLd1.PointCollRel[0].Y
+                                offSetHor - cutHor + _drView.PointCollRel[0].X,
+                                offSetVert + _drView.PointCollRel[0].Y
                             );
                             dimEnd = new Point(
-                                offSetHor - cutHor + _drawSldLd1.PointCollRel[0].X,
-                                offSetVert + _drawSldLd1.PointCollRel[0].Y + (_drawSldLd1.PointCollRel[3].Y - _drawSldLd1.PointCollRel[0].Y) / 4
+                                offSetHor - cutHor + _drView.PointCollRel[0].X,
+                                offSetVert + _drView.PointCollRel[0].Y + (_drView.PointCollRel[3].Y - _drView.PointCollRel[0].Y) / 4
                             );
 
                             _dimensioning = _dimensioning.GetDimChildren(dimStart, dimEnd, 50.0, 0, brBL, scY, "", SldLdGraphic.Dimensioning.ParaDirction.Horizontal, _fSgeneral, scY);
@@ -379,20 +370,19 @@ namespace Ixlavio.Software.Dorn
                             canvas.Children.Add(_dimensioning.Ml);
                             canvas.Children.Add(_dimensioning.Ms0);
                             canvas.Children.Add(_dimensioning.Ms2);
-                            TextBlock tb4 = _dimensioning.Tb;
                             TranslateTransform trafo = new TranslateTransform();
                             trafo.X = _dimensioning.Tp.X - _dimensioning.TbWidth * 1.2;
                             trafo.Y = _dimensioning.Tp.Y - _dimensioning.TbHeight / 2.0;
-                            tb4.RenderTransform = trafo; // verschieben
+                            _dimensioning.Tb.RenderTransform = trafo; // verschieben
                             canvas.Children.Add(_dimensioning.Tb);
 
                             dimStart = new Point(
-                                offSetHor - cutHor + _drawSldLd1.PointCollRel[0].X,
-                                offSetVert + _drawSldLd1.PointCollRel[0].Y + (_drawSldLd1.PointCollRel[3].Y - _drawSldLd1.PointCollRel[0].Y) / 4
+                                offSetHor - cutHor + _drView.PointCollRel[0].X,
+                                offSetVert + _drView.PointCollRel[0].Y + (_drView.PointCollRel[3].Y - _drView.PointCollRel[0].Y) / 4
                             );
                             dimEnd = new Point(
-                                offSetHor - cutHor + _drawSldLd1.PointCollRel[0].X,
-                                offSetVert + _drawSldLd1.PointCollRel[0].Y + (_drawSldLd1.PointCollRel[3].Y - _drawSldLd1.PointCollRel[0].Y) * 3 / 4
+                                offSetHor - cutHor + _drView.PointCollRel[0].X,
+                                offSetVert + _drView.PointCollRel[0].Y + (_drView.PointCollRel[3].Y - _drView.PointCollRel[0].Y) * 3 / 4
                             );
                             _dimensioning = _dimensioning.GetDimChildren(dimStart, dimEnd, 50.0, 0, brBL, scY, "", SldLdGraphic.Dimensioning.ParaDirction.Horizontal, _fSgeneral, scY);
                             canvas.Children.Add(_dimensioning.Mhl1);
@@ -400,11 +390,10 @@ namespace Ixlavio.Software.Dorn
                             canvas.Children.Add(_dimensioning.Ml);
                             canvas.Children.Add(_dimensioning.Ms0);
                             canvas.Children.Add(_dimensioning.Ms2);
-                            TextBlock tb5 = _dimensioning.Tb;
                             TranslateTransform tf = new TranslateTransform();
                             tf.X = _dimensioning.Tp.X - _dimensioning.TbWidth * 1.2;
                             tf.Y = _dimensioning.Tp.Y - _dimensioning.TbHeight / 2.0;
-                            tb5.RenderTransform = tf; // verschieben
+                            _dimensioning.Tb.RenderTransform = tf; // verschieben
                             canvas.Children.Add(_dimensioning.Tb);
                         }
                     }
@@ -421,17 +410,17 @@ namespace Ixlavio.Software.Dorn
                                     ellDow = new Ellipse();
                                     ellDow.StrokeThickness = 1;
                                     ellDow.Stroke = brBL;
-                                    ellDow.Fill = brLl;
-                                    ellDow.Width = diaIdx * scY;
+                                    ellDow.Fill = brWhiteSmoke;
+                                    ellDow.Width = dowelDiam * scY;
                                     ellDow.Height = ellDow.Width;
                                     // Loop indices here start at 1, so column i lies at LayOutLe +
                                     // LayOutHor * (i - 1). Example: LayOutLe 150 and LayOutHor 300
                                     // put column 3 at 750 from the joint edge. Rows use LayOutTop
                                     // and LayOutVert the same way.
                                     ellDow.RenderTransform = new TranslateTransform(
-                                                (_drawSldLd1.PointCollRel[0].X + _sldLdCalc.ListDowelResultAll[idx].LayOutLe + _sldLdCalc.ListDowelResultAll[idx].LayOutHor * (i - 1) - diaIdx * 0.5 + offSetHor)
+                                                (_drView.PointCollRel[0].X + _sldLdCalc.ListDowelResultAll[idx].LayOutLe + _sldLdCalc.ListDowelResultAll[idx].LayOutHor * (i - 1) - dowelDiam * 0.5 + offSetHor)
                                                 * scX,
-                                                (_drawSldLd1.PointCollRel[0].Y + _sldLdCalc.ListDowelResultAll[idx].LayOutTop + _sldLdCalc.ListDowelResultAll[idx].LayOutVert * (j - 1) - diaIdx * 0.5 + offSetVert) * scY);
+                                                (_drView.PointCollRel[0].Y + _sldLdCalc.ListDowelResultAll[idx].LayOutTop + _sldLdCalc.ListDowelResultAll[idx].LayOutVert * (j - 1) - dowelDiam * 0.5 + offSetVert) * scY);
                                     canvas.Children.Add(ellDow);
                                 }
                             }
@@ -444,21 +433,21 @@ namespace Ixlavio.Software.Dorn
                                 if (ix <= 0)
                                 {
                                     dimStart = new Point(
-                                                _drawSldLd1.PointCollRel[0].X + offSetHor,
-                                                _drawSldLd1.PointCollRel[3].Y + offSetVert + cutVert);
+                                                _drView.PointCollRel[0].X + offSetHor,
+                                                _drView.PointCollRel[3].Y + offSetVert + cutVert);
                                 }
                                 else
                                 {
                                     dimStart = new Point(
-                                                _drawSldLd1.PointCollRel[0].X + offSetHor +
+                                                _drView.PointCollRel[0].X + offSetHor +
                                                 _sldLdCalc.ListDowelResultAll[idx].LayOutLe + _sldLdCalc.ListDowelResultAll[idx].LayOutHor * (ix - 1),
-                                                _drawSldLd1.PointCollRel[3].Y + offSetVert + cutVert);
+                                                _drView.PointCollRel[3].Y + offSetVert + cutVert);
                                 }
                                 dimEnd = new Point(
-                                            _drawSldLd1.PointCollRel[0].X + offSetHor +
+                                            _drView.PointCollRel[0].X + offSetHor +
                                             _sldLdCalc.ListDowelResultAll[idx].LayOutLe +
                                             _sldLdCalc.ListDowelResultAll[idx].LayOutHor * ix,
-                                            _drawSldLd1.PointCollRel[3].Y + offSetVert + cutVert);
+                                            _drView.PointCollRel[3].Y + offSetVert + cutVert);
                                 // Unlike the other calls, this one passes 10 as the fourth
                                 // argument.
                                 _dimensioning = _dimensioning.GetDimChildren(dimStart, dimEnd, 100.0, 10, brBL, scX, "", SldLdGraphic.Dimensioning.ParaDirction.Vertical, _fSgeneral, scY);
@@ -467,11 +456,10 @@ namespace Ixlavio.Software.Dorn
                                 canvas.Children.Add(_dimensioning.Ml);
                                 canvas.Children.Add(_dimensioning.Ms0);
                                 canvas.Children.Add(_dimensioning.Ms2);
-                                TextBlock tbA = _dimensioning.Tb;
                                 TranslateTransform trafo = new TranslateTransform();
                                 trafo.X = _dimensioning.Tp.X - _dimensioning.TbWidth / 2.0;
                                 trafo.Y = _dimensioning.Tp.Y;
-                                tbA.RenderTransform = trafo; // verschieben
+                                _dimensioning.Tb.RenderTransform = trafo; // verschieben
                                 canvas.Children.Add(_dimensioning.Tb);
                             }
                             // This is the vertical chain left of the joint, offset outward by
@@ -482,19 +470,19 @@ namespace Ixlavio.Software.Dorn
                                 if (iy <= 0)
                                 {
                                     dimStart = new Point(
-                                                _drawSldLd1.PointCollRel[0].X + offSetHor - cutHor,
-                                                _drawSldLd1.PointCollRel[0].Y + offSetVert);
+                                                _drView.PointCollRel[0].X + offSetHor - cutHor,
+                                                _drView.PointCollRel[0].Y + offSetVert);
                                 }
                                 else
                                 {
                                     dimStart = new Point(
-                                                _drawSldLd1.PointCollRel[0].X + offSetHor - cutHor,
-                                                _drawSldLd1.PointCollRel[0].Y + offSetVert +
+                                                _drView.PointCollRel[0].X + offSetHor - cutHor,
+                                                _drView.PointCollRel[0].Y + offSetVert +
                                                 _sldLdCalc.ListDowelResultAll[idx].LayOutTop + _sldLdCalc.ListDowelResultAll[idx].LayOutVert * (iy - 1));
                                 }
                                 dimEnd = new Point(
-                                                _drawSldLd1.PointCollRel[0].X + offSetHor - cutHor,
-                                                _drawSldLd1.PointCollRel[0].Y + offSetVert +
+                                                _drView.PointCollRel[0].X + offSetHor - cutHor,
+                                                _drView.PointCollRel[0].Y + offSetVert +
                                                 _sldLdCalc.ListDowelResultAll[idx].LayOutTop +
                                                 _sldLdCalc.ListDowelResultAll[idx].LayOutVert * iy);
                                 _dimensioning = _dimensioning.GetDimChildren(dimStart, dimEnd, 100.0, 0, brBL, scX, "", SldLdGraphic.Dimensioning.ParaDirction.Horizontal, _fSgeneral, scY);
@@ -504,11 +492,10 @@ namespace Ixlavio.Software.Dorn
                                 canvas.Children.Add(_dimensioning.Ml);
                                 canvas.Children.Add(_dimensioning.Ms0);
                                 canvas.Children.Add(_dimensioning.Ms2);
-                                TextBlock tb6 = _dimensioning.Tb;
                                 TranslateTransform trafo = new TranslateTransform();
                                 trafo.X = _dimensioning.Tp.X - _dimensioning.TbWidth * 1.2;
                                 trafo.Y = _dimensioning.Tp.Y - _dimensioning.TbHeight / 2.0;
-                                tb6.RenderTransform = trafo; // verschieben
+                                _dimensioning.Tb.RenderTransform = trafo; // verschieben
                                 canvas.Children.Add(_dimensioning.Tb);
                             }
                         }

@@ -54,7 +54,7 @@ namespace Ixlavio.Software.Dorn
         /// once and reused across redraws.
         /// </summary>
         DrawGeneral _drGeneral;
-        DrawSldLdView _drawSldLd1;
+        DrawSldLdView _drView;
         Dimensioning _dimensioning;
         DrawSldLdSide _drSide;
         DrawSldLdTop _drTop;

@@ -26,7 +26,6 @@ namespace Ixlavio.Software.Dorn
           {
             if (_sldLdCalc.ElementRight.Type == 0 || _sldLdCalc.ElementRight.Type == 1 || _sldLdCalc.ElementRight.Type == 3)
             {
-              _vertBegrLe = 0;
               // A non-negative ShiftBt lowers the right side, so its offset and the left top
               // distance both grow by ShiftBt. A negative shift lowers the left side by its
               // absolute value instead.
