@@ -362,7 +362,7 @@ namespace Ixlavio.Software.Dorn {
                         _secondPage = new FixedPage();
                         _secondPage.Height = 1122; // pixel
                         _secondPage.Width = 794;
-                        fDoc.Pages.Add(SecondPage()); ;
+                        fDoc.Pages.Add(SecondPage());
                     }
                 }
                 pdlg.PrintDocument(fDoc.DocumentPaginator, "document");
@@ -452,15 +452,15 @@ namespace Ixlavio.Software.Dorn {
 
             // logo
             Image img = new Image();
-            BitmapImage bi3 = new BitmapImage();
+            BitmapImage logo = new BitmapImage();
             img.Margin = new Thickness(links + 18, oben + 25, 0, 0);
             img.Height = 25;
             img.Width = 124;
-            bi3.BeginInit();
-            bi3.UriSource = new Uri("pack://application:,,,/Images/Ixlavio_Dorn_RGB_300.png",
+            logo.BeginInit();
+            logo.UriSource = new Uri("pack://application:,,,/Images/Ixlavio_Dorn_RGB_300.png",
                 UriKind.RelativeOrAbsolute);
-            bi3.EndInit();
-            img.Source = bi3;
+            logo.EndInit();
+            img.Source = logo;
             rahmen.Children.Add(img);
 
             // tabs
@@ -491,16 +491,16 @@ namespace Ixlavio.Software.Dorn {
             int pSx = _setdlg.PageSettings.Margins.Left + (int) Math.Ceiling(_setdlg.PageSettings.PrintableArea.X);
 
             int i, j;
-            int line = 60;
-            int width = 16;
-            double widthFactor = 37.7895;
-            int[] pw = new int[width];
-            int[] py = new int[line];
+            int rowCount = 60;
+            int colCount = 16;
+            double fontAndPixFak = 37.7895;
+            int[] pw = new int[colCount];
+            int[] py = new int[rowCount];
 
             // A grid of 60 rows and 16 columns. (int)(0.45 * 37.7895) = 17 and (int)(1.35 *
             // 37.7895) = 51, so row i lies at pSy + 8 + 17·i and column j at pSx + 51·j.
-            for (i = 0; i < line; i++) py[i] = pSy + 6 + 2 + i * (int) (0.45 * widthFactor);
-            for (i = 0; i < width; i++) pw[i] = pSx + i * (int) (1.35 * widthFactor);
+            for (i = 0; i < rowCount; i++) py[i] = pSy + 6 + 2 + i * (int) (0.45 * fontAndPixFak);
+            for (i = 0; i < colCount; i++) pw[i] = pSx + i * (int) (1.35 * fontAndPixFak);
 
             // The frame goes in first so that texts and pictures added later lie on top of it.
             _firstPage.Children.Add(rahmen());
@@ -556,10 +556,10 @@ namespace Ixlavio.Software.Dorn {
                                 // font code at j + 15. Because PrnList.Count is read again on
                                 // every pass, the outer loop reaches this row too and can split it
                                 // again.
-                                var list = new string[PrnList[i].Length];
-                                list[j] = text2;
-                                list[j + 15] = PrnList[i][j + 15];
-                                PrnList.Insert(i + 1, list);
+                                var newRow = new string[PrnList[i].Length];
+                                newRow[j] = text2;
+                                newRow[j + 15] = PrnList[i][j + 15];
+                                PrnList.Insert(i + 1, newRow);
                             }
                             // The text's column is fixed by j and its row by i. Each inserted row
                             // pushes all later rows one grid line down, so a row index past 59
@@ -571,39 +571,39 @@ namespace Ixlavio.Software.Dorn {
             #endregion
 
             #region Bild1_3
-            var item = new Image();
-            var bi3 = new BitmapImage();
+            var image = new Image();
+            var bitmap = new BitmapImage();
             // The picture is 6 rows high (6 · 17 = 102) and 11.8 columns wide (11.8 · 51 = 601.8),
             // starting at column 6 and row 1.
-            item.Height = 6 * (int) (0.45 * widthFactor);
-            item.Width = 11.8 * (int) (1.35 * widthFactor);
-            bi3.BeginInit();
+            image.Height = 6 * (int) (0.45 * fontAndPixFak);
+            image.Width = 11.8 * (int) (1.35 * fontAndPixFak);
+            bitmap.BeginInit();
             // Exactly one of the four bearing/left-load combinations matches, so one image is
             // always set before EndInit.
             if (!_sldLdCalc.Item.IsBearing & _sldLdCalc.Item.IsLeftLoad)
-                bi3.UriSource = new Uri("pack://application:,,,/Images/IndRe.jpg",
+                bitmap.UriSource = new Uri("pack://application:,,,/Images/IndRe.jpg",
                     UriKind.RelativeOrAbsolute);
             if (!_sldLdCalc.Item.IsBearing & !_sldLdCalc.Item.IsLeftLoad)
-                bi3.UriSource = new Uri("pack://application:,,,/Images/IndLi.jpg",
+                bitmap.UriSource = new Uri("pack://application:,,,/Images/IndLi.jpg",
                     UriKind.RelativeOrAbsolute);
             if (_sldLdCalc.Item.IsBearing & _sldLdCalc.Item.IsLeftLoad)
-                bi3.UriSource = new Uri("pack://application:,,,/Images/DirRe.jpg",
+                bitmap.UriSource = new Uri("pack://application:,,,/Images/DirRe.jpg",
                     UriKind.RelativeOrAbsolute);
             if (_sldLdCalc.Item.IsBearing & !_sldLdCalc.Item.IsLeftLoad)
-                bi3.UriSource = new Uri("pack://application:,,,/Images/DirLi.jpg",
+                bitmap.UriSource = new Uri("pack://application:,,,/Images/DirLi.jpg",
                     UriKind.RelativeOrAbsolute);
-            bi3.EndInit();
-            item.Source = bi3;
-            item.RenderTransform = new TranslateTransform {X = pw[6], Y = py[1]};
+            bitmap.EndInit();
+            image.Source = bitmap;
+            image.RenderTransform = new TranslateTransform {X = pw[6], Y = py[1]};
             // Inserted at index 0 so that it is drawn behind everything already on the page.
-            _firstPage.Children.Insert(0, item);
+            _firstPage.Children.Insert(0, image);
             #endregion
 
             #region Bild1B
             _bild1B = new Canvas();
             // The drawing area is 16 rows high (16 · 17 = 272) and starts at row 21. ClipToBounds
             // keeps the drawing from spilling over the texts.
-            _bild1B.Height = 16 * (int) (0.45 * widthFactor);
+            _bild1B.Height = 16 * (int) (0.45 * fontAndPixFak);
             _bild1B.Width = _maxWidthPrint;
             _bild1B.ClipToBounds = true;
             DrawGenerally(_bild1B, _bild1B.Width, _bild1B.Height, _aktListSel, true);

@@ -10,112 +10,112 @@ namespace Ixlavio.Software.Dorn
 	{
 		/// <summary>
 		/// Fills PrnList with the text of the calculation report for the selected dowel. The first
-		/// two arguments of wpl place the text, with rows increasing down the page. The last
+		/// two arguments of set_PrnCell place the text, with rows increasing down the page. The last
 		/// argument is 2 for the heading and dowel-count lines and 1 elsewhere.
 		/// </summary>
 		private void make_prn_TextList()
 		{
 			var          text1    = "";
-			var          text2    = "";
-			var          text3    = "";
+			var          elementTypeTextLe = "";
+			var          elementTypeTextRi = "";
 			// The list is recreated on each call, so nothing from an earlier report remains.
 			PrnList = new List<string[]>();
 
 			text1 = SpList[255] + ":";
-			wpl(0, 0, text1, 2);
+			set_PrnCell(0, 0, text1, 2);
 
 			// Every lookup uses ResultLView.SelectedIndex, so a result row must be selected before
 			// this method runs.
 			text1 = SpList[256] + " " + SpList[257] + " " + _sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].DowelName;
-			wpl(0, 3, text1, 2);
+			set_PrnCell(0, 3, text1, 2);
 
 			text1 = SpList[258] + ": ";
-			wpl(1, 0, text1, 2);
+			set_PrnCell(1, 0, text1, 2);
 
-			var SLDLD = false;
+			var sld = false;
 
 			// Only the types "SLD" and "SLD-Q" set the flag. It is passed to get_NormBez, so the
 			// standard names shown depend on the dowel type as well as on NormID.
 			if (_sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].DowelType == "SLD" || _sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].DowelType == "SLD-Q")
 			{
-				SLDLD = true;
+				sld = true;
 			}
 
 			// Both parts of the standard name are read from the first row of the "Project" table
 			// and joined with " + ".
-			text1 = get_NormBez(DataSetSldLd.Tables["Project"].Rows[0]["NormID"].ToString(), SLDLD)[0] + " + " + get_NormBez(DataSetSldLd.Tables["Project"].Rows[0]["NormID"].ToString(), SLDLD)[1];
-			wpl(1, 3, text1, 2);
+			text1 = get_NormBez(DataSetSldLd.Tables["Project"].Rows[0]["NormID"].ToString(), sld)[0] + " + " + get_NormBez(DataSetSldLd.Tables["Project"].Rows[0]["NormID"].ToString(), sld)[1];
+			set_PrnCell(1, 3, text1, 2);
 
 			text1 = SpList[260] + ":";
-			wpl(3, 0, text1, 1);
+			set_PrnCell(3, 0, text1, 1);
 
 			// Element types 0 to 5 map to SpList[80] to SpList[85]. Any other type leaves the name
 			// empty in the report line.
 			if (_sldLdCalc.ElementLeft.Type == 0)
 			{
-				text2 = SpList[80];
+				elementTypeTextLe = SpList[80];
 			}
 
 			if (_sldLdCalc.ElementLeft.Type == 1)
 			{
-				text2 = SpList[81];
+				elementTypeTextLe = SpList[81];
 			}
 
 			if (_sldLdCalc.ElementLeft.Type == 2)
 			{
-				text2 = SpList[82];
+				elementTypeTextLe = SpList[82];
 			}
 
 			if (_sldLdCalc.ElementLeft.Type == 3)
 			{
-				text2 = SpList[83];
+				elementTypeTextLe = SpList[83];
 			}
 
 			if (_sldLdCalc.ElementLeft.Type == 4)
 			{
-				text2 = SpList[84];
+				elementTypeTextLe = SpList[84];
 			}
 
 			if (_sldLdCalc.ElementLeft.Type == 5)
 			{
-				text2 = SpList[85];
+				elementTypeTextLe = SpList[85];
 			}
 
 			if (_sldLdCalc.ElementRight.Type == 0)
 			{
-				text3 = SpList[80];
+				elementTypeTextRi = SpList[80];
 			}
 
 			if (_sldLdCalc.ElementRight.Type == 1)
 			{
-				text3 = SpList[81];
+				elementTypeTextRi = SpList[81];
 			}
 
 			if (_sldLdCalc.ElementRight.Type == 2)
 			{
-				text3 = SpList[82];
+				elementTypeTextRi = SpList[82];
 			}
 
 			if (_sldLdCalc.ElementRight.Type == 3)
 			{
-				text3 = SpList[83];
+				elementTypeTextRi = SpList[83];
 			}
 
 			if (_sldLdCalc.ElementRight.Type == 4)
 			{
-				text3 = SpList[84];
+				elementTypeTextRi = SpList[84];
 			}
 
 			if (_sldLdCalc.ElementRight.Type == 5)
 			{
-				text3 = SpList[85];
+				elementTypeTextRi = SpList[85];
 			}
 
-			text1 = SpList[429] + ": " + text2 + " - " + SpList[430] + ": " + text3;
-			wpl(3, 3, text1, 1);
+			text1 = SpList[429] + ": " + elementTypeTextLe + " - " + SpList[430] + ": " + elementTypeTextRi;
+			set_PrnCell(3, 3, text1, 1);
 
 			text1 = SpList[104] + ":";
-			wpl(4, 0, text1, 1);
+			set_PrnCell(4, 0, text1, 1);
 
 			if (_sldLdCalc.Item.ArrDowelId == 0)
 			{
@@ -137,10 +137,10 @@ namespace Ixlavio.Software.Dorn
 				text1 = SpList[273];
 			}
 
-			wpl(4, 3, text1, 1);
+			set_PrnCell(4, 3, text1, 1);
 
 			text1 = SpList[234];
-			wpl(5, 0, text1, 1);
+			set_PrnCell(5, 0, text1, 1);
 
 			// A single load whose magnitude exceeds Toleranz replaces the spacing value with the
 			// fixed text SpList[156]. Any load within the tolerance counts as none.
@@ -155,10 +155,10 @@ namespace Ixlavio.Software.Dorn
 				text1 = (_sldLdCalc.MaxDowelDist * 1000).ToString("F0") + " mm";
 			}
 
-			wpl(5, 3, text1, 1);
+			set_PrnCell(5, 3, text1, 1);
 
 			text1 = SpList[417] + ":";
-			wpl(6, 0, text1, 1);
+			set_PrnCell(6, 0, text1, 1);
 
 			if (_sldLdCalc.Item.IsQDowel)
 			{
@@ -169,21 +169,21 @@ namespace Ixlavio.Software.Dorn
 				text1 = SpList[418];
 			}
 
-			wpl(6, 3, text1, 1);
+			set_PrnCell(6, 3, text1, 1);
 
 			text1 = SpList[286] + ":";
-			wpl(7, 0, text1, 1);
+			set_PrnCell(7, 0, text1, 1);
 
 			text1 = SpList[429] + ": " + _sldLdCalc.ElementLeft.ConcreteName + ", " + SpList[287] + " co = " + _sldLdCalc.ElementLeft.CoverTop.ToString("F0") + " mm, cu = " + _sldLdCalc.ElementLeft.CoverBottom.ToString("F0") + " mm, cs = " +
 			        _sldLdCalc.ElementLeft.CoverEnd.ToString("F0") + " mm / " + _sldLdCalc.ElementLeft.SteelName;
-			wpl(7, 3, text1, 1);
+			set_PrnCell(7, 3, text1, 1);
 
 			text1 = SpList[430] + ": " + _sldLdCalc.ElementRight.ConcreteName + ", " + SpList[287] + " co = " + _sldLdCalc.ElementRight.CoverTop.ToString("F0") + " mm, cu = " + _sldLdCalc.ElementRight.CoverBottom.ToString("F0") + " mm, cs = " +
 			        _sldLdCalc.ElementRight.CoverEnd.ToString("F0") + " mm / " + _sldLdCalc.ElementRight.SteelName;
-			wpl(8, 3, text1, 1);
+			set_PrnCell(8, 3, text1, 1);
 
 			text1 = SpList[288] + ":";
-			wpl(9, 0, text1, 1);
+			set_PrnCell(9, 0, text1, 1);
 
 			if (_sldLdCalc.Item.Bsk == 1)
 			{
@@ -195,19 +195,19 @@ namespace Ixlavio.Software.Dorn
 				text1 = SpList[290];
 			}
 
-			wpl(9, 3, text1, 1);
+			set_PrnCell(9, 3, text1, 1);
 
 			text1 = SpList[291] + ":";
-			wpl(10, 0, text1, 1);
+			set_PrnCell(10, 0, text1, 1);
 
 			text1 = SpList[55] + ": fmax. = " + _sldLdCalc.Item.MaxJoint + SpList[61] + ", " + SpList[56] + ": fmin. = " + _sldLdCalc.Item.MinJoint + SpList[61];
-			wpl(10, 3, text1, 1);
+			set_PrnCell(10, 3, text1, 1);
 
 			text1 = SpList[195] + ": L = " + _sldLdCalc.OlLx.ToString("F0") + " " + SpList[61];
-			wpl(11, 3, text1, 1);
+			set_PrnCell(11, 3, text1, 1);
 
 			text1 = SpList[420] + ":";
-			wpl(12, 0, text1, 1);
+			set_PrnCell(12, 0, text1, 1);
 
 			// Element types 1, 2 and 5 also report a depth; all other types report width and
 			// height only.
@@ -228,7 +228,7 @@ namespace Ixlavio.Software.Dorn
 				text1 = text1 + ", " + SpList[515];
 			}
 
-			wpl(12, 3, text1, 1);
+			set_PrnCell(12, 3, text1, 1);
 
 			if (_sldLdCalc.ElementRight.Type == 1 || _sldLdCalc.ElementRight.Type == 2 || _sldLdCalc.ElementRight.Type == 5)
 			{
@@ -245,13 +245,13 @@ namespace Ixlavio.Software.Dorn
 				text1 = text1 + ", " + SpList[515];
 			}
 
-			wpl(13, 3, text1, 1);
+			set_PrnCell(13, 3, text1, 1);
 
 			// The row for ShiftBt appears only when neither element has type 2, 4 or 5.
 			if (_sldLdCalc.ElementLeft.Type != 2 && _sldLdCalc.ElementLeft.Type != 4 && _sldLdCalc.ElementLeft.Type != 5 && _sldLdCalc.ElementRight.Type != 2 && _sldLdCalc.ElementRight.Type != 4 && _sldLdCalc.ElementRight.Type != 5)
 			{
 				text1 = SpList[57] + ":";
-				wpl(14, 0, text1, 1);
+				set_PrnCell(14, 0, text1, 1);
 
 				// The sign of ShiftBt chooses the direction text, SpList[374] for negative values
 				// and SpList[375] for positive ones. Zero is printed as 0 with no direction.
@@ -270,11 +270,11 @@ namespace Ixlavio.Software.Dorn
 					text1 = "hv  = " + 0.ToString("F0") + " " + SpList[61];
 				}
 
-				wpl(14, 3, text1, 1);
+				set_PrnCell(14, 3, text1, 1);
 			}
 
 			text1 = SpList[300] + ":";
-			wpl(15, 0, text1, 1);
+			set_PrnCell(15, 0, text1, 1);
 
 			// The dm values come from the VRdct results and are printed only for the sides that
 			// IsRelevant accepts with argument 2. With no such side the value stays empty.
@@ -294,10 +294,10 @@ namespace Ixlavio.Software.Dorn
 				text1 = SpList[430] + ": dm  = " + _sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].ResultVRdctRi.Dm.ToString("F0") + " mm";
 			}
 
-			wpl(15, 3, text1, 1);
+			set_PrnCell(15, 3, text1, 1);
 
 			text1 = SpList[89] + ":";
-			wpl(16, 0, text1, 1);
+			set_PrnCell(16, 0, text1, 1);
 
 			// A non-null ResultGrid selects the single-load presentation, which prints one line
 			// taken from the single-load input controls. Otherwise the line-load table is built
@@ -305,7 +305,7 @@ namespace Ixlavio.Software.Dorn
 			if (_sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].ResultGrid != null)
 			{
 				text1 = SpList[302] + " " + LabSingleLoadEd.Content + " " + TbSingleLoadEd.Text + " " + LabSingleLoadEdDim.Content;
-				wpl(16, 3, text1, 1);
+				set_PrnCell(16, 3, text1, 1);
 			}
 			else
 			{
@@ -321,135 +321,135 @@ namespace Ixlavio.Software.Dorn
 					v = 5;
 
 					text1 = "-8-";
-					wpl(16, v + 7, text1, 1);
+					set_PrnCell(16, v + 7, text1, 1);
 
 					text1 = TbLineLoadB8L.Text;
-					wpl(17, v + 7, text1, 1);
+					set_PrnCell(17, v + 7, text1, 1);
 
 					text1 = TbLineLoadB8Vl.Text;
-					wpl(18, v + 7, text1, 1);
+					set_PrnCell(18, v + 7, text1, 1);
 
 					text1 = TbLineLoadB8Vr.Text;
-					wpl(19, v + 7, text1, 1);
+					set_PrnCell(19, v + 7, text1, 1);
 				}
 
 				text1 = SpList[301];
-				wpl(16, v - 3, text1, 1);
+				set_PrnCell(16, v - 3, text1, 1);
 
 				text1 = "l " + SpList[561] + " [m]";
-				wpl(17, v - 3, text1, 1);
+				set_PrnCell(17, v - 3, text1, 1);
 
 				text1 = "vEd ← [kN/m]";
-				wpl(18, v - 3, text1, 1);
+				set_PrnCell(18, v - 3, text1, 1);
 
 				text1 = "vEd → [kN/m]";
-				wpl(19, v - 3, text1, 1);
+				set_PrnCell(19, v - 3, text1, 1);
 
 				text1 = "-1-";
-				wpl(16, v, text1, 1);
+				set_PrnCell(16, v, text1, 1);
 
 				text1 = TbLineLoadB1L.Text;
-				wpl(17, v, text1, 1);
+				set_PrnCell(17, v, text1, 1);
 
 				text1 = TbLineLoadB1Vl.Text;
-				wpl(18, v, text1, 1);
+				set_PrnCell(18, v, text1, 1);
 
 				text1 = TbLineLoadB1Vr.Text;
-				wpl(19, v, text1, 1);
+				set_PrnCell(19, v, text1, 1);
 
 				if (Convert.ToDouble(TbLineLoadB2L.Text) > 0)
 				{
 					text1 = "-2-";
-					wpl(16, v + 1, text1, 1);
+					set_PrnCell(16, v + 1, text1, 1);
 
 					text1 = TbLineLoadB2L.Text;
-					wpl(17, v + 1, text1, 1);
+					set_PrnCell(17, v + 1, text1, 1);
 
 					text1 = TbLineLoadB2Vl.Text;
-					wpl(18, v + 1, text1, 1);
+					set_PrnCell(18, v + 1, text1, 1);
 
 					text1 = TbLineLoadB2Vr.Text;
-					wpl(19, v + 1, text1, 1);
+					set_PrnCell(19, v + 1, text1, 1);
 				}
 
 				if (Convert.ToDouble(TbLineLoadB3L.Text) > 0)
 				{
 					text1 = "-3-";
-					wpl(16, v + 2, text1, 1);
+					set_PrnCell(16, v + 2, text1, 1);
 
 					text1 = TbLineLoadB3L.Text;
-					wpl(17, v + 2, text1, 1);
+					set_PrnCell(17, v + 2, text1, 1);
 
 					text1 = TbLineLoadB3Vl.Text;
-					wpl(18, v + 2, text1, 1);
+					set_PrnCell(18, v + 2, text1, 1);
 
 					text1 = TbLineLoadB3Vr.Text;
-					wpl(19, v + 2, text1, 1);
+					set_PrnCell(19, v + 2, text1, 1);
 				}
 
 				if (Convert.ToDouble(TbLineLoadB4L.Text) > 0)
 				{
 					text1 = "-4-";
-					wpl(16, v + 3, text1, 1);
+					set_PrnCell(16, v + 3, text1, 1);
 
 					text1 = TbLineLoadB4L.Text;
-					wpl(17, v + 3, text1, 1);
+					set_PrnCell(17, v + 3, text1, 1);
 
 					text1 = TbLineLoadB4Vl.Text;
-					wpl(18, v + 3, text1, 1);
+					set_PrnCell(18, v + 3, text1, 1);
 
 					text1 = TbLineLoadB4Vr.Text;
-					wpl(19, v + 3, text1, 1);
+					set_PrnCell(19, v + 3, text1, 1);
 				}
 
 				if (Convert.ToDouble(TbLineLoadB5L.Text) > 0)
 				{
 					text1 = "-5-";
-					wpl(16, v + 4, text1, 1);
+					set_PrnCell(16, v + 4, text1, 1);
 
 					text1 = TbLineLoadB5L.Text;
-					wpl(17, v + 4, text1, 1);
+					set_PrnCell(17, v + 4, text1, 1);
 
 					text1 = TbLineLoadB5Vl.Text;
-					wpl(18, v + 4, text1, 1);
+					set_PrnCell(18, v + 4, text1, 1);
 
 					text1 = TbLineLoadB5Vr.Text;
-					wpl(19, v + 4, text1, 1);
+					set_PrnCell(19, v + 4, text1, 1);
 				}
 
 				if (Convert.ToDouble(TbLineLoadB6L.Text) > 0)
 				{
 					text1 = "-6-";
-					wpl(16, v + 5, text1, 1);
+					set_PrnCell(16, v + 5, text1, 1);
 
 					text1 = TbLineLoadB6L.Text;
-					wpl(17, v + 5, text1, 1);
+					set_PrnCell(17, v + 5, text1, 1);
 
 					text1 = TbLineLoadB6Vl.Text;
-					wpl(18, v + 5, text1, 1);
+					set_PrnCell(18, v + 5, text1, 1);
 
 					text1 = TbLineLoadB6Vr.Text;
-					wpl(19, v + 5, text1, 1);
+					set_PrnCell(19, v + 5, text1, 1);
 				}
 
 				if (Convert.ToDouble(TbLineLoadB7L.Text) > 0)
 				{
 					text1 = "-7-";
-					wpl(16, v + 6, text1, 1);
+					set_PrnCell(16, v + 6, text1, 1);
 
 					text1 = TbLineLoadB7L.Text;
-					wpl(17, v + 6, text1, 1);
+					set_PrnCell(17, v + 6, text1, 1);
 
 					text1 = TbLineLoadB7Vl.Text;
-					wpl(18, v + 6, text1, 1);
+					set_PrnCell(18, v + 6, text1, 1);
 
 					text1 = TbLineLoadB7Vr.Text;
-					wpl(19, v + 6, text1, 1);
+					set_PrnCell(19, v + 6, text1, 1);
 				}
 			}
 
 			text1 = SpList[303] + ":";
-			wpl(37, 0, text1, 2);
+			set_PrnCell(37, 0, text1, 2);
 
 			if (_sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].ResultGrid != null)
 			{
@@ -462,7 +462,7 @@ namespace Ixlavio.Software.Dorn
 				text1 = _sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].ExistNumberH * _sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].ExistNumberV + " x " + SpList[256] + " " + SpList[257] + " " + _sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].DowelName;
 			}
 
-			wpl(37, 3, text1, 2);
+			set_PrnCell(37, 3, text1, 2);
 
 			// Reinforcement lines are printed only when Bsk is 1 and the matching count is
 			// positive. Each line is multiplied by the total dowel count, just like the dowel line
@@ -480,7 +480,7 @@ namespace Ixlavio.Software.Dorn
 					        " " + SpList[257] + " " + _sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].BsmType20;
 				}
 
-				wpl(38, 3, text1, 2);
+				set_PrnCell(38, 3, text1, 2);
 			}
 
 			if (_sldLdCalc.Item.Bsk == 1 && _sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].BsmNumber30 > 0)
@@ -500,11 +500,11 @@ namespace Ixlavio.Software.Dorn
 				// on row 38. Otherwise it moves up to row 38.
 				if (_sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].BsmNumber20 > 0)
 				{
-					wpl(39, 3, text1, 2);
+					set_PrnCell(39, 3, text1, 2);
 				}
 				else
 				{
-					wpl(38, 3, text1, 2);
+					set_PrnCell(38, 3, text1, 2);
 				}
 			}
 
@@ -525,27 +525,27 @@ namespace Ixlavio.Software.Dorn
 				// reinforcement lines already occupies row 38.
 				if (_sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].BsmNumber20 > 0 || _sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].BsmNumber30 > 0)
 				{
-					wpl(39, 3, text1, 2);
+					set_PrnCell(39, 3, text1, 2);
 				}
 				else
 				{
-					wpl(38, 3, text1, 2);
+					set_PrnCell(38, 3, text1, 2);
 				}
 			}
 
 			text1 = SpList[384];
-			wpl(41, 0, text1, 1);
+			set_PrnCell(41, 0, text1, 1);
 
 			var vMin = 1000000.0;
-			var v2   = 1000000.0;
+			var vMinRi   = 1000000.0;
 			text1 = SpList[305] + ":";
-			wpl(42, 0, text1, 1);
+			set_PrnCell(42, 0, text1, 1);
 
 			text1 = SpList[306];
-			wpl(42, 3, text1, 1);
+			set_PrnCell(42, 3, text1, 1);
 
 			text1 = "V Rd,s:";
-			wpl(42, 6, text1, 1);
+			set_PrnCell(42, 6, text1, 1);
 
 			// When StatusVRds is false, the text SpList[157] is printed instead of a resistance
 			// value.
@@ -553,20 +553,20 @@ namespace Ixlavio.Software.Dorn
 			{
 				text1 = _sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].VRds.ToString("F2") + " kN/" + SpList[107];
 				vMin  = _sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].VRds;
-				v2    = _sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].VRds;
+				vMinRi    = _sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].VRds;
 			}
 			else
 			{
 				text1 = SpList[157];
 			}
 
-			wpl(42, 7, text1, 1);
+			set_PrnCell(42, 7, text1, 1);
 
 			text1 = SpList[307];
-			wpl(43, 3, text1, 1);
+			set_PrnCell(43, 3, text1, 1);
 
 			text1 = "V Rd,ce:";
-			wpl(43, 6, text1, 1);
+			set_PrnCell(43, 6, text1, 1);
 
 			// Status codes: 0 prints SpList[156], 1 prints the value tagged with the side name,
 			// and 2 prints SpList[157]. Any other code leaves the cell empty. The three switches
@@ -593,13 +593,13 @@ namespace Ixlavio.Software.Dorn
 					break;
 			}
 
-			wpl(43, 7, text1, 1);
+			set_PrnCell(43, 7, text1, 1);
 
 			text1 = SpList[308];
-			wpl(44, 3, text1, 1);
+			set_PrnCell(44, 3, text1, 1);
 
 			text1 = "V Rd,ct:";
-			wpl(44, 6, text1, 1);
+			set_PrnCell(44, 6, text1, 1);
 
 			switch (_sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].ResultVRdctLe.VRdctStatus)
 			{
@@ -623,13 +623,13 @@ namespace Ixlavio.Software.Dorn
 					break;
 			}
 
-			wpl(44, 7, text1, 1);
+			set_PrnCell(44, 7, text1, 1);
 
 			text1 = SpList[307];
-			wpl(45, 3, text1, 1);
+			set_PrnCell(45, 3, text1, 1);
 
 			text1 = "V Rd,ce:";
-			wpl(45, 6, text1, 1);
+			set_PrnCell(45, 6, text1, 1);
 
 			switch (_sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].ResultVRdcRi.VRdcStatus)
 			{
@@ -639,9 +639,9 @@ namespace Ixlavio.Software.Dorn
 				case 1:
 					text1 = _sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].ResultVRdcRi.VRdc.ToString("F2") + " kN/" + SpList[107] + " (" + SpList[430] + ")";
 
-					if (_sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].ResultVRdcRi.VRdc < v2)
+					if (_sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].ResultVRdcRi.VRdc < vMinRi)
 					{
-						v2 = _sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].ResultVRdcRi.VRdc;
+						vMinRi = _sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].ResultVRdcRi.VRdc;
 					}
 
 					break;
@@ -653,13 +653,13 @@ namespace Ixlavio.Software.Dorn
 					break;
 			}
 
-			wpl(45, 7, text1, 1);
+			set_PrnCell(45, 7, text1, 1);
 
 			text1 = SpList[308];
-			wpl(46, 3, text1, 1);
+			set_PrnCell(46, 3, text1, 1);
 
 			text1 = "V Rd,ct:";
-			wpl(46, 6, text1, 1);
+			set_PrnCell(46, 6, text1, 1);
 
 			switch (_sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].ResultVRdctRi.VRdctStatus)
 			{
@@ -669,9 +669,9 @@ namespace Ixlavio.Software.Dorn
 				case 1:
 					text1 = _sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].ResultVRdctRi.VRdct.ToString("F2") + " kN/" + SpList[107] + " (" + SpList[430] + ")";
 
-					if (_sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].ResultVRdctRi.VRdct < v2)
+					if (_sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].ResultVRdctRi.VRdct < vMinRi)
 					{
-						v2 = _sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].ResultVRdctRi.VRdct;
+						vMinRi = _sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].ResultVRdctRi.VRdct;
 					}
 
 					break;
@@ -683,57 +683,57 @@ namespace Ixlavio.Software.Dorn
 					break;
 			}
 
-			wpl(46, 7, text1, 1);
+			set_PrnCell(46, 7, text1, 1);
 
 			text1 = SpList[324];
-			wpl(47, 3, text1, 1);
+			set_PrnCell(47, 3, text1, 1);
 
 			text1 = "V Rd:";
-			wpl(47, 6, text1, 1);
+			set_PrnCell(47, 6, text1, 1);
 
 			// The combined resistance VrdMin is printed straight from the result object and is the
 			// denominator of the utilisation below.
 			text1 = _sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].VrdMin.ToString("F2") + " kN/" + SpList[107];
-			wpl(47, 7, text1, 1);
+			set_PrnCell(47, 7, text1, 1);
 
 			text1 = SpList[309] + ":";
-			wpl(48, 0, text1, 1);
+			set_PrnCell(48, 0, text1, 1);
 
 			text1 = SpList[310];
-			wpl(48, 3, text1, 1);
+			set_PrnCell(48, 3, text1, 1);
 
 			text1 = "V Ed:";
-			wpl(48, 6, text1, 1);
+			set_PrnCell(48, 6, text1, 1);
 
 			text1 = _sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].VedMax.ToString("F2") + " kN/" + SpList[107];
-			wpl(48, 7, text1, 1);
+			set_PrnCell(48, 7, text1, 1);
 
 			// Utilisation as a percentage of the governing design resistance. For example, VedMax
 			// 45 and VrdMin 60 give "η = 75.00 %".
 			text1 = SpList[311] + ": η = " + (_sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].VedMax / _sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].VrdMin * 100).ToString("F2") + " %";
-			wpl(48, 10, text1, 1);
+			set_PrnCell(48, 10, text1, 1);
 
 			text1 = SpList[325] + ":";
-			wpl(49, 0, text1, 1);
+			set_PrnCell(49, 0, text1, 1);
 
 			text1 = SpList[312] + ":";
-			wpl(49, 3, text1, 1);
+			set_PrnCell(49, 3, text1, 1);
 
 			text1 = "eh:";
-			wpl(49, 6, text1, 1);
+			set_PrnCell(49, 6, text1, 1);
 
 			// Both minimum spacings are stored in metres and are printed with two decimals.
 			text1 = _sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].MinDist.ToString("F2") + " m";
-			wpl(49, 7, text1, 1);
+			set_PrnCell(49, 7, text1, 1);
 
 			text1 = SpList[313] + ":";
-			wpl(50, 3, text1, 1);
+			set_PrnCell(50, 3, text1, 1);
 
 			text1 = "er:";
-			wpl(50, 6, text1, 1);
+			set_PrnCell(50, 6, text1, 1);
 
 			text1 = _sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].MinEdgeDist.ToString("F2") + " m";
-			wpl(50, 7, text1, 1);
+			set_PrnCell(50, 7, text1, 1);
 		}
 	}
 }

@@ -111,9 +111,9 @@ namespace Ixlavio.Software.Dorn
             canvas.Children.Clear();
 
             System.Windows.Media.SolidColorBrush sd_fillBrush = new System.Windows.Media.SolidColorBrush();
-            object resource = System.Windows.Media.ColorConverter.ConvertFromString("#FF006AB3");
+            object fillColor = System.Windows.Media.ColorConverter.ConvertFromString("#FF006AB3");
 
-            if (resource != null) sd_fillBrush.Color = (System.Windows.Media.Color)resource;
+            if (fillColor != null) sd_fillBrush.Color = (System.Windows.Media.Color)fillColor;
             System.Windows.Media.SolidColorBrush sd_strokeBrush = new System.Windows.Media.SolidColorBrush();
             sd_strokeBrush.Color = System.Windows.Media.Colors.Black;
 
@@ -121,9 +121,6 @@ namespace Ixlavio.Software.Dorn
             // is drawn.
             if (Math.Abs(_sldLdCalc.Item.SingleLoad) < Toleranz)
             {
-                double x = zielX;
-                double y = zielY;
-
                 double bLength = 0;
 
                 for (int j = 0; j < _sldLdCalc.Item.LoadParts.Count; j++)
@@ -151,8 +148,8 @@ namespace Ixlavio.Software.Dorn
                 // X and Y use separate ratios, so the diagram is stretched to fill the canvas
                 // rather than keeping its aspect ratio. With no parts, or all values zero, b or v
                 // is only the padding.
-                double ratioX = x / b;
-                double ratioY = y / v;
+                double ratioX = zielX / b;
+                double ratioY = zielY / v;
 
                 double xFrom = offsetX;
                 // WPF y grows downward, so the baseline sits offsetY above the bottom and loads
@@ -172,14 +169,14 @@ namespace Ixlavio.Software.Dorn
                 baseLine.StrokeThickness = 3;
                 canvas.Children.Add(baseLine);
 
-                List<Polygon> line = new List<Polygon>();
+                List<Polygon> loadPolygons = new List<Polygon>();
 
                 xFrom = offsetX;
 
                 for (int j = 0; j < _sldLdCalc.Item.LoadParts.Count; j++) //Lasten einzeichen
                 {
                     // Zero-length parts get no polygon and do not advance xFrom. This also keeps
-                    // line[k] aligned with the second loop, which skips the same parts.
+                    // loadPolygons[k] aligned with the second loop, which skips the same parts.
                     if (Math.Abs(_sldLdCalc.Item.LoadParts[j].LoadLength) > Toleranz)
                     {
                         Polygon pol = new Polygon();
@@ -201,7 +198,7 @@ namespace Ixlavio.Software.Dorn
                         point.X = xFrom * ratioX;
                         point.Y = (yFrom) * ratioY;
                         pol.Points.Add(point);
-                        line.Add(pol);
+                        loadPolygons.Add(pol);
                         xFrom = xFrom + _sldLdCalc.Item.LoadParts[j].LoadLength * 1000;
                     }
                 }
@@ -211,21 +208,21 @@ namespace Ixlavio.Software.Dorn
                 {
                     if (Math.Abs(_sldLdCalc.Item.LoadParts[j].LoadLength) > Toleranz)
                     {
-                        line[k].Stroke = sd_strokeBrush;
-                        line[k].Fill = sd_fillBrush;
-                        canvas.Children.Add(line[k]);
+                        loadPolygons[k].Stroke = sd_strokeBrush;
+                        loadPolygons[k].Fill = sd_fillBrush;
+                        canvas.Children.Add(loadPolygons[k]);
                         TextBlock textblock = new TextBlock();
                         textblock.FontSize = 10;
                         textblock.Text = _sldLdCalc.Item.LoadParts[j].LoadLeft.ToString("F1") + "/" + _sldLdCalc.Item.LoadParts[j].LoadRight.ToString("F1") + " kN/m";
                         // The labels for each segment sit at its left edge, on two rows: the load
                         // values at y = 0 and the length at y = 11.
-                        textblock.RenderTransform = new TranslateTransform() { X = line[k].Points[0].X, Y = 0 };
+                        textblock.RenderTransform = new TranslateTransform() { X = loadPolygons[k].Points[0].X, Y = 0 };
                         canvas.Children.Add(textblock);
 
                         textblock = new TextBlock();
                         textblock.FontSize = 10;
                         textblock.Text = _sldLdCalc.Item.LoadParts[j].LoadLength.ToString("F2") + " m";
-                        textblock.RenderTransform = new TranslateTransform() { X = line[k].Points[0].X, Y = 11 };
+                        textblock.RenderTransform = new TranslateTransform() { X = loadPolygons[k].Points[0].X, Y = 11 };
                         canvas.Children.Add(textblock);
                         k++;
                     }

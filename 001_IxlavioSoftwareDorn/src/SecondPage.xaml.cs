@@ -36,7 +36,7 @@ namespace Ixlavio.Software.Dorn
                 zei[z] = zeileAb + 8 + z * (int)(0.45 * fontAndPixFak);
             for (int s = 0; s < SpAnz; s++)
                 spa[s] = spalteL + s * (int)(1.35 * fontAndPixFak);
-            string s1 = "";
+            string elementTypeText = "";
 
             // Fills _asyAnz5 and _asyAnz6 for the selected result; they are read further down to
             // decide on and label the Asy 5 and Asy 6 lines, so this call must come before them.
@@ -104,14 +104,14 @@ namespace Ixlavio.Software.Dorn
             //Beim Verschieben des Stuetzenanschlusses nach unten ggf. auch Textzeilen verschieben
             int yVerz = Math.Min(Array.IndexOf(zei, zei.Where(p => p > zei[7] + seitenAnsichtEchteHoehe + draufSichtEchteHoehe).First()), ZeAnz - 16);
 
-            // Types outside 0 to 5 leave s1 empty, so the heading then shows no element name.
-            if (_sldLdCalc.ElementLeft.Type == 0) s1 = SpList[80];
-            if (_sldLdCalc.ElementLeft.Type == 1) s1 = SpList[81];
-            if (_sldLdCalc.ElementLeft.Type == 2) s1 = SpList[82];
-            if (_sldLdCalc.ElementLeft.Type == 3) s1 = SpList[83];
-            if (_sldLdCalc.ElementLeft.Type == 4) s1 = SpList[84];
-            if (_sldLdCalc.ElementLeft.Type == 5) s1 = SpList[85];
-            _secondPage.Children.Add(format_Txt2Page(SpList[66] + " " + SpList[79] + ": " + s1, "8", spa[0], zei[yVerz + 3]));
+            // Types outside 0 to 5 leave elementTypeText empty, so the heading then shows no element name.
+            if (_sldLdCalc.ElementLeft.Type == 0) elementTypeText = SpList[80];
+            if (_sldLdCalc.ElementLeft.Type == 1) elementTypeText = SpList[81];
+            if (_sldLdCalc.ElementLeft.Type == 2) elementTypeText = SpList[82];
+            if (_sldLdCalc.ElementLeft.Type == 3) elementTypeText = SpList[83];
+            if (_sldLdCalc.ElementLeft.Type == 4) elementTypeText = SpList[84];
+            if (_sldLdCalc.ElementLeft.Type == 5) elementTypeText = SpList[85];
+            _secondPage.Children.Add(format_Txt2Page(SpList[66] + " " + SpList[79] + ": " + elementTypeText, "8", spa[0], zei[yVerz + 3]));
 
             if (IsRelevant(_sldLdCalc.ElementLeft, _sldLdCalc.Item, RelevanceType.Side) ||
                 IsRelevant(_sldLdCalc.ElementLeft, _sldLdCalc.Item, RelevanceType.Stu1) ||
@@ -161,22 +161,22 @@ namespace Ixlavio.Software.Dorn
             }
 
 
-            int sya = 7;
+            int spaRe = 7;
             // The right block uses offsets 18 to 30, so subtracting 15 puts it three rows below
             // the left heading, at yVerz + 3 with the original value, in column 7; its largest
             // offset lands at yVerz + 15, the same as the left block's.
             yVerz -= 15;
 
-            // s1 is overwritten only for types 0 to 5; any other right element type keeps the left
+            // elementTypeText is overwritten only for types 0 to 5; any other right element type keeps the left
             // element's name.
-            if (_sldLdCalc.ElementRight.Type == 0) s1 = SpList[80];
-            if (_sldLdCalc.ElementRight.Type == 1) s1 = SpList[81];
-            if (_sldLdCalc.ElementRight.Type == 2) s1 = SpList[82];
-            if (_sldLdCalc.ElementRight.Type == 3) s1 = SpList[83];
-            if (_sldLdCalc.ElementRight.Type == 4) s1 = SpList[84];
-            if (_sldLdCalc.ElementRight.Type == 5) s1 = SpList[85];
+            if (_sldLdCalc.ElementRight.Type == 0) elementTypeText = SpList[80];
+            if (_sldLdCalc.ElementRight.Type == 1) elementTypeText = SpList[81];
+            if (_sldLdCalc.ElementRight.Type == 2) elementTypeText = SpList[82];
+            if (_sldLdCalc.ElementRight.Type == 3) elementTypeText = SpList[83];
+            if (_sldLdCalc.ElementRight.Type == 4) elementTypeText = SpList[84];
+            if (_sldLdCalc.ElementRight.Type == 5) elementTypeText = SpList[85];
 
-            _secondPage.Children.Add(format_Txt2Page(SpList[66] + " " + SpList[86] + ": " + s1, "8", spa[sya], zei[yVerz + 18]));
+            _secondPage.Children.Add(format_Txt2Page(SpList[66] + " " + SpList[86] + ": " + elementTypeText, "8", spa[spaRe], zei[yVerz + 18]));
 
 
             if (IsRelevant(_sldLdCalc.ElementRight, _sldLdCalc.Item, RelevanceType.Side) ||
@@ -187,46 +187,46 @@ namespace Ixlavio.Software.Dorn
                 {
                     if (_sldLdCalc.Item.ReinfAuto)
                     {
-                        _secondPage.Children.Add(format_Txt2Page(SpList[115] + " Asx", "1", spa[sya], zei[yVerz + 20]));
+                        _secondPage.Children.Add(format_Txt2Page(SpList[115] + " Asx", "1", spa[spaRe], zei[yVerz + 20]));
                         _secondPage.Children.Add(format_Txt2Page(SpList[254] + " 3" + " = " + "2 x " + (_sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].ResultVRdcRi.NAsx / 2)
-                            + " " + SpList[317] + " Ø " + _sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].ResultVRdcRi.DAsx, "1", spa[sya], zei[yVerz + 21]));
+                            + " " + SpList[317] + " Ø " + _sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].ResultVRdcRi.DAsx, "1", spa[spaRe], zei[yVerz + 21]));
                     }
                     else
                     {
-                        _secondPage.Children.Add(format_Txt2Page(SpList[115] + " Asx", "1", spa[sya], zei[yVerz + 20]));
-                        _secondPage.Children.Add(format_Txt2Page(SpList[254] + " 3 = 2 x " + (_sldLdCalc.Item.NasxRi / 2) + " " + SpList[317] + " Ø " + _sldLdCalc.Item.DasxRi, "1", spa[sya], zei[yVerz + 21]));
+                        _secondPage.Children.Add(format_Txt2Page(SpList[115] + " Asx", "1", spa[spaRe], zei[yVerz + 20]));
+                        _secondPage.Children.Add(format_Txt2Page(SpList[254] + " 3 = 2 x " + (_sldLdCalc.Item.NasxRi / 2) + " " + SpList[317] + " Ø " + _sldLdCalc.Item.DasxRi, "1", spa[spaRe], zei[yVerz + 21]));
                     }
                 }
             }
 
             if (_sldLdCalc.ElementRight.Type == 0 && IsRelevant(_sldLdCalc.ElementRight, _sldLdCalc.Item, RelevanceType.Stu1))
             {
-                _secondPage.Children.Add(format_Txt2Page(SpList[115] + " Asy", "1", spa[sya], zei[yVerz + 23]));
-                _secondPage.Children.Add(format_Txt2Page(SpList[254] + " 4" + " = " + "2 x " + _sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].ResultVRdctRi.NAsy + " " + SpList[62] + " Ø " + _sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].ResultVRdctRi.DAsy, "1", spa[sya], zei[yVerz + 24]));
+                _secondPage.Children.Add(format_Txt2Page(SpList[115] + " Asy", "1", spa[spaRe], zei[yVerz + 23]));
+                _secondPage.Children.Add(format_Txt2Page(SpList[254] + " 4" + " = " + "2 x " + _sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].ResultVRdctRi.NAsy + " " + SpList[62] + " Ø " + _sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].ResultVRdctRi.DAsy, "1", spa[spaRe], zei[yVerz + 24]));
             }
 
             if (IsRelevant(_sldLdCalc.ElementRight, _sldLdCalc.Item, RelevanceType.Stu3) || _sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].ExistNumberV > 1 || _asyAnz6 > 0)
             {
-                _secondPage.Children.Add(format_Txt2Page(SpList[115] + " Asy", "1", spa[sya], zei[yVerz + 26]));
-                _secondPage.Children.Add(format_Txt2Page(SpList[254] + " 6" + " = " + _asyAnz6 + " " + SpList[62] + " Ø " + _sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].DdAsSri, "1", spa[sya], zei[yVerz + 27]));
+                _secondPage.Children.Add(format_Txt2Page(SpList[115] + " Asy", "1", spa[spaRe], zei[yVerz + 26]));
+                _secondPage.Children.Add(format_Txt2Page(SpList[254] + " 6" + " = " + _asyAnz6 + " " + SpList[62] + " Ø " + _sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].DdAsSri, "1", spa[spaRe], zei[yVerz + 27]));
             }
 
             if (_sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].DowelType == "SLD" ||
                 _sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].DowelType == "SLD-Q")
             {
-                _secondPage.Children.Add(format_Txt2Page(SpList[321] + " SLD", "1", spa[sya], zei[yVerz + 29]));	//SLD_LD_V3.0
+                _secondPage.Children.Add(format_Txt2Page(SpList[321] + " SLD", "1", spa[spaRe], zei[yVerz + 29]));	//SLD_LD_V3.0
                 _secondPage.Children.Add(format_Txt2Page(SpList[254] + " 7 = " + (1) + " " + SpList[317] + " Ø "
-                                + _sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].SoBuegelD.ToString("F0"), "1", spa[sya], zei[yVerz + 30]));	//SLD_LD_V3.0
+                                + _sldLdCalc.ListDowelResultAll[ResultLView.SelectedIndex].SoBuegelD.ToString("F0"), "1", spa[spaRe], zei[yVerz + 30]));	//SLD_LD_V3.0
             }
 
 
             // Layout is forced before the page is handed to the document so that the placed
             // elements are measured.
             _secondPage.UpdateLayout();
-            PageContent pageContent3 = new PageContent();
-            ((System.Windows.Markup.IAddChild)pageContent3).AddChild(_secondPage);
+            PageContent pageContent = new PageContent();
+            ((System.Windows.Markup.IAddChild)pageContent).AddChild(_secondPage);
 
-            return pageContent3;
+            return pageContent;
         }
 
 
@@ -264,31 +264,31 @@ namespace Ixlavio.Software.Dorn
             _thirdPage.Children.Add(format_Txt2Page(SpList[363], "2", spa[3], zei[4]));                  //Stellungnahmen
 
 
-            List<string[]> sl = StuLiList();
+            List<string[]> stuLi = StuLiList();
             int Zz = 6;
             // Rows start at 6 and the array holds 60, so more than 54 entries would run past its
             // end.
-            for (i = 0; i < sl.Count; i++)
+            for (i = 0; i < stuLi.Count; i++)
             {
-                _thirdPage.Children.Add(format_Txt2Page(sl[i][1], "5", spa[1], zei[Zz]));  //Beschreibung Stellungnahme
+                _thirdPage.Children.Add(format_Txt2Page(stuLi[i][1], "5", spa[1], zei[Zz]));  //Beschreibung Stellungnahme
                 _thirdPage.Children.Add(format_Txt2Page(SpList[60], "5", spa[2], zei[Zz]));
                 // Entries whose identifier contains "BSM" get the prefix SpList[361] instead of
                 // SpList[107].
-                if (!sl[i][0].Contains("BSM"))
+                if (!stuLi[i][0].Contains("BSM"))
                 {
-                    _thirdPage.Children.Add(format_Txt2Page(SpList[107] + " " + sl[i][0], "5", spa[3], zei[Zz]));
+                    _thirdPage.Children.Add(format_Txt2Page(SpList[107] + " " + stuLi[i][0], "5", spa[3], zei[Zz]));
                 }
                 else
-                    _thirdPage.Children.Add(format_Txt2Page(SpList[361] + " " + sl[i][0], "5", spa[3], zei[Zz]));
+                    _thirdPage.Children.Add(format_Txt2Page(SpList[361] + " " + stuLi[i][0], "5", spa[3], zei[Zz]));
                 Zz++;
             }
 
 
             _thirdPage.UpdateLayout();
-            PageContent pageContent3 = new PageContent();
-            ((System.Windows.Markup.IAddChild)pageContent3).AddChild(_thirdPage);
+            PageContent pageContent = new PageContent();
+            ((System.Windows.Markup.IAddChild)pageContent).AddChild(_thirdPage);
 
-            return pageContent3;
+            return pageContent;
         }
 
 
@@ -298,7 +298,7 @@ namespace Ixlavio.Software.Dorn
         /// Writes one cell into the row-based print table PrnList, with the text at column spalte
         /// and the font code at spalte + 15, so spalte must be between 0 and 14.
         /// </summary>
-        private void wpl(int zeile, int spalte, string txt, int schrift)
+        private void set_PrnCell(int zeile, int spalte, string txt, int schrift)
         {
             // Grows the list until index zeile exists, appending rows of 30 empty slots each.
             if (PrnList.Count <= zeile)
