@@ -9,7 +9,6 @@ using System.Windows.Input;
 using SldLdGraphic;
 using SLDLD_calculation;
 using Point = System.Windows.Point;
-using WpfApp = System.Windows.Forms.Application;
 
 namespace Ixlavio.Software.Dorn
 {
@@ -46,108 +45,68 @@ namespace Ixlavio.Software.Dorn
 
             // Pack URIs load images embedded in the assembly; a missing resource throws here and
             // stops initialisation of the window.
-            System.Windows.Media.Imaging.BitmapImage uriSource = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/Dorn Programm Icon 32x32pxl RGB 72dpi.png"));
-            DornWindow.Icon = uriSource;
+            DornWindow.Icon = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/Dorn Programm Icon 32x32pxl RGB 72dpi.png"));
             DornWindow.FontFamily = new System.Windows.Media.FontFamily("Arial");
             DornWindow.FontSize = 12;
             DornWindow.Background = System.Windows.Media.Brushes.White;
 
-            System.Windows.Media.Imaging.BitmapImage uriSource1 = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/Ixlavio_Dorn_RGB_300.png"));
-            logoGarmelix.Source = uriSource1;
+            logoGarmelix.Source = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/Ixlavio_Dorn_RGB_300.png"));
 
-            System.Windows.Media.Imaging.BitmapImage uriSource2 = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/Neu.png"));
-            QmenItProjectNew.SmallImageSource = uriSource2;
+            QmenItProjectNew.SmallImageSource = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/Neu.png"));
 
-            System.Windows.Media.Imaging.BitmapImage uriSource3 = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/OpenFolder_16x.png"));
-            QmenItProjectOpen.SmallImageSource = uriSource3;
-            System.Windows.Media.Imaging.BitmapImage uriSource4 = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/Speichere.png"));
-            QmenItProjectSave.SmallImageSource = uriSource4;
-            System.Windows.Media.Imaging.BitmapImage uriSource5 = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/SpeichernUnter.png"));
-            QmenItProjectSaveAs.SmallImageSource = uriSource5;
-            System.Windows.Media.Imaging.BitmapImage uriSource6 = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/Neu.png"));
-            MenItProjectNew.ImageSource = uriSource6;
-            System.Windows.Media.Imaging.BitmapImage uriSource7 = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/OpenFolder_32x.png"));
-            MenItProjectOpen.ImageSource = uriSource7;
-            System.Windows.Media.Imaging.BitmapImage uriSource8 = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/Speichere.png"));
-            MenItProjectSave.ImageSource = uriSource8;
-            System.Windows.Media.Imaging.BitmapImage uriSource9 = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/SpeichernUnter.png"));
-            MenItProjectSaveAs.ImageSource = uriSource9;
-            System.Windows.Media.Imaging.BitmapImage uriSource10 = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/Position.png"));
-            MenItPreView.ImageSource = uriSource10;
-            System.Windows.Media.Imaging.BitmapImage uriSource23 = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/Drucken.png"));
-            MenItPrint.ImageSource = uriSource23;
+            QmenItProjectOpen.SmallImageSource = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/OpenFolder_16x.png"));
+            QmenItProjectSave.SmallImageSource = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/Speichere.png"));
+            QmenItProjectSaveAs.SmallImageSource = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/SpeichernUnter.png"));
+            MenItProjectNew.ImageSource = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/Neu.png"));
+            MenItProjectOpen.ImageSource = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/OpenFolder_32x.png"));
+            MenItProjectSave.ImageSource = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/Speichere.png"));
+            MenItProjectSaveAs.ImageSource = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/SpeichernUnter.png"));
+            MenItPreView.ImageSource = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/Position.png"));
+            MenItPrint.ImageSource = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/Drucken.png"));
 
             // Print all Start
-            System.Windows.Media.Imaging.BitmapImage uriSource24 = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/Drucken.png"));
-            MenItPrintAll.ImageSource = uriSource24;
+            MenItPrintAll.ImageSource = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/Drucken.png"));
             // Print all Ende
 
-            System.Windows.Media.Imaging.BitmapImage uriSource17 = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/Position.png"));
-            MenItPreStückliste.ImageSource = uriSource17;
+            MenItPreStückliste.ImageSource = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/Position.png"));
 
-            System.Windows.Media.Imaging.BitmapImage uriSource25 = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/Drucken.png"));
-            MenItStückliste.ImageSource = uriSource25;
-            System.Windows.Media.Imaging.BitmapImage uriSource26 = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/Drucken.png"));
-            MenItSetPrint.ImageSource = uriSource26;
+            MenItStückliste.ImageSource = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/Drucken.png"));
+            MenItSetPrint.ImageSource = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/Drucken.png"));
 
-            System.Windows.Media.Imaging.BitmapImage uriSource27 = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/SpeichernAlsCAD.PNG"));
-            MenItExport.ImageSource = uriSource27;
+            MenItExport.ImageSource = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/SpeichernAlsCAD.PNG"));
 
 
 
-            System.Windows.Media.Imaging.BitmapImage uriSource29 = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/Einstellungen zum Projekt.png"));
-            RibButData.LargeImageSource = uriSource29;
-            System.Windows.Media.Imaging.BitmapImage uriSource30 = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/Einstellungen zum Projekt.png"));
-            RibButNorm.LargeImageSource = uriSource30;
-            System.Windows.Media.Imaging.BitmapImage uriSource31 = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/Anordnung der Dorne.png"));
-            RibButArrange.LargeImageSource = uriSource31;
-            System.Windows.Media.Imaging.BitmapImage uriSource32 = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/Vorgabe der Bewehrung.png"));
-            RibButReinf.LargeImageSource = uriSource32;
-            System.Windows.Media.Imaging.BitmapImage uriSource33 = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/Umstellung der Sprache.png"));
-            RibButLang.LargeImageSource = uriSource33;
+            RibButData.LargeImageSource = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/Einstellungen zum Projekt.png"));
+            RibButNorm.LargeImageSource = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/Einstellungen zum Projekt.png"));
+            RibButArrange.LargeImageSource = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/Anordnung der Dorne.png"));
+            RibButReinf.LargeImageSource = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/Vorgabe der Bewehrung.png"));
+            RibButLang.LargeImageSource = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/Umstellung der Sprache.png"));
 
-            System.Windows.Media.Imaging.BitmapImage uriSource36 = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/Allgemeine Einstellungen.png"));
-            RibButOffice.LargeImageSource = uriSource36;
-            System.Windows.Media.Imaging.BitmapImage uriSource37 = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/PDF.PNG"));
-            RibButDoc1.LargeImageSource = uriSource37;
-            new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/PDF.PNG"));
-            new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/PDF.PNG"));
-            System.Windows.Media.Imaging.BitmapImage uriSource40 = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/PDF.PNG"));
-            RibButDoc4.LargeImageSource = uriSource40;
-            System.Windows.Media.Imaging.BitmapImage uriSource41 = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/PDF.PNG"));
-            RibButDoc5.LargeImageSource = uriSource41;
-            System.Windows.Media.Imaging.BitmapImage uriSource42 = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/Internet.png"));
-            RibButWww.LargeImageSource = uriSource42;
-            System.Windows.Media.Imaging.BitmapImage uriSource43 = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/Email an Ixlavio2.png"));
-            RibButMail.LargeImageSource = uriSource43;
-            System.Windows.Media.Imaging.BitmapImage uriSource44 = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/Info.png"));
-            RibButSoft.LargeImageSource = uriSource44;
-            System.Windows.Media.Imaging.BitmapImage uriSource45 = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/Update.png"));
-            RibButUpd.LargeImageSource = uriSource45;
+            RibButOffice.LargeImageSource = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/Allgemeine Einstellungen.png"));
+            RibButDoc1.LargeImageSource = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/PDF.PNG"));
+            RibButDoc4.LargeImageSource = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/PDF.PNG"));
+            RibButDoc5.LargeImageSource = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/PDF.PNG"));
+            RibButWww.LargeImageSource = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/Internet.png"));
+            RibButMail.LargeImageSource = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/Email an Ixlavio2.png"));
+            RibButSoft.LargeImageSource = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/Info.png"));
+            RibButUpd.LargeImageSource = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/Update.png"));
 
-            System.Windows.Media.Imaging.BitmapImage uriSource47 = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/document_32xMD.png"));
-            MenItProjectMenu.SmallImageSource = uriSource47;
+            MenItProjectMenu.SmallImageSource = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/document_32xMD.png"));
 
 
 
-            System.Windows.Media.Imaging.BitmapImage uriSource62 = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/Berechnung durchführen.png"));
-            ImgRechner.Source = uriSource62;
+            ImgRechner.Source = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/Berechnung durchführen.png"));
 
 
 
-            System.Windows.Media.Imaging.BitmapImage uriSource73 = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/MemoryChip_64xa.png"));
-            DrawImage1.Source = uriSource73;
-            System.Windows.Media.Imaging.BitmapImage uriSource74 = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/Vorderansicht-RGB-18x18pxl.png"));
-            DrawImage2.Source = uriSource74;
-            System.Windows.Media.Imaging.BitmapImage uriSource75 = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/Draufsicht-RGB-18x18pxl.png"));
-            DrawImage4.Source = uriSource75;
+            DrawImage1.Source = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/MemoryChip_64xa.png"));
+            DrawImage2.Source = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/Vorderansicht-RGB-18x18pxl.png"));
+            DrawImage4.Source = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/Draufsicht-RGB-18x18pxl.png"));
 
-            System.Windows.Media.Imaging.BitmapImage uriSource96 = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/Löschen.png"));
-            ImgDel2Pro.Source = uriSource96;
-            System.Windows.Media.Imaging.BitmapImage uriSource97 = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/Kopieren.png"));
-            ImgCop2Pro.Source = uriSource97;
-            System.Windows.Media.Imaging.BitmapImage uriSource98 = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/Neu.png"));
-            ImgAdd2Pro.Source = uriSource98;
+            ImgDel2Pro.Source = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/Löschen.png"));
+            ImgCop2Pro.Source = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/Kopieren.png"));
+            ImgAdd2Pro.Source = new System.Windows.Media.Imaging.BitmapImage(new Uri(@"pack://application:,,,/Images/Neu.png"));
             // The calculation object and its parts must exist before make_SldLd_data and before
             // any GUI event reads _sldLdCalc.Project, Item or the two elements.
             _sldLdCalc = new SldLdMain();
@@ -158,11 +117,7 @@ namespace Ixlavio.Software.Dorn
             // LoadParts starts as an empty list, so code that walks the loads sees no entries
             // rather than null.
             _sldLdCalc.Item.LoadParts = new List<LineLoadObj>();
-            var loadOne = new LineLoadObj();
             make_SldLd_data();
-            new Dimensioning();
-            new DrawGeneral();
-            new DrawSldLdView();
             //------------------------------------
             // Create PageSetupDialog and PageSettings Objekt
 
@@ -186,7 +141,7 @@ namespace Ixlavio.Software.Dorn
 
             // The per-user application data folder is the place for settings; it is created
             // further down if it does not exist yet.
-            _iniPath = WpfApp.UserAppDataPath;
+            _iniPath = System.Windows.Forms.Application.UserAppDataPath;
             _tempPath = Path.GetTempPath();
 
 
@@ -406,8 +361,7 @@ namespace Ixlavio.Software.Dorn
                 // instead.
                 if (Form_UpdateInfo.UrlExists(addressLang) == false)
                     addressLang = "https://updates.example/Software/SLDLD3/Meldung/Dorn-Changelog" + ".htm";
-                Form_UpdateInfo form1 = new Form_UpdateInfo(addressLang);
-                form1.Show();
+                new Form_UpdateInfo(addressLang).Show();
             }
 
             // Bei Neuigkeiten Meldung anzeigen
@@ -416,8 +370,7 @@ namespace Ixlavio.Software.Dorn
                 var addressLang = "https://updates.example/Software/SLDLD3/Meldung/Dorn-Info" + "-" + Region.Sprache.ToString().ToUpper().Split('_')[0] + ".htm";
                 if (Form_UpdateInfo.UrlExists(addressLang) == false)
                     addressLang = "https://updates.example/Software/SLDLD3/Meldung/Dorn-Info" + ".htm";
-                Form_UpdateInfo form3 = new Form_UpdateInfo(addressLang);
-                form3.Show();
+                new Form_UpdateInfo(addressLang).Show();
             }
 
 
@@ -527,12 +480,12 @@ namespace Ixlavio.Software.Dorn
 
         void TreeView_SelectedItemChanged(object sender, RoutedPropertyChangedEventArgs<object> e)
         {
-            var item = sender as TreeView;
+            var treeView = sender as TreeView;
             TabItemPosition.IsSelected = true;
 
-            if (item != null && item.SelectedItem is TreeViewItem)
+            if (treeView != null && treeView.SelectedItem is TreeViewItem)
             {
-                var newItem = item.SelectedItem as TreeViewItem;
+                var newItem = treeView.SelectedItem as TreeViewItem;
                 // Only nodes with children count as positions to open; before switching, the
                 // current position is written back to the data set.
                 if (newItem.HasItems == true)
@@ -565,7 +518,7 @@ namespace Ixlavio.Software.Dorn
             }
             else
             {
-                var newItem = item.SelectedItem as string;
+                var newItem = treeView.SelectedItem as string;
             }
         }
 
