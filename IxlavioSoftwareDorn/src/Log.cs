@@ -287,7 +287,6 @@ namespace Ixlavio.Software.Dorn
                 foreach(var fieldName in resProps.Keys)
                 {
                     var resProperties = resProps[fieldName].GetProperties();
-                    object res = new object();
                     switch (fieldName)
                     {
                         case "ResultVRdcLe":
